@@ -1,0 +1,29 @@
+using IDataAccess;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using WindnTrees.CRUDS.Repository.Core;
+using WindnTrees.ICRUDS.Standard;
+
+namespace ElnoRa.Core.Controllers
+{
+    [Authorize]
+    public class LocationController : WindnTreesController<VehicleHistory>
+    {
+        protected override CRUDLMRepository<VehicleHistory> GetRepository()
+        {
+            return base.GetRepository();
+        }
+        [AllowAnonymous]
+        public JsonResult ReadByCredentials([FromBody] WebInput webInput)
+        {  
+            return base.Read(webInput);
+        }
+        [AllowAnonymous]
+        public JsonResult GetLocations([FromBody] WebInput webInput)
+        {
+
+            return base.Read(webInput);
+        }
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace ElnoRa.Core.Models
+{
+    public class HubInformation
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace BrariZa.VehiclesManagement.PackageServices.DsPackageServicesTableAdapters
+{
+    public class DsPackageServices
+    {
+    }
+}
