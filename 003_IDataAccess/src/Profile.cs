@@ -20,5 +20,14 @@ namespace IDataAccess
         /// </summary>
         public int InActiveFleet => TotalFleet - ActiveFleet;
         public Gpsalert GPSAlert { get; set; }
+        /// <summary>
+        /// The signed-in profile: PartnerId (the account's customer), entityid and Role sign it in; Userid, cid
+        /// and entityid are read back from its claims.
+        /// </summary>
+        public string Userid { get; set; }
+        public int cid { get; set; }
+        public long PartnerId { get; set; }
+        public int? entityid { get; set; }
+        public string Role { get; set; }
     }
 }

@@ -58,7 +58,7 @@ namespace ElnoRa.Core
             services.AddControllersWithViews().AddNewtonsoftJson();
 
             // Add Authentication Services
-            services.AddAuthentication("Cookies").AddCookie();
+            services.AddAuthentication("Cookies").AddCookie(options => options.LoginPath = "/Home/Index");
 
             services.AddSignalR();
         }
@@ -81,9 +81,11 @@ namespace ElnoRa.Core
             app.UseStaticFiles();
             app.UseRouting();
 
-            app.UseAuthorization();
+            app.UseAuthentication();
 
             app.UseBasicAuthentication();
+
+            app.UseAuthorization();
 
             app.UseEndpoints(endpoints =>
             {

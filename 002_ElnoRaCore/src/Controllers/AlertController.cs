@@ -11,7 +11,7 @@ namespace ElnoRa.Core.Controllers
     {
         protected override CRUDLMRepository<Gpsalert> GetRepository()
         {
-            return base.GetRepository();
+            return new Repositories.AlertRepository();
         }
         [AllowAnonymous]
         public JsonResult GetAlerts([FromBody] WebInput webInput)

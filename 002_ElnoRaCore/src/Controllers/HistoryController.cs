@@ -12,7 +12,7 @@ namespace ElnoRa.Core.Controllers
         protected override CRUDLMRepository<GpsweeklyHistory> GetRepository()
         {
             
-            return base.GetRepository();
+            return new Repositories.HistoryRepository();
         }
         [AllowAnonymous]
         public JsonResult GetLocations([FromBody] WebInput webInput)

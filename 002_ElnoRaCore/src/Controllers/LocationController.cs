@@ -11,7 +11,7 @@ namespace ElnoRa.Core.Controllers
     {
         protected override CRUDLMRepository<VehicleHistory> GetRepository()
         {
-            return base.GetRepository();
+            return new Repositories.LocationRepository();
         }
         [AllowAnonymous]
         public JsonResult ReadByCredentials([FromBody] WebInput webInput)

@@ -1,4 +1,6 @@
 using IDataAccess;
+using Microsoft.AspNetCore.Authentication;
+using Microsoft.AspNetCore.Authentication.Cookies;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -6,6 +8,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Linq;
+using System.Security.Claims;
 using ElnoRa.Core.Repositories;
 using WindnTrees.Abstraction.Core.Controllers;
 using WindnTrees.CRUDS.Repository.Core;
@@ -26,6 +29,35 @@ namespace ElnoRa.Core.Controllers
             };
 
             return new JsonResult(profile);
+        }
+
+        /// <summary>
+        /// Lists the repository's records for the posted search (web account in keyword, search key in key).
+        /// </summary>
+        protected JsonResult Read(WebInput webInput)
+        {
+            return List(webInput);
+        }
+
+        protected TObject GetObject<TObject>()
+        {
+            return ActivatorUtilities.CreateInstance<TObject>(HttpContext.RequestServices);
+        }
+
+        /// <summary>
+        /// Signs the profile in with the cookie that GetProfile reads back.
+        /// </summary>
+        protected void AuthenticateUser(string userid, int? entityid, string role)
+        {
+            var identity = new ClaimsIdentity(new[]
+            {
+                new Claim(ClaimTypes.Name, userid),
+                new Claim(WebKeys.ProfileIdClaim, userid),
+                new Claim(WebKeys.EntityIdClaim, (entityid ?? 0).ToString()),
+                new Claim(ClaimTypes.Role, role)
+            }, CookieAuthenticationDefaults.AuthenticationScheme);
+
+            HttpContext.SignInAsync(CookieAuthenticationDefaults.AuthenticationScheme, new ClaimsPrincipal(identity)).Wait();
         }
     }
 }

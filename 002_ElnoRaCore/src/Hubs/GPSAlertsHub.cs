@@ -33,6 +33,7 @@ namespace ElnoRa.Core.Hubs
         }
         public override Task OnConnectedAsync()
         {
+            SignalRHelper.Connected(this);
             return Clients.Caller.InformationActiveClients(Context.ConnectionId, new string[0]);
         }
 
