@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using TFCommonLibrary.Util;
 
 namespace TFControlsLibrary.Util
 {

@@ -134,7 +134,7 @@ namespace DaldaTra.AlarmsManagement
     /// Vehicle alarm service contract
     /// </summary>
     [ServiceContract(Name = "IVehicleAlarms")]
-    public interface IVehicleAlarmsAsyc
+    public interface IVehicleAlarmsAsyc : ICommunicationObject
     {
         /// <summary>
         /// Gets the latest alarms  

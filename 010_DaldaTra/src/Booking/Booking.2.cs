@@ -59,7 +59,7 @@ namespace DaldaTra.Booking
 	/// sync or async calls against the same service.
 	/// </summary>
 	[ServiceContract(Name = "IBooking")]
-	public interface IBookingAsync
+	public interface IBookingAsync : ICommunicationObject
 	{
 		/// <summary>
 		/// Under AsyncPattern this Begin method and EndAddBooking form a single operation; the End

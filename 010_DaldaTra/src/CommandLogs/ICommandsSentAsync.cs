@@ -7,7 +7,7 @@ namespace DaldaTra.CommandLogs {
     /// Begin/End pair here with matching parameters and return type.
     /// </summary>
     [System.ServiceModel.ServiceContractAttribute(Name="ICommandsSent")]
-    public interface ICommandsSentAsync {
+    public interface ICommandsSentAsync : System.ServiceModel.ICommunicationObject {
         
         /// <summary>
         /// Parameter order must match QueueCommand exactly, and logUID stays nullable, before cb

@@ -18,7 +18,7 @@ namespace DaldaTra.EmailCommunicator
 	/// The name matches IEmailCommunicator, so this async form maps onto the same service contract.
 	/// </summary>
 	[ServiceContract(Name = "IEmailCommunicator")]
-	public interface IEmailCommunicatorAsync
+	public interface IEmailCommunicatorAsync : ICommunicationObject
 	{
 		[OperationContract(AsyncPattern = true)]
 		IAsyncResult BeginSendEmail(string to, string subject, string body, string logmessage, long vehicleid, AsyncCallback cb, object state);

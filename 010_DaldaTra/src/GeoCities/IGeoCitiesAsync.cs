@@ -6,7 +6,7 @@ namespace DaldaTra.GeoCities
     /// Name must stay IGeoCities so both forms share one contract.
     /// </summary>
     [System.ServiceModel.ServiceContract(Name = "IGeoCities")]
-    public interface IGeoCitiesAsync
+    public interface IGeoCitiesAsync : System.ServiceModel.ICommunicationObject
     {//Note: The AsyncPattern must be true for a call to BeginProcess and EndProcess to be created  
 
         [System.ServiceModel.OperationContract(AsyncPattern = true)]

@@ -1,5 +1,4 @@
 using System;
-using DaldaTra.DB;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel;
 using System.ServiceModel.Description;

@@ -6,7 +6,7 @@ namespace DaldaTra.GeoLocations
     /// Name must stay IGeoLocations so both forms share one contract.
     /// </summary>
     [System.ServiceModel.ServiceContract(Name = "IGeoLocations")]
-    public interface IGeoLocationsAsync
+    public interface IGeoLocationsAsync : System.ServiceModel.ICommunicationObject
     {//Note: The AsyncPattern must be true for a call to BeginProcess and EndProcess to be created  
 
         [System.ServiceModel.OperationContract(AsyncPattern = true)]

@@ -6,7 +6,7 @@ namespace DaldaTra.GeoRoutes
     /// Name must stay IGeoRoutes so both forms share one contract.
     /// </summary>
     [System.ServiceModel.ServiceContract(Name = "IGeoRoutes")]
-    public interface IGeoRoutesAsync
+    public interface IGeoRoutesAsync : System.ServiceModel.ICommunicationObject
     {//Note: The AsyncPattern must be true for a call to BeginProcess and EndProcess to be created  
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace DaldaTra.HistoryManagement {
     }
     
     [ServiceContractAttribute(Name="IGPSHistory")]
-    public interface IGPSHistoryAsync {
+    public interface IGPSHistoryAsync : System.ServiceModel.ICommunicationObject {
         
         [OperationContractAttribute(AsyncPattern=true)]
         System.IAsyncResult BeginDeleteVehicleHistory(long vehicleID, System.AsyncCallback cb, object state);

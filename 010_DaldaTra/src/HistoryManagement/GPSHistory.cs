@@ -1,13 +1,8 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
-using DaldaTra.MessagingManagement;
-using DaldaTra.UserManagement;
-using DaldaTra.VehicleManagement;
 using System.ServiceModel;
-using DaldaTra.LibraryManagement;
 using System.Data.SqlTypes;
-using DaldaTra.OperatorManagement;
 using System.Data.SqlClient;
 
 namespace DaldaTra.HistoryManagement

@@ -47,7 +47,7 @@ namespace DaldaTra.HistoryManagement
 	/// asynchronously.
 	/// </summary>
 	[ServiceContract(Name = "IFuelHistory")]
-	public interface IFuelHistoryAsync
+	public interface IFuelHistoryAsync : ICommunicationObject
 	{
 		[OperationContract(AsyncPattern = true)]
 		IAsyncResult BeginAddFuelHistory(DateTime FuelTime, long VehicleID, DateTime HistoryTime, DateTime GPSTime, string GroupID, string GroupTitle, string RegNo, float Latitude, string NS, float Longitude, string EW, string Location, string Status, float Speed, float Odometer, float Fuel, float CostPerLiter, string Driver, string Comment, bool Cancelled, string UserID, AsyncCallback cb, object state);

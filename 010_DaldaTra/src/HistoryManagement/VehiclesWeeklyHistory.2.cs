@@ -24,7 +24,7 @@ namespace DaldaTra.HistoryManagement {
     }
     
     [ServiceContractAttribute(Name="IVehiclesWeeklyHistory")]
-    public interface IVehiclesWeeklyHistoryAsync {
+    public interface IVehiclesWeeklyHistoryAsync : System.ServiceModel.ICommunicationObject {
         
         [OperationContractAttribute(AsyncPattern=true)]
         System.IAsyncResult BeginDeleteVehicleHistory(long vehicleID, System.AsyncCallback cb, object state);

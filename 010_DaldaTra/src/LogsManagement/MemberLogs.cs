@@ -79,7 +79,7 @@ namespace DaldaTra.LogsManagement {
     /// the same parameter order.
     /// </summary>
     [ServiceContractAttribute(Name="IMemberLogs")]
-    public interface IMemberLogsAsync {
+    public interface IMemberLogsAsync : System.ServiceModel.ICommunicationObject {
         
         [OperationContractAttribute(AsyncPattern=true)]
         System.IAsyncResult BeginLogUserAction(System.Guid uid, long vehicleID, string regNo, string logCategoryType, string logStatusType, string logDetail, string comActionType, string reasonType, string reasonDetail, string loggedBy, string alarmUID, string customerCellNos, string smsSent, System.AsyncCallback cb, object state);

@@ -12,7 +12,7 @@ namespace DaldaTra.MembersManagement {
     }
     
     [ServiceContractAttribute(Name="IMemberGroups")]
-    public interface IMemberGroupsAsync {
+    public interface IMemberGroupsAsync : System.ServiceModel.ICommunicationObject {
         
         [OperationContractAttribute(AsyncPattern=true)]
         System.IAsyncResult BeginGetGroupsListByMember(string MemberID, string selectItemID, string selectItemDisplayValue, System.AsyncCallback cb, object state);

@@ -109,7 +109,7 @@ namespace DaldaTra.SmsLogs
     /// Contract interface definition
     /// </summary>
     [ServiceContract(Name="ISmsSentLog")]
-    public interface ISmsSentLogAsync
+    public interface ISmsSentLogAsync : ICommunicationObject
     {
         /// <summary>
         /// The async contract is named ISmsSentLog, the same as the sync one, so both bind to the

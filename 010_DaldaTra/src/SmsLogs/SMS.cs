@@ -72,17 +72,17 @@ namespace DaldaTra.SmsLogs
 
         public DateTime? LocalSmsTime
         {
-            get { return null; }
+            get { return smsTime?.ToLocalTime(); }
         }
 
         public string CellNo
         {
-            get { return null; }
+            get { return cellNo; }
         }
 
         public string Message
         {
-            get { return null; }
+            get { return message; }
         }
 
         public long? VehicleID
@@ -92,37 +92,37 @@ namespace DaldaTra.SmsLogs
 
         public string RegNo
         {
-            get { return null; }
+            get { return regNo; }
         }
 
         public string Gateway
         {
-            get { return null; }
+            get { return gateway; }
         }
 
         public string SessionID
         {
-            get { return null; }
+            get { return sessionID; }
         }
 
         public string MessageID
         {
-            get { return null; }
+            get { return messageID; }
         }
 
         public string Priority
         {
-            get { return null; }
+            get { return priority; }
         }
 
         public string Status
         {
-            get { return null; }
+            get { return status; }
         }
 
         public string UserID
         {
-            get { return null; }
+            get { return userID; }
         }
 
         public Guid? UID
@@ -132,7 +132,7 @@ namespace DaldaTra.SmsLogs
 
         public string TStamp
         {
-            get { return null; }
+            get { return tStamp; }
         }
 
         #endregion
@@ -145,7 +145,19 @@ namespace DaldaTra.SmsLogs
         public SMS(DateTime? smstime, string cellNo, string sms, long? vehicleID, string regNo, string priority, string status, string gateway, string sessionid,
                       string messageid, string userID, Guid uid, string tstamp)
         {
-
+            this.smsTime = smstime;
+            this.cellNo = cellNo;
+            this.message = sms;
+            this.vehicleID = vehicleID;
+            this.regNo = regNo;
+            this.priority = priority;
+            this.status = status;
+            this.gateway = gateway;
+            this.sessionID = sessionid;
+            this.messageID = messageid;
+            this.userID = userID;
+            this.uid = uid;
+            this.tStamp = tstamp;
         }
         #endregion
     }

@@ -611,6 +611,148 @@ namespace BrariZa.CommandLogs
 
         #endregion
 
+        #region CancelCommands
+
+        public IAsyncResult xBeginCancelCommands(string markedBy, AsyncCallback cb)
+        {
+            try
+            {
+                dlg_CancelCommands DelegateFunction = new dlg_CancelCommands(this.xCancelCommands);
+
+                return DelegateFunction.BeginInvoke(markedBy, cb, DelegateFunction);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        public Int64 xEndCancelCommands(IAsyncResult iResult)
+        {
+            try
+            {
+                dlg_CancelCommands DelegateFunction = (dlg_CancelCommands)iResult.AsyncState;
+                return DelegateFunction.EndInvoke(iResult);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Role-checked synchronous cancel of every queued command.
+        /// </summary>
+        public Int64 CancelCommands(string markedBy)
+        {
+            try
+            {
+                bool AllowCommand = false;
+
+                if (DxUtil.EnableSecurity)
+                {
+                    if (System.Threading.Thread.CurrentPrincipal.IsInRole("vehicle-commands"))
+                    {
+                        AllowCommand = true;
+                    }
+                }
+                else
+                {
+                    AllowCommand = true;
+                }
+
+                if (AllowCommand)
+                {
+                    IAsyncResult tResult = this.xBeginCancelCommands(markedBy, null);
+
+                    while (!tResult.IsCompleted)
+                    {
+                        System.Threading.Thread.Sleep(5);
+                    }
+
+                    return this.xEndCancelCommands(tResult);
+                }
+                else
+                {
+                    throw new Exception("Access is denied.");
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Removes every command still in the queue, as DQueueCommand does for one, and returns
+        /// how many went.
+        /// </summary>
+        public Int64 xCancelCommands(string markedBy)
+        {
+            DbCommand cmd = null;
+            try
+            {
+                Database db = DxUtil.GetCoreDatabase();
+
+                string sqlCommand = string.Empty;
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                {
+                    sqlCommand = "DELETE FROM CommandsSent WHERE Status=@Status;";
+                }
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                {
+                    sqlCommand = "";
+                }
+                cmd = db.GetSqlStringCommand(sqlCommand);
+
+                db.AddInParameter(cmd, "@Status", DbType.String, "QUEUED");
+
+                Int64 execValue = db.ExecuteNonQuery(cmd);
+
+                if (execValue > 0)
+                {
+                    string content = string.Format("Status=QUEUED, Count={0}, MarkedBy={1}", execValue, markedBy);
+                    try
+                    {
+                        DxUtil.ActionsHistory.xBeginLogActionHistory(
+                                            "CommandsSent",
+                                            null,
+                                            null,
+                                            content,
+                                            "d",
+                                            markedBy,
+                                            null,
+                                            null);
+                    }
+                    catch (Exception th_ex)
+                    {
+                        Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), content, th_ex.Message));
+                    }
+                }
+
+                return execValue;
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                if (cmd != null)
+                {
+                    try
+                    {
+                        cmd.Connection.Close();
+                        cmd.Connection.Dispose();
+                    }
+                    catch { }
+                }
+                cmd = null;
+            }
+        }
+
+        #endregion
+
         #region DeleteSentCommand
 
         /// <summary>

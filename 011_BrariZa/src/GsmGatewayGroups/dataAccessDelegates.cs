@@ -15,4 +15,6 @@ namespace BrariZa.GsmGatewayGroups {
     /// rows the DataSet save touched.
     /// </summary>
     public delegate int dlg_SaveGsmGatewayGroups(DsGsmGatewayGroups ds);
+    public delegate DaldaTra.ClsListObject[] dlg_GetGroupsListByGsmGateway(string GatewayID, string selectItemID, string selectItemDisplayValue);
+    public delegate string[] dlg_GetGroupsOfGsmGateway(string GatewayID);
 }

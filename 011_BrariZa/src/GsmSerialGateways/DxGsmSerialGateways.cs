@@ -9,7 +9,6 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using DaldaTra;
 using DaldaTra.Interfaces;
 using DaldaTra.GsmSerialGateways;
-using BrariZa.fendetraDatabaseConnections;
 
 namespace BrariZa.GsmSerialGateways
 {

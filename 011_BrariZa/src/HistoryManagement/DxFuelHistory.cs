@@ -15,7 +15,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 
 
-using BrariZa.Internal;
 
 namespace BrariZa.HistoryManagement
 {

@@ -53,4 +53,5 @@ namespace BrariZa.SmsLogs {
     /// Addressed by vehicle rather than a cell number.
     /// </summary>
     public delegate bool dlg_SendSMS(long vehicleID, string regNo, string sms, string priority, string sentBy, Guid? logUID);
+    public delegate DaldaTra.SmsLogs.SMS[] dlg_GetRecievedSMSByPage(System.DateTime startTime, System.DateTime endTime, int pagenum, int pagesize);
 }

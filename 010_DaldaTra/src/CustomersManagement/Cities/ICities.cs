@@ -13,5 +13,11 @@ namespace DaldaTra.CustomersManagement.Cities {
         /// </summary>
         [System.ServiceModel.OperationContractAttribute()]
         ClsListObject[] GetCitiesList(string DistrictID, string ProvinceID, string CountryID, bool includeSelectItem);
+        
+        /// <summary>
+        /// Cities of every country, for the booking forms' station lists.
+        /// </summary>
+        [System.ServiceModel.OperationContractAttribute()]
+        ClsListObject[] GetAllCitiesList(bool includeSelectItem);
     }
 }

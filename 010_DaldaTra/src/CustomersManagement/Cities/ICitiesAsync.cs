@@ -7,7 +7,7 @@ namespace DaldaTra.CustomersManagement.Cities {
     /// does not affect the wire contract.
     /// </summary>
     [System.ServiceModel.ServiceContractAttribute(Name="ICities")]
-    public interface ICitiesAsync {
+    public interface ICitiesAsync : System.ServiceModel.ICommunicationObject {
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true)]
         System.IAsyncResult BeginGetCitiesListByCountry(string CountryID, bool includeSelectItem, System.AsyncCallback cb, object stateObject);
@@ -25,5 +25,10 @@ namespace DaldaTra.CustomersManagement.Cities {
         /// Returns the same array type as GetCitiesList.
         /// </summary>
         ClsListObject[] EndGetCitiesList(System.IAsyncResult iResult);
+        
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true)]
+        System.IAsyncResult BeginGetAllCitiesList(bool includeSelectItem, System.AsyncCallback cb, object stateObject);
+        
+        ClsListObject[] EndGetAllCitiesList(System.IAsyncResult iResult);
     }
 }

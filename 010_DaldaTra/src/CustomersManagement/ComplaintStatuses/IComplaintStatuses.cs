@@ -27,7 +27,7 @@ namespace DaldaTra.CustomersManagement.ComplaintStatuses
     /// blocking form. Renaming either one breaks that match.
     /// </summary>
     [ServiceContract(Name = "IComplaintStatuses")]
-    public interface IComplaintStatusesAsync
+    public interface IComplaintStatusesAsync : ICommunicationObject
     {
         /// <summary>
         /// AsyncPattern pairs this Begin method with EndGetComplaintStatusesList. The End method

@@ -27,7 +27,7 @@ namespace DaldaTra.CustomersManagement.ComplaintTypes
     /// can call either form.
     /// </summary>
     [ServiceContract(Name = "IComplaintTypes")]
-    public interface IComplaintTypesAsync
+    public interface IComplaintTypesAsync : ICommunicationObject
     {
         /// <summary>
         /// Begin/End pair. WCF finds the End method by its name, so the two names must change

@@ -183,7 +183,7 @@ namespace DaldaTra.CustomersManagement.CustomerComplaints
     /// blocking method's parameters in the same order, then cb and state.
     /// </summary>
     [ServiceContract(Name = "ICustomerComplaints")]
-    public interface ICustomerComplaintsAsync
+    public interface ICustomerComplaintsAsync : ICommunicationObject
     {
         /// <summary>
         /// VehicleID is nullable here as well as in AddComplaint, so a complaint can be raised with

@@ -3,14 +3,10 @@ using System;
 using System.Runtime.Serialization;
 
 
-using DaldaTra.DBInterface.CustomersManagement;
 
 //This namespace has been introduced in new version for WCF
 using System.ServiceModel;
 using System.Data.SqlClient; // provides connection functions for sql server
-using SOAFramework.Library;
-using SOAFramework.Library.Common;
-using SOAFramework.Library.BOL;
 
 //for debugging and unit testing
 

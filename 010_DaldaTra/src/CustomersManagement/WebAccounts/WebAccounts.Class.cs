@@ -1,15 +1,11 @@
 using System;
 
 
-using DaldaTra.DBInterface.CustomersManagement;
 #region NameSpaces
 
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Data.SqlClient; // provides connection functions for sql server
-using SOAFramework.Library;
-using SOAFramework.Library.Common;
-using SOAFramework.Library.BOL;
 
 
 #endregion

@@ -26,7 +26,7 @@ namespace DaldaTra.VehiclesManagement.RecentGPRSLocation
     /// Contract interface definition
     /// </summary>
     [ServiceContract(Name = "IRecentGPRSLocation")]
-    public interface IRecentGPRSLocationAsync
+    public interface IRecentGPRSLocationAsync : ICommunicationObject
     {        
         /// <summary>
         /// Async form of GetRecentGPRSLocation under the IRecentGPRSLocation contract name.

@@ -24,7 +24,7 @@ namespace DaldaTra.VehiclesManagement.RecentInvalidLocation
     /// Contract interface definition
     /// </summary>
     [ServiceContract(Name = "IRecentInvalidLocation")]
-    public interface IRecentInvalidLocationAsync
+    public interface IRecentInvalidLocationAsync : ICommunicationObject
     {
         /// <summary>
         /// Async form of GetRecentInvalidLocation under the IRecentInvalidLocation contract name.

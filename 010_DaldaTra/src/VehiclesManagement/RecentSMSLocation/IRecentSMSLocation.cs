@@ -25,7 +25,7 @@ namespace DaldaTra.VehiclesManagement.RecentSMSLocation
     /// Contract interface definition
     /// </summary>
     [ServiceContract(Name = "IRecentSMSLocation")]
-    public interface IRecentSMSLocationAsync
+    public interface IRecentSMSLocationAsync : ICommunicationObject
     {
         /// <summary>
         /// Async form of GetRecentSMSLocation under the IRecentSMSLocation contract name.

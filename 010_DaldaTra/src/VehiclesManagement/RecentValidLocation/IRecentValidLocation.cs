@@ -26,7 +26,7 @@ namespace DaldaTra.VehiclesManagement.RecentValidLocation
     /// Contract interface definition
     /// </summary>
     [ServiceContract(Name = "IRecentValidLocation")]
-    public interface IRecentValidLocationAsync
+    public interface IRecentValidLocationAsync : ICommunicationObject
     {
         /// <summary>
         /// Async form of GetRecentValidLocation under the IRecentValidLocation contract name.

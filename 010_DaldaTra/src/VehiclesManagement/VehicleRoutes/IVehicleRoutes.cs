@@ -51,7 +51,7 @@ namespace DaldaTra.VehiclesManagement.VehicleRoutes
     /// Contract interface definition
     /// </summary>
     [ServiceContract(Name = "IVehicleRoutes")]
-    public interface IVehicleRoutesAsync
+    public interface IVehicleRoutesAsync : ICommunicationObject
     {
         /// <summary>
         /// Async form of AddVehicleRoute.

@@ -87,7 +87,7 @@ namespace DaldaTra.VehiclesManagement.Vehicles {
         /// rather than VehicleTag.
         /// </summary>
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IVehicles/GetCustomerVehiclesList", ReplyAction="http://tempuri.org/IVehicles/GetCustomerVehiclesListResponse")]
-        DaldaTra.VehiclesManagement.Vehicles.ClsListObject[] GetCustomerVehiclesList(long customerID, string userID, string webID);
+        DaldaTra.ClsListObject[] GetCustomerVehiclesList(long customerID, string userID, string webID);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IVehicles/GetUserNRVehicles", ReplyAction="http://tempuri.org/IVehicles/GetUserNRVehiclesResponse")]
         DaldaTra.VehiclesManagement.Vehicles.VehicleTag[] GetUserNRVehicles(string userID);
@@ -105,14 +105,14 @@ namespace DaldaTra.VehiclesManagement.Vehicles {
         /// by name.
         /// </summary>
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IVehicles/GetMemberVehicles", ReplyAction="http://tempuri.org/IVehicles/GetMemberVehiclesResponse")]
-        DaldaTra.VehiclesManagement.Vehicles.ClsListObject[] GetMemberVehicles(string memberID);
+        DaldaTra.ClsListObject[] GetMemberVehicles(string memberID);
     }
     
     /// <summary>
     /// Async Service Contract for TF Vehicles ...
     /// </summary>
     [System.ServiceModel.ServiceContractAttribute(Name="IVehicles")]
-    public interface IVehiclesAsync {
+    public interface IVehiclesAsync : System.ServiceModel.ICommunicationObject {
         
         /// <summary>
         /// The Action and ReplyAction strings must stay identical to those on the matching
@@ -199,7 +199,7 @@ namespace DaldaTra.VehiclesManagement.Vehicles {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IVehicles/GetCustomerVehiclesList", ReplyAction="http://tempuri.org/IVehicles/GetCustomerVehiclesListResponse")]
         System.IAsyncResult BeginGetCustomerVehiclesList(long customerID, string userID, string webID, System.AsyncCallback cb, object state);
         
-        DaldaTra.VehiclesManagement.Vehicles.ClsListObject[] EndGetCustomerVehiclesList(System.IAsyncResult iResult);
+        DaldaTra.ClsListObject[] EndGetCustomerVehiclesList(System.IAsyncResult iResult);
         
         /// <summary>
         /// This keeps the parameter order NextMaintenanceAlert then VehicleID, the same as the
@@ -219,6 +219,6 @@ namespace DaldaTra.VehiclesManagement.Vehicles {
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IVehicles/GetMemberVehicles", ReplyAction="http://tempuri.org/IVehicles/GetMemberVehiclesResponse")]
         System.IAsyncResult BeginGetMemberVehicles(string memberID, System.AsyncCallback cb, object state);
         
-        DaldaTra.VehiclesManagement.Vehicles.ClsListObject[] EndGetMemberVehicles(System.IAsyncResult iResult);
+        DaldaTra.ClsListObject[] EndGetMemberVehicles(System.IAsyncResult iResult);
     }
 }

@@ -4,7 +4,6 @@ namespace BrariZa.CustomersManagement.BusinessTypes
     using System.Collections.Generic;
     using Microsoft.Practices.EnterpriseLibrary.Data;    
     using DaldaTra.Interfaces;
-    using DaldaTra.MainForm.AdminModule;
     using DaldaTra.CustomersManagement.BusinessTypes;    
     using BrariZa;
     using System.ComponentModel;

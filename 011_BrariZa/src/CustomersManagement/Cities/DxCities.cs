@@ -17,7 +17,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
-using BrariZa.DsCitiesTableAdapters;
 
 using DaldaTra;
 using DaldaTra.Interfaces;
@@ -676,6 +675,59 @@ namespace BrariZa.CustomersManagement.Cities
             return citiesList.ToArray();
         }
         #endregion Get CitiesList
+
+        #region Get AllCitiesList
+        public IAsyncResult xBeginGetAllCitiesList(Boolean includeSelectItem, AsyncCallback cb)
+        {
+            try
+            {
+                dlg_GetAllCitiesList dlg = new dlg_GetAllCitiesList(GetAllCitiesList);
+                return dlg.BeginInvoke(includeSelectItem, cb, dlg);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        public ClsListObject[] xEndGetAllCitiesList(System.IAsyncResult iResult)
+        {
+            try
+            {
+                dlg_GetAllCitiesList dlg = (dlg_GetAllCitiesList)iResult.AsyncState;
+                return dlg.EndInvoke(iResult);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Same as GetCitiesListByCountry, over the cities of every country.
+        /// </summary>
+        [DataObjectMethod(DataObjectMethodType.Select, false)]
+        public ClsListObject[] GetAllCitiesList(Boolean includeSelectItem)
+        {
+            List<ClsListObject> citiesList = new List<ClsListObject>();
+            if (includeSelectItem) citiesList.Add(new ClsListObject("NA", "Select City"));
+
+            try
+            {
+                IAsyncResult iarCities = xBeginGetCities(null);
+                while (!iarCities.IsCompleted)
+                    System.Threading.Thread.Sleep(5);
+                DsCities.CitiesDataTable dtCities = xEndGetCities(iarCities);
+                foreach (DataRow dr in dtCities.Rows)
+                    citiesList.Add(new ClsListObject(Convert.ToString(dr["CityID"]), Convert.ToString(dr["Name"])));
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            return citiesList.ToArray();
+        }
+        #endregion Get AllCitiesList
 
         #region xGetCitiesByDistrictID
         /// <summary>

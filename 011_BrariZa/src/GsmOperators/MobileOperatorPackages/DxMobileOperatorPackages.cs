@@ -15,6 +15,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using DaldaTra;
 using DaldaTra.Interfaces;
 using DaldaTra.GsmOperators.MobileOperatorPackages;
+using DaldaTra = BrariZa;
 
 [DataObject]
 public class DxMobileOperatorPackages : IEntityDataAccessByString, IMobileOperatorPackages

@@ -10,7 +10,6 @@ namespace BrariZa.GsmOperators.MobileOperators {
     using DaldaTra;
     using DaldaTra.GsmOperators.MobileOperators;
     using DaldaTra.Interfaces;
-    using BrariZa.PhoneBrands;
 
     /// <summary>
     /// DataObject marks this class as a data source for ObjectDataSource designers;

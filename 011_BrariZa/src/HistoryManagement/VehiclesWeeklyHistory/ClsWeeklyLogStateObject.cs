@@ -1,4 +1,3 @@
-using DaldaTra.DBS;
 
 namespace BrariZa.HistoryManagement.VehiclesWeeklyHistory
 {

@@ -143,7 +143,7 @@ namespace BrariZa.HistoryManagement.WebHistory
                     // TStamp comes back as decimal text. nvarchar(20) fits any BIGINT, including
                     // the 20-character -9223372036854775808.
                     strSql = "SELECT AccessTime, RequestIP, WebID, WebPage, WebRef, WebAction, VehicleID, UID, CAST(CAST(TStamp AS BIGINT) AS nvarchar(20)) AS TStamp " + 
-						"FROM WebAccessHistory WHERE (ActionTime >= @StartTime) AND (ActionTime <= @EndTime) AND (WebID LIKE @WebID) AND (VehicleID LIKE @VehicleID) ORDER BY ActionTime DESC;";
+						"FROM WebAccessHistory WHERE (AccessTime >= @StartTime) AND (AccessTime <= @EndTime) AND (WebID LIKE @WebID) AND (VehicleID LIKE @VehicleID) ORDER BY AccessTime DESC;";
                 }
                 else if (DxUtil.HistoryDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {

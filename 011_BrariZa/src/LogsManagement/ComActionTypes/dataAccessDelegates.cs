@@ -11,3 +11,8 @@ namespace BrariZa.LogsManagement.ComActionTypes {
     /// </summary>
     public delegate bool dlg_UpdateComActionType(string title, string comments, string comActionTypeID, string TStamp);
 }
+
+namespace DaldaTra.LogsManagement
+{
+    public delegate DaldaTra.ClsListObject[] dlg_GetComActionTypeList(string firstItemKeyValue, string firstItemDisplayValue);
+}

@@ -10,12 +10,10 @@ using BrariZa;
 namespace BrariZa.LogsManagement.LogCategoryType
 {
     /// <summary>
-    /// Our class inherits from ILogCategoryTypes (an interface that derives from IEntityDataAccess).
-    /// ILogCategoryTypes inherits all the methods defined in
-    /// IEntityDataAccess (specified in the base interface). Therefore, the functions defined above must
-    /// be preserved by our class (as they cannot be removed from the base interface).
+    /// Our class implements ILogCategoryTypes (the service contract) and IEntityDataAccess (the admin
+    /// grids' load and save), so the IEntityDataAccess functions below must be preserved by our class.
     /// </summary>
-    public class DxLogCategoryTypes: ILogCategoryTypes   // <---- IMPORTANT, MUST BE ADDED IN EACH CLASS LIBRARY
+    public class DxLogCategoryTypes: ILogCategoryTypes, DaldaTra.Interfaces.IEntityDataAccess   // <---- IMPORTANT, MUST BE ADDED IN EACH CLASS LIBRARY
     {
         #region AddLogCategoryType
         ///<summary>

@@ -10,4 +10,5 @@ namespace BrariZa.LogsManagement.LogCategoryType {
     /// Fields first, then CategoryTypeID and TStamp.
     /// </summary>
     public delegate bool dlg_UpdateLogCategoryType(string title, string comments, string CategoryTypeID, string TStamp);
+    public delegate DaldaTra.ClsListObject[] dlg_GetLogCategoryTypeList(string firstItemKeyValue, string firstItemDisplayValue);
 }

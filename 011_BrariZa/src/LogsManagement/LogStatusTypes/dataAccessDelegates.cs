@@ -10,4 +10,5 @@ namespace BrariZa.LogsManagement.LogStatusTypes {
     /// Fields first, then the key and TStamp.
     /// </summary>
     public delegate bool dlg_UpdateLogStatusType(string title, string comments, string LogStatusTypeID, string TStamp);
+    public delegate DaldaTra.ClsListObject[] dlg_GetLogStatusTypeList(string firstItemKeyValue, string firstItemDisplayValue);
 }

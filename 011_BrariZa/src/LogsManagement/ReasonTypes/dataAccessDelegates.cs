@@ -10,4 +10,5 @@ namespace BrariZa.LogsManagement.ReasonTypes {
     /// Fields first, then the key and TStamp.
     /// </summary>
     public delegate bool dlg_UpdateReasonType(string title, string comments, string ReasonTypeID, string TStamp);
+    public delegate DaldaTra.ClsListObject[] dlg_GetReasonTypeList(string firstItemKeyValue, string firstItemDisplayValue);
 }

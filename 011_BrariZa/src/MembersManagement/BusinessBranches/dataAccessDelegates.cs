@@ -10,4 +10,5 @@ namespace BrariZa.MembersManagement.BusinessBranches {
     /// Fields first, then BranchID and TStamp.
     /// </summary>
     public delegate bool dlg_UpdateBranch(string Name, string Description, string BranchID, string TStamp);
+    public delegate System.Collections.ArrayList dlg_GetBusinessBranchesList(bool includeSelectItem);
 }

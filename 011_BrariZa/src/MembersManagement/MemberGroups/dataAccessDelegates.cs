@@ -13,4 +13,6 @@ namespace BrariZa.MembersManagement.MemberGroups {
     /// Returns an int, which can count the rows saved.
     /// </summary>
     public delegate int dlg_SaveMemberGroups(DsMemberGroups ds);
+    public delegate DaldaTra.ClsListObject[] dlg_GetGroupsListByMember(string MemberID, string selectItemID, string selectItemDisplayValue);
+    public delegate string[] dlg_GetGroupsOfMember(string MemberID);
 }

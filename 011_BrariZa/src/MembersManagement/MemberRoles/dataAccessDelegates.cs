@@ -13,4 +13,6 @@ namespace BrariZa.MembersManagement.MemberRoles {
     /// Returns an int, which can count the rows saved.
     /// </summary>
     public delegate int dlg_SaveMemberRoles(DsMemberRoles ds);
+    public delegate DaldaTra.ClsListObject[] dlg_GetRolesListByMember(string MemberID, string selectItemID, string selectItemDisplayValue);
+    public delegate string[] dlg_GetRolesOfMember(string MemberID);
 }

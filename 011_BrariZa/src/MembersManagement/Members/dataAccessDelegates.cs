@@ -21,4 +21,6 @@ namespace BrariZa.MembersManagement.Members {
     /// </summary>
     public delegate bool dlg_ResetMemberPassword(string NewPassword, string MemberID, string TStamp);
     public delegate bool dlg_UpdateMemberAccount(string NIC, string BranchID, string Comments, string MemberID, string TStamp);
+    public delegate DaldaTra.ClsMemberProfile dlg_AuthenticateMember(string memberID, string password);
+    public delegate bool dlg_VerifyMember(string memberID, string password);
 }

@@ -13,4 +13,6 @@ namespace BrariZa.MembersManagement.RoleRights {
     /// </summary>
     public delegate bool dlg_RevokeRigthFromRole(string roleID, string rightID, string TStamp);
     public delegate int dlg_SaveRoleRights(DsRoleRights ds);
+    public delegate DaldaTra.ClsListObject[] dlg_GetRightsListByRole(string RoleID, string selectItemID, string selectItemDisplayValue);
+    public delegate string[] dlg_GetRightsOfRole(string[] Roles);
 }

@@ -8,7 +8,7 @@ using System.Data.Common;
 using System.ComponentModel;
 using DaldaTra.VehiclesManagement.Colors;
 using DaldaTra.Interfaces;
-using BrariZa.VehiclesManagement.Colors.DsColorsTableAdapters;
+using DaldaTra;
 
 namespace BrariZa.VehiclesManagement.Colors
 {

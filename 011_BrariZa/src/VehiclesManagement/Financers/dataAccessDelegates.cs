@@ -11,3 +11,8 @@ namespace BrariZa.VehiclesManagement.Financers {
     /// </summary>
     public delegate bool dlg_UpdateFinancer(string Name, string contact1, string contact2, string fax, string email, string contactPerson, string comments, string FinancerID, string TStamp);
 }
+
+namespace DaldaTra.VehiclesManagement.Financers
+{
+    public delegate System.Collections.ArrayList dlg_GetFinancersList(bool includeSelectItem);
+}

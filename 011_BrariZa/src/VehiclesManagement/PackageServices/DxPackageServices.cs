@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using DaldaTra.VehiclesManagement.PackageServices;
 using DaldaTra.Interfaces;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 

@@ -10,4 +10,5 @@ namespace BrariZa.VehiclesManagement.Packages {
     /// Fields first, then PackageID and TStamp.
     /// </summary>
     public delegate bool dlg_UpdatePackage(string Name, string Description, string PackageID, string TStamp);
+    public delegate System.Collections.ArrayList dlg_GetPackagesList(bool includeSelectItem);
 }

@@ -47,4 +47,5 @@ namespace BrariZa.VehiclesManagement.ServiceStatus
 	#endregion
 
 	#endregion
+    public delegate System.Collections.ArrayList dlg_GetServiceStatusesList(bool includeSelectItem);
 }

@@ -52,4 +52,5 @@ namespace BrariZa.VehiclesManagement.VehicleBrands
 	#endregion
 
 	#endregion
+    public delegate System.Collections.ArrayList dlg_GetBrandsList(bool includeSelectItem);
 }

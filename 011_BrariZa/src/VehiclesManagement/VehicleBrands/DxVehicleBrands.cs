@@ -9,7 +9,6 @@ using System.ServiceModel;
 using DaldaTra;
 using DaldaTra.Interfaces;
 using DaldaTra.VehiclesManagement.VehicleBrands;
-using DaldaTra.UserManagement.Security;
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Logging;

@@ -1475,6 +1475,125 @@ namespace BrariZa.VehiclesManagement.VehicleConfiguration
                 dbCom = null;
             }
         }
+        public IAsyncResult xBeginGetConfirmNRVehicleConfigurations(AsyncCallback cb)
+        {
+            try
+            {
+                dlg_GetConfirmNRVehicleConfigurations iAsync = new dlg_GetConfirmNRVehicleConfigurations(xGetConfirmNRVehicleConfigurations);
+                return iAsync.BeginInvoke(cb, iAsync);
+            }
+            catch (Exception X)
+            {
+                throw X;
+            }
+        }
+        public DaldaTra.VehiclesManagement.VehicleConfiguration.VehicleConfiguration[] xEndGetConfirmNRVehicleConfigurations(IAsyncResult iResult)
+        {
+            try
+            {
+                dlg_GetConfirmNRVehicleConfigurations iAsync = (dlg_GetConfirmNRVehicleConfigurations)iResult.AsyncState;
+                return iAsync.EndInvoke(iResult);
+            }
+            catch (Exception X)
+            {
+                throw X;
+            }
+        }
+        /// <summary>
+        /// Lists configurations of active vehicles that the NR marking has confirmed as not
+        /// reporting (LocationStatus 'NR'). Requires the device-settings role when security is on.
+        /// </summary>
+        public DaldaTra.VehiclesManagement.VehicleConfiguration.VehicleConfiguration[] GetConfirmNRVehicleConfigurations()
+        {
+            try
+            {
+                bool blnAllow = false;
+                if (DxUtil.EnableSecurity == true)
+                {
+                    if (System.Threading.Thread.CurrentPrincipal.IsInRole("device-settings"))
+                    {
+                        blnAllow = true;
+                    }
+                }
+                else
+                {
+                    blnAllow = true;
+                }
+
+                if (blnAllow == true)
+                {
+                    IAsyncResult iResult = this.xBeginGetConfirmNRVehicleConfigurations(null);
+                    while (iResult.IsCompleted == false)
+                    {
+                        System.Threading.Thread.Sleep(5);
+                    }
+                    return this.xEndGetConfirmNRVehicleConfigurations(iResult);
+                }
+                else
+                {
+                    throw new Exception("Access is denied.");
+                }
+            }
+            catch (Exception X)
+            {
+                throw X;
+            }
+        }
+        public DaldaTra.VehiclesManagement.VehicleConfiguration.VehicleConfiguration[] xGetConfirmNRVehicleConfigurations()
+        {
+            DbCommand dbCom = null;
+            try
+            {
+                string strQRY = string.Empty;
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                {
+                    strQRY = "SELECT VehicleConfiguration.VehicleID, Vehicles.RegNo, TrackerType, TrackerIMEI, SimNo, ContactNo1, ContactNo2, ContactNo3, BaseSimNo, SmscNo, GprsDialNo, ApnID, ApnUID, ApnPassword, GprsTag, BaseIP, BaseIPPort, AlternateBaseIP, AlternateBaseIPPort, Servicepwd, SpeedLimit, ConfiguredOn, ConfiguredBy, VehicleConfiguration.UID, CAST(CAST(VehicleConfiguration.TStamp AS bigint) AS nvarchar(20)) AS TStamp FROM VehicleConfiguration INNER JOIN Vehicles ON (VehicleConfiguration.VehicleID = Vehicles.VehicleID) WHERE ServiceStatusID = @ServiceStatusID AND LocationStatus = @LocationStatus;";
+                }
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                {
+                    strQRY = "";
+                }
+                List<DaldaTra.VehiclesManagement.VehicleConfiguration.VehicleConfiguration> lRet = new List<DaldaTra.VehiclesManagement.VehicleConfiguration.VehicleConfiguration>();
+                DaldaTra.VehiclesManagement.VehicleConfiguration.DsVehicleConfiguration dsRet = new DaldaTra.VehiclesManagement.VehicleConfiguration.DsVehicleConfiguration();
+                Database db = DxUtil.GetCoreDatabase();
+                dbCom = db.GetSqlStringCommand(strQRY);
+                db.AddInParameter(dbCom, "@ServiceStatusID", DbType.String, "Active");
+                db.AddInParameter(dbCom, "@LocationStatus", DbType.String, "NR");
+                db.LoadDataSet(dbCom, dsRet, "VehicleConfiguration");
+
+                foreach (DataRow dr in dsRet.VehicleConfiguration.Rows)
+                {
+                    lRet.Add(new DaldaTra.VehiclesManagement.VehicleConfiguration.VehicleConfiguration(
+                        DxUtil.ConvertToInt64(dr["VehicleID"]), Convert.ToString(dr["RegNo"]), Convert.ToString(dr["TrackerType"]),
+                        Convert.ToString(dr["TrackerIMEI"]), Convert.ToString(dr["SimNo"]), Convert.ToString(dr["ContactNo1"]),
+                        Convert.ToString(dr["ContactNo2"]), Convert.ToString(dr["ContactNo3"]), Convert.ToString(dr["BaseSimNo"]),
+                        Convert.ToString(dr["SmscNo"]), Convert.ToString(dr["GprsDialNo"]), Convert.ToString(dr["ApnID"]),
+                        Convert.ToString(dr["ApnUID"]), Convert.ToString(dr["ApnPassword"]), Convert.ToString(dr["GprsTag"]),
+                        Convert.ToString(dr["BaseIP"]), DxUtil.ConvertToInt32(dr["BaseIPPort"]), Convert.ToString(dr["AlternateBaseIP"]),
+                        DxUtil.ConvertToInt32(dr["AlternateBaseIPPort"]), Convert.ToString(dr["ServicePwd"]), DxUtil.ConvertToInt32(dr["SpeedLimit"]),
+                        DxUtil.ConvertToDateTime(dr["ConfiguredOn"]), Convert.ToString(dr["ConfiguredBy"]), Convert.ToString(dr["UID"]),
+                        Convert.ToString(dr["TStamp"])));
+                }
+                return lRet.ToArray();
+            }
+            catch (Exception X)
+            {
+                throw X;
+            }
+            finally
+            {
+                if (dbCom != null)
+                {
+                    try
+                    {
+                        dbCom.Connection.Close();
+                        dbCom.Connection.Dispose();
+                    }
+                    catch { }
+                }
+                dbCom = null;
+            }
+        }
         // VehicleConfiguration end
 
         //  Class's Variables

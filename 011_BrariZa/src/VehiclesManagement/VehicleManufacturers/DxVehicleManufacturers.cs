@@ -6,6 +6,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using DaldaTra;
 using System.Collections;
+using Utilities = BrariZa;
 
 namespace BrariZa.VehiclesManagement.VehicleManufacturers
 {

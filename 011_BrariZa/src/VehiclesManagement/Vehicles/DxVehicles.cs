@@ -1433,7 +1433,7 @@ namespace BrariZa.VehiclesManagement.Vehicles
             {
                 if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
-                    m_deleteQRY = "DELETE FROM VehicleHistory WHERE RegNo NOT IN (SELECT DISTINCT RegNo FROM Vehicles); DELETE FROM [Vehicles] WHERE [VehicleID] = @VehicleID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20)) = @TStamp;";
+                    m_deleteQRY = "DELETE FROM [Vehicles] WHERE [VehicleID] = @VehicleID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20)) = @TStamp;";
                 }
                 else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
@@ -1457,6 +1457,11 @@ namespace BrariZa.VehiclesManagement.Vehicles
                 Int32 vRetVal = vDb.ExecuteNonQuery(vCmd);
                 if (vRetVal == 1)
                 {
+                    // The orphaned history goes in its own command after the vehicle, so its rows
+                    // no longer count in vRetVal and the removed vehicle's own history goes too.
+                    DbCommand hCmd = vDb.GetSqlStringCommand("DELETE FROM VehicleHistory WHERE RegNo NOT IN (SELECT DISTINCT RegNo FROM Vehicles);");
+                    try { vDb.ExecuteNonQuery(hCmd); }
+                    finally { try { hCmd.Connection.Close(); hCmd.Connection.Dispose(); } catch { } }
                     String logData = String.Format("VehicleID={0}, DeletedBy={1}", VehicleID, DeletedBy);
                     try
                     {
@@ -1652,7 +1657,7 @@ namespace BrariZa.VehiclesManagement.Vehicles
                         {
                             if (reader.Read())
                             {
-                                lstVehicles = new global::DaldaTra.VehiclesManagement.Vehicles.VehicleParsingID(Convert.ToInt64(reader["VehicleID"]), Convert.ToString(reader["RegNo"]), Convert.ToString(reader["GroupID"]), Convert.ToString(reader["SimNo"]), Convert.ToString(reader["Alerts"]), Convert.ToBoolean(reader["AutoSMS"]), Convert.ToString(reader["Email"]), Convert.ToString(reader["EmailAlerts"]), Convert.ToBoolean(reader["AutoEmail"]), reader["MaintenanceThreshold"] == DBNull.Value ? -1 : Convert.ToInt64(reader["MaintenanceThreshold"]), reader["NextMaintenanceAlert"] == DBNull.Value ? -1 : Convert.ToInt64(reader["NextMaintenanceAlert"]), reader["SpeedLimit"] == DBNull.Value ? -1 : Convert.ToInt32(reader["SpeedLimit"]));
+                                lstVehicles = new global::DaldaTra.VehiclesManagement.Vehicles.VehicleParsingID(Convert.ToInt64(reader["VehicleID"]), null, Convert.ToString(reader["RegNo"]), Convert.ToString(reader["GroupID"]), Convert.ToString(reader["SimNo"]), Convert.ToString(reader["Alerts"]), Convert.ToBoolean(reader["AutoSMS"]), Convert.ToString(reader["Email"]), Convert.ToString(reader["EmailAlerts"]), Convert.ToBoolean(reader["AutoEmail"]), reader["MaintenanceThreshold"] == DBNull.Value ? -1 : Convert.ToInt64(reader["MaintenanceThreshold"]), reader["NextMaintenanceAlert"] == DBNull.Value ? -1 : Convert.ToInt64(reader["NextMaintenanceAlert"]), reader["SpeedLimit"] == DBNull.Value ? -1 : Convert.ToInt32(reader["SpeedLimit"]));
                             }
                         }
                     }

@@ -24,4 +24,5 @@ namespace BrariZa.VehiclesManagement.Devices.TrackerCommands {
     /// Syntax first, then both keys and TStamp.
     /// </summary>
     public delegate bool dlg_UpdateTrackerCommand(string Syntax, string TrackerID, string CommandID, string TStamp);
+    public delegate DaldaTra.ClsListObject[] dlg_GetCommandsListByTrackerID(string TrackerID, string selectItemID, string selectItemDisplayValue);
 }

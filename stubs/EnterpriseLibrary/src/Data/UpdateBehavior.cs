@@ -1,0 +1,9 @@
+// Stands in for Enterprise Library's UpdateBehavior (Data Access Application Block): the value 011 passes.
+namespace Microsoft.Practices.EnterpriseLibrary.Data
+{
+    public enum UpdateBehavior
+    {
+        // The update stops at the first row that fails and throws.
+        Standard
+    }
+}
