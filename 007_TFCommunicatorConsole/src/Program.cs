@@ -117,8 +117,8 @@ namespace TFCommunicatorConsole
                     else if (cmd.Equals("help", StringComparison.OrdinalIgnoreCase))
                     {
                         Console.WriteLine("DRATEREL COMMUNICATOR HELP MENU");
-                        Console.WriteLine("1. APPMESSAGE MESSAGE");
-                        Console.WriteLine("2. APPUSERMESSAGE MESSAGE");
+                        Console.WriteLine("1. APPMESSAGE;MESSAGE (or AM;MESSAGE)");
+                        Console.WriteLine("2. APPUSERMESSAGE;USER;MESSAGE (or AUM;USER;MESSAGE)");
                         Console.WriteLine("3. RESET");
                         Console.WriteLine("4. HELP");                        
                     }

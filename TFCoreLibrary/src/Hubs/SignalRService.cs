@@ -34,9 +34,9 @@ namespace TFCoreLibrary
 
         /// <summary>
         /// The two hosts (communicator pipe, then IHubs) around one service instance; closing the
-        /// pipe host stops the pings. appSettings: ServerIP,
-        /// HubsPort (default ServerPort; Mono's net.tcp cannot share a port between listeners of
-        /// different bindings), EnableSecurity as for IndigoServer.
+        /// pipe host stops the pings. appSettings: ServerIP, HubsPort (default ServerPort; Mono's
+        /// net.tcp cannot share a port between listeners of different bindings), EnableSecurity as
+        /// for IndigoServer.
         /// </summary>
         public static ServiceHost[] CreateHosts()
         {
