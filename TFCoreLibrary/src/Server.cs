@@ -40,14 +40,16 @@ namespace TFCoreLibrary
         public void StartServer()
         {
             ApplyDatabaseSettings();
+            ServiceManager.Start(this);
         }
 
         /// <summary>
-        /// The core services hold nothing that needs releasing: the database settings stay in
-        /// place until the process ends.
+        /// Stops the TCP listener (ServiceManager); the database settings stay in place until the
+        /// process ends.
         /// </summary>
         public void StopServer()
         {
+            ServiceManager.Stop();
         }
 
         /// <summary>

@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+using TFServiceClient.Forms;
+
+namespace TFServiceClient
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FrmTCPConnections());
+        }
+    }
+}
