@@ -9,10 +9,8 @@ using System.Linq;
 
 using TFCommonLibrary;
 using TFCommonLibrary.Delegates;
-using TFCommonLibrary.Exceptions;
 using TFCommonLibrary.Validators;
 
-using ValteTra.Misc;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 using TFControlsLibrary.Util;
@@ -22,7 +20,6 @@ using ValteTra.Forms.Vehicles;
 using DaldaTra;
 using DaldaTra.VehiclesManagement.Vehicles;
 using DaldaTra.HistoryManagement;
-using DaldaTra.MembersManagement.MemberGroups;
 using DaldaTra.Booking;
 
 using TFUtil = TFControlsLibrary.Util.Util;
@@ -699,7 +696,7 @@ namespace ValteTra.Forms.Booking
                         dateTimePickerBookingTime.Value.ToUniversalTime(),
                         Convert.ToInt64(textBoxVehicleID.Text),
                         Convert.ToString(comboBoxBranchGroups.SelectedValue).Trim(),
-                        Convert.ToString(comboBoxBranchGroups.SelectedText).Trim(),
+                        Convert.ToString(comboBoxBranchGroups.Text).Trim(),
                         textBoxRegNumber.Text,
                         Convert.ToDouble(textBoxLatitude.Text),
                         textBoxLatitudeRegion.Text,
@@ -856,7 +853,7 @@ namespace ValteTra.Forms.Booking
                                     else
                                     {
                                         // Send Email using custom alerts
-                                        AvlAlarms[] arts = TFCommonLibrary.Util.GetAlertsArray(vehicle.Alerts);
+                                        AvlAlarms[] arts = TFCommonLibrary.Util.GetAlertsArray(vehicle.EmailAlerts);
 
                                         foreach (AvlAlarms art in arts)
                                         {

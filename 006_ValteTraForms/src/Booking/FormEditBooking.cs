@@ -221,7 +221,7 @@ namespace ValteTra.Forms.Booking
         public FormEditBooking(string lang, DaldaTra.Booking.Booking booking)
             : base(lang)
         {
-            if (ValteTra.Forms.Util.MemberProfile != null)
+            if (Util.MemberProfile != null)
             {
                 InitializeComponent();
                 m_Booking = booking;
@@ -662,7 +662,7 @@ namespace ValteTra.Forms.Booking
                     // the loaded booking and profile, not from the form.
                     IAsyncResult result = xBookingProxy.BeginUpdateBooking(dateTimePickerBookingTime.Value.ToUniversalTime(),
                                                         Convert.ToInt64(textBoxVehicleID.Text), Convert.ToString(comboBoxBranchGroups.SelectedValue).Trim(),
-                                                        Convert.ToString(comboBoxBranchGroups.SelectedText).Trim(), textBoxRegNumber.Text, Convert.ToDouble(textBoxLatitude.Text),
+                                                        Convert.ToString(comboBoxBranchGroups.Text).Trim(), textBoxRegNumber.Text, Convert.ToDouble(textBoxLatitude.Text),
                                                         textBoxLatitudeRegion.Text, Convert.ToDouble(textBoxLongitude.Text), textBoxLongitudeRegion.Text,
                                                         textBoxLocation.Text, textBoxStatus.Text.Equals("Valid", StringComparison.OrdinalIgnoreCase) ? "A" : "V",
                                                         Convert.ToDouble(textBoxSpeed.Text), Convert.ToDouble(textBoxOdometer.Text), Convert.ToDouble(textBoxCost.Text), textBoxPassenger.Text,

@@ -1,7 +1,7 @@
 using TFCommonLibrary;
 using System;
 using System.Windows.Forms;
-using ValteTra.Util;
+using static ValteTra.Util;
 using TFControlsLibrary.Util;
 using System.ServiceModel;
 using TFCommonLibrary.Validators;

@@ -440,8 +440,8 @@ namespace ValteTra.Forms.Customers
         #endregion
 
         /// <summary>
-        /// Gathers the full records for every customer now in the grid, in row order, and maps each
-        /// one to a report object.
+        /// Gathers the full records for every customer now in the grid, in row order, maps each
+        /// one to a report object and shows them in the customers report.
         /// </summary>
         private void buttonReport_Click(object sender, EventArgs e)
         {
@@ -487,6 +487,9 @@ namespace ValteTra.Forms.Customers
                                 customers[i].SalesPersonalID, customers[i].SalesNote, customers[i].Comments, customers[i].UID,
                                 customers[i].TStamp);
                         }
+
+                        new ValteTra.Forms.Miscllaneous.FrmReportViewer(m_LanguageCode, "ValteTra.Reports.CustomersReport.rdlc",
+                            new Microsoft.Reporting.WinForms.ReportDataSource("dsCustomers", customs)).Show(this);
                     }
                     else
                     {

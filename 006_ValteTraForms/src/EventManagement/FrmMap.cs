@@ -17,10 +17,6 @@ using ValteTra.Forms.GIS;
 namespace ValteTra.Forms.EventManagement
 {
     /// <summary>
-    /// Receives latitude first, then longitude.
-    /// </summary>
-    public delegate void MapCoordinates(string latitude, string longitude);
-    /// <summary>
     /// Window that shows the web map, signs in to the maps site automatically and returns the point
     /// the user picks.
     /// </summary>

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using TFControlsLibrary.ParentForms;
 using TFCommonLibrary.Delegates;
 using DaldaTra.VehiclesManagement.Vehicles;
-using DaldaTra.EventManagement.EventTypes;
-using DaldaTra.EventManagement.EventSources;
 using DaldaTra.EventManagement;
 using System.ServiceModel;
 using Microsoft.Practices.EnterpriseLibrary.Logging;

@@ -101,9 +101,8 @@ namespace ValteTra.Forms.EventManagement
             }
             else
             {
-                // Assumes m_LanguageCode is non-null here. It is only assigned in the constructor
-                // when a Language key exists. The Spanish prompt is used only for codes starting
-                // with "es".
+                // m_LanguageCode is "en" unless a Language key sets it. The Spanish prompt is
+                // used only for codes starting with "es".
                 if (this.m_LanguageCode.StartsWith("es", StringComparison.OrdinalIgnoreCase))
                 {
                     if (MessageBox.Show("El software requiere que falten componentes de tiempo de ejecución de Microsoft, presione Sí para continuar con la instalación.", "Instalar WebView Runtime", MessageBoxButtons.OKCancel) == DialogResult.OK)

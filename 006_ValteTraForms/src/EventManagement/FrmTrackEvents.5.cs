@@ -4,45 +4,10 @@ using System.ServiceModel;
 using TFCommonLibrary;
 
 using DaldaTra;
-using DaldaTra.Auth;
-using DaldaTra.BillingPlan;
 using DaldaTra.CommandLogs;
-using DaldaTra.CustomerGroup;
-using DaldaTra.CustomerPlans;
-using DaldaTra.Dealer;
-using DaldaTra.Events;
-using DaldaTra.LatestLocation;
-using DaldaTra.LocationDepot;
-using DaldaTra.LocationLog;
-using DaldaTra.MapMaker;
-using DaldaTra.Member;
 using DaldaTra.SmsLogs;
-using DaldaTra.StandardFilters;
-using DaldaTra.Utility;
-using DaldaTra.Vehicle;
-using DaldaTra.Job;
-using DaldaTra.Notification;
-using DaldaTra.Speedlimit;
-using DaldaTra.EmailLogs;
-using DaldaTra.Territory;
-using DaldaTra.AlertUtilities;
-using DaldaTra.Rule;
-using DaldaTra.EscortRoute;
-using ValteTra.Forms.Assets.UI;
-using DaldaTra.Programmable;
-using DaldaTra.Assets;
-using DaldaTra.RoadTrip;
-using DaldaTra.Common;
-using DaldaTra.AlertRca;
-using DaldaTra.DriverTrip;
-using DaldaTra.Stats;
 using TFControlsLibrary;
-using DaldaTra.Reports;
-using DaldaTra.MessageMeter;
 using DaldaTra.EventManagement;
-using DaldaTra.Calendar;
-using DaldaTra.SalesOrder;
-using DaldaTra.URLShortner;
 
 namespace ValteTra.Forms.EventManagement
 {

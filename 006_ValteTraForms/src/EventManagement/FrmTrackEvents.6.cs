@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ServiceModel;
 using System.Threading;
-using ValteTra.Util;
+using static ValteTra.Util;
 using TFCommonLibrary.Delegates;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 

@@ -2,20 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ValteTra.CommandModule;
 using ValteTra.Forms.Miscllaneous;
-using ValteTra.ResourceManagement;
 
-using ValteTra.GPADPopulation;
-using ValteTra.FlexWayBillV2;
-using ValteTra.ArrivalNowModule;
 
 using TFControlsLibrary.Util;
-using TFCommonLibrary.Success;
 using TFCommonLibrary.Delegates;
 using DaldaTra.EventManagement;
 using Microsoft.Reporting.WinForms;
-using ValteTra.Forms.AssetManagement;
 
 namespace ValteTra.Forms.EventManagement
 {

@@ -9,44 +9,17 @@ using System.Threading;
 using System.Timers;
 using System.Web;
 using System.Windows.Forms;
-using ValteTra.Forms.AlarmsManagement;
-using ValteTra.Forms.MessagesManagement;
-using ValteTra.Forms.Settings;
 using ValteTra.Properties;
 using TFCommonLibrary;
-using TFCommonLibrary.CommonControlsTypes;
-using TFCommonLibrary.CommonMyTypes;
-using TFCommonLibrary.Configuration;
-using TFCommonLibrary.Configuration.SerializableConfig;
-using TFCommonLibrary.CookieManagement;
-using TFCommonLibrary.Devices;
-using TFCommonLibrary.Localization;
-using TFCommonLibrary.MapsManagement;
-using TFCommonLibrary.MapsManagement.Html;
-using TFCommonLibrary.MapsManagement.Html.Clients;
-using TFCommonLibrary.Security;
-using TFCommonLibrary.Serialization;
-using TFCommonLibrary.Serialization.Helpers;
-using TFCommonLibrary.Serialization.Reports.GridViews;
-using TFCommonLibrary.Serialization.TreeViews;
-using TFControlsLibrary.Alarms;
-using TFControlsLibrary.ControlsPanels;
-using TFControlsLibrary.Controls.TreeViews;
-using TFControlsLibrary.Helpers;
 using DaldaTra.BillMonitors;
 using DaldaTra.CommandLogs;
 using DaldaTra.CustomersManagement.ComplaintStatuses;
 using DaldaTra.CustomersManagement.ComplaintTypes;
 using DaldaTra.CustomersManagement.CustomerComplaints;
-using DaldaTra.Dashboard;
 using DaldaTra.EventManagement;
 using DaldaTra.GeoLocations;
-using DaldaTra.ParsersManagement.ParserFactoryCore;
-using DaldaTra.ReportsManagement.VehicleEventReachReport;
 using DaldaTra.VehiclesManagement.VehicleConfiguration;
 using DaldaTra.VehiclesManagement.Vehicles;
-using TFParser.Protocols.Parser;
-using TFParser.Protocols.ParserFactory;
 using Timer = System.Timers.Timer;
 
 #endregion
@@ -55,7 +28,7 @@ namespace ValteTra.Forms.EventManagement
 {
     public partial class FrmTrackEvents : Form
     {
-        protected string m_LanguageCode;
+        protected string m_LanguageCode = "en";
 
         //Status Reporter
         protected Timer m_TmrStatusReporter;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using TFCommonLibrary;
-using TFCommonLibrary.Transports;
 using TFCommonLibrary.Validators;
 using TFCommonLibrary.Delegates;
 using TFControlsLibrary.ParentForms;
@@ -519,7 +518,7 @@ namespace ValteTra.Forms.Fueling
                         m_History.HistoryTime,
                         m_History.GPSTime,
                         Convert.ToString(comboBoxBranchGroups.SelectedValue).Trim(),
-                        Convert.ToString(comboBoxBranchGroups.SelectedText).Trim(),
+                        Convert.ToString(comboBoxBranchGroups.Text).Trim(),
                         this.textBoxRegNumber.Text,
                         (float)Convert.ToDouble(textBoxLatitude.Text),
                         textBoxLatitudeRegion.Text,

@@ -437,7 +437,7 @@ namespace ValteTra.Forms.Miscllaneous
         {
             // The text is regenerated after each grid edit, so the text box always reflects the
             // current property values. The cast assumes the grid holds a Command.
-            this.textBoxCommand.Text = ((Command)this.propertyGridCommand.SelectedObject).GenerateCommand();
+            this.textBoxCommand.Text = ((TFParser.CommandBuilder.Command)this.propertyGridCommand.SelectedObject).GenerateCommand();
         }
 
         private void buttonSendCommand_Click(object sender, EventArgs e)

@@ -11,10 +11,6 @@ using DaldaTra;
 using TFCommonLibrary.Delegates;
 using TFControlsLibrary.Util;
 using System.Threading;
-using TFControlsLibrary.Custom.Winforms;
-using TFControlsLibrary.Custom.Winforms.DataGridViewEx;
-using TFControlsLibrary.Custom.Winforms.GroupBoxEx;
-using TFControlsLibrary.Custom.Winforms.PanelEx;
 
 namespace ValteTra.Forms.Miscllaneous
 {

@@ -4,9 +4,7 @@ using System.Security.Principal;
 using System.Threading;
 using System.ServiceModel;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using ValteTra.Util;
-using TFTypes;
-using TFCommonLibrary.Util;
+using static ValteTra.Util;
 using TFControlsLibrary.Util;
 using DaldaTra.MembersManagement;
 

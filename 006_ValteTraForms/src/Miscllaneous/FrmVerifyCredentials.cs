@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DaldaTra.VehiclesManagement.Vehicles;
 using System.Threading;
-using ValteTra.Util;
+using static ValteTra.Util;
 using TFControlsLibrary.ParentForms;
 using TFControlsLibrary.Util;
 using System.ServiceModel;

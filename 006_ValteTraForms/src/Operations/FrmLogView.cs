@@ -4,9 +4,7 @@ using TFControlsLibrary.ParentForms;
 using TFControlsLibrary.Util;
 using System.Security.Principal;
 using System.ServiceModel;
-using ValteTra.Util;
-using TFTypes;
-using TFCommonLibrary.Util;
+using static ValteTra.Util;
 using DaldaTra.MembersManagement;
 using ValteTra.Forms.Miscllaneous;
 

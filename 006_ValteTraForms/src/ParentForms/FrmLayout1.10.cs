@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using TFCommonLibrary.Delegates;
 using DaldaTra;
-using DaldaTra.Reports;
 using DaldaTra.VehiclesManagement.Vehicles;
-using DaldaTra.Miscellaneous;
-using TFControlsLibrary.Miscellaneous;
 using ValteTra.Forms.Miscllaneous;
 using ValteTra.Forms.Vehicles;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
@@ -80,8 +77,8 @@ namespace ValteTra.Forms.ParentForms
                 {
                     Int64 userID = Convert.ToInt64(dataGridViewComplaints.CurrentRow.Cells[0].Value);
                     Int64 complaintID = Convert.ToInt64(dataGridViewComplaints.CurrentRow.Cells[2].Value);
-                    String activePhone = Convert.ToString(dataGridViewComplaints.CurrentRow.Cells[3].Value);
-                    String description = Convert.ToString(dataGridViewComplaints.CurrentRow.Cells[6].Value);
+                    String activePhone = Convert.ToString(dataGridViewComplaints.CurrentRow.Cells[6].Value);
+                    String description = Convert.ToString(dataGridViewComplaints.CurrentRow.Cells[3].Value);
                     String status = Convert.ToString(dataGridViewComplaints.CurrentRow.Cells[13].Value);
 
                     // A status other than "open" or "closed" keeps this registration text. The
@@ -97,8 +94,8 @@ namespace ValteTra.Forms.ParentForms
                         messageBody = string.Format("Dear Customer, your complaint with ticket number {0} has been closed.", complaintID);
                     }
 
-                    // The app message goes to the customer's user id from column 0, and column 3
-                    // is passed along as the phone.
+                    // The app message goes to the customer's user id from column 0, and column 6
+                    // (contact number) is passed along as the phone.
                     FrmSMS frm = new FrmSMS(m_LanguageCode, userID.ToString(), activePhone, this, "customer", messageBody);
                     frm.Show(this);
                 }

@@ -12,16 +12,9 @@ namespace ValteTra.Forms.ParentForms
     using TFCommonLibrary;
     using TFInterface = DaldaTra.VehiclesManagement;
     using TFAlarmsInterface = DaldaTra.AlarmsManagement;
-    using TFVehicleInfo = DaldaTra.VehiclesManagement.VehiclesInfo;
-    using TFVehicleMaintenancePackInfo = DaldaTra.VehiclesMaintenance.VehiclesMaintenanceInfo;
-    using TFVehicleAccountingInfo = DaldaTra.VehiclesManagement.VehiclesAccounting.VehiclesAccountingInfo;
     using TFVehicles = DaldaTra.VehiclesManagement.Vehicles;
     using TFBillMonitorsInterface = DaldaTra.BillMonitors;
     using TFControlsLibrary;
-    using TFVehicleDuesInfo = DaldaTra.VehiclesMaintenance.VehiclesDues.VehiclesDuesInfo;
-    using TFVehicleDebitsInfo = DaldaTra.VehiclesMaintenance.VehiclesDebits.VehiclesDebitsInfo;
-    using TFVehicleReminderEventsInfo = DaldaTra.VehiclesMaintenance.VehicleReminderEvents.VehicleReminderEventsInfo;
-    using TFVehicleMaintenanceEventsInfo = DaldaTra.VehiclesMaintenance.VehicleMaintenanceEvents.VehicleMaintenanceEventsInfo;
 
     using Util = Util.Util;
     using Microsoft.Practices.EnterpriseLibrary.Logging;

@@ -1,21 +1,12 @@
-using Cluster_API_Client;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using ValteTra.Forms.Complaints;
-using ValteTra.Forms.Maps;
-using ValteTra.Forms.Reports.ActivityReports;
-using ValteTra.Forms.Reports.AlertReports;
-using ValteTra.Forms.Reports.BasicReports;
-using ValteTra.Forms.Reports.RoutesReport;
-using ValteTra.Forms.Reports.Services;
-using ValteTra.Util;
+using static ValteTra.Util;
 using TFCommonLibrary;
 using TFCommonLibrary.Delegates;
-using TFCommonLibrary.Util;
 using TFControlsLibrary.Util;
 using DaldaTra;
 using DaldaTra.CustomersManagement.CustomerComplaints;

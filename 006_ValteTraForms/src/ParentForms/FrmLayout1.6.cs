@@ -7,25 +7,15 @@ using System.Threading;
 using System.Linq;
 using System.Web;
 
-using TFParser;
-using ValteTra.Util;
-using TFCommonLibrary.VehiclesOnMap;
+using static ValteTra.Util;
 using TFCommonLibrary.Delegates;
-using TFCommonLibrary.Unit;
 using DaldaTra.VehiclesManagement.Vehicles;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using TFControlsLibrary.Classes;
-using DaldaTra.AccountsManagement.SystemStanding;
-using TFControlsLibrary.Util.Extensions;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using DaldaTra.AlarmsManagement;
-using TFCommonLibrary.Speed;
-using ValteTra.VehicleRelatedDataOvserviceService;
-using ValteTra.Forms.FormPanels;
 using ValteTra.Forms.Alarms;
-using ValteTra.Forms.VehicleForms;
-using DaldaTra.DispatchManagement;
 
 namespace ValteTra.Forms.ParentForms
 {

@@ -1,12 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ValteTra.Forms.CustomEditors;
 using TFControlsLibrary.Util;
-using ValteTra.TFCommonLibraryProxy;
-using ValteTra.TrackerServicesProxy;
-using Lanvabex_GPS_.Proxy_.VehiclesProxy;
-using ValteTra.GeofencesProxy;
 using System.ServiceModel;
 using System.Threading;
 

@@ -11,7 +11,6 @@ using DaldaTra.VehiclesManagement.Vehicles;
 using Timer = System.Timers.Timer;
 using DaldaTra;
 using DaldaTra.AlarmsManagement;
-using ValteTra.Forms.InspectionForm;
 using DaldaTra.VehiclesManagement.VehicleConfiguration;
 using DaldaTra.CustomersManagement.CustomerComplaints;
 using DaldaTra.CustomersManagement.ComplaintStatuses;
@@ -21,24 +20,16 @@ using DaldaTra.VehiclesManagement.RecentInvalidLocation;
 using DaldaTra.VehiclesManagement.RecentSMSLocation;
 using DaldaTra.VehiclesManagement.RecentGPRSLocation;
 using System.Net.NetworkInformation;
-using DaldaTra.CustomersManagement.CustomerAccounts;
 using DaldaTra.Hubs;
 using ValteTra.Properties;
-using ValteTra.Externals;
 using TFCommonLibrary;
 using ValteTra.Forms.Vehicles;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.TrackBar;
-using ValteTra.Forms.AppManagement;
 using DaldaTra.CustomersManagement.WebAccounts;
-using ValteTra.Managers;
-using DaldaTra.MemberGroupsManagement.MemberGroups;
-using System.Windows.Media.Animation;
 using Microsoft.VisualBasic;
 using System.Web;
-using ValteTra.Controls;
-using SharedServerTypes;
 
 namespace ValteTra.Forms.ParentForms
 {

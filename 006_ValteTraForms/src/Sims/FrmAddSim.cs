@@ -1,3 +1,4 @@
+using TFControlsLibrary.Util;
 namespace ValteTra.Forms.Sims
 {
     using System;
@@ -8,14 +9,9 @@ namespace ValteTra.Forms.Sims
     using System.Text;
     using System.Threading;
     using System.Windows.Forms;
-    using TFControlsLibrary.Util;
     using DaldaTra.GsmOperators;
-    using ValteTra.Forms.Sims.Proxy;
-    using ValteTra.Forms.MobileOperators.Proxy;
     using DaldaTra.GsmOperators.MobileOperators;
     using DaldaTra.GsmOperators.MobileOperatorPackages;
-    using ValteTra.Forms.MobileOperatorPackages.Proxy;
-    using TFCommonLibrary.Util;
     using TFCommonLibrary.Validators;
     using TFCommonLibrary.Delegates;
     using Microsoft.Practices.EnterpriseLibrary.Logging;

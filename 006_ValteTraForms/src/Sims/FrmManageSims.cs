@@ -12,11 +12,6 @@ using DaldaTra.GsmOperators.MobileOperators;
 namespace ValteTra.Forms.Sims
 {
     /// <summary>
-    /// A delegate to firing external events after selecting a GSM sim.
-    /// </summary>
-    /// <param name="simNo">GSM SIM No.</param>
-    public delegate void dlg_OnSelect(string simNo);
-    /// <summary>
     /// Form to manage GSM SIMs.
     /// </summary>
     public partial class FrmManageSims : FrmManagerStyle1

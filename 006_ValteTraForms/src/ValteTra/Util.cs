@@ -11,6 +11,7 @@ using DaldaTra;
 using DaldaTra.AlarmsManagement;
 using DaldaTra.AnalogInputs;
 using DaldaTra.BillMonitors;
+using DaldaTra.Booking;
 using DaldaTra.CommandLogs;
 using DaldaTra.CustomersManagement.BusinessTypes;
 using DaldaTra.CustomersManagement.Cities;
@@ -27,6 +28,7 @@ using DaldaTra.CustomersManagement.WebGroups;
 using DaldaTra.CustomersManagement.WebVehicles;
 using DaldaTra.DigitalInputs;
 using DaldaTra.DigitalOutputs;
+using DaldaTra.EmailCommunicator;
 using DaldaTra.EmployeesManagement.Departments;
 using DaldaTra.EventManagement;
 using DaldaTra.FleetManagement.FleetAccounts;
@@ -72,8 +74,13 @@ namespace ValteTra
     /// access and reused until it reaches the Closed state. Channels are taken from these
     /// factories, so the factory must stay open while its channels are in use.
     /// </summary>
-    public class Util
+    public class Util : UtilNames
     {
+        /// <summary>
+        /// The MDI main window. Management forms show their add and edit dialogs through it.
+        /// </summary>
+        public static ValteTra.Forms.FrmApplication MDIPraentRef { get; set; }
+
         /// <summary>
         /// Only IsAuthorized reads this field in this class. Until a profile is assigned, every
         /// rights check returns false.
@@ -1772,6 +1779,48 @@ namespace ValteTra
             }
         }
 
+        private static ChannelFactory<IBookingAsync> m_Booking;
+        public static System.ServiceModel.ChannelFactory<IBookingAsync> BookingFactory
+        {
+            get
+            {
+                if (m_Booking == null || m_Booking.State == CommunicationState.Closed)
+                {
+                    EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Booking/Booking"));
+                    m_Booking = new ChannelFactory<IBookingAsync>(GetTCPBinding(), remoteAddress);
+                }
+                return m_Booking;
+            }
+        }
+
+        private static ChannelFactory<IFuelHistoryAsync> m_FuelHistory;
+        public static System.ServiceModel.ChannelFactory<IFuelHistoryAsync> FuelHistoryFactory
+        {
+            get
+            {
+                if (m_FuelHistory == null || m_FuelHistory.State == CommunicationState.Closed)
+                {
+                    EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/FuelHistory"));
+                    m_FuelHistory = new ChannelFactory<IFuelHistoryAsync>(GetTCPBinding(), remoteAddress);
+                }
+                return m_FuelHistory;
+            }
+        }
+
+        private static ChannelFactory<IEmailCommunicatorAsync> m_EmailCommunicator;
+        public static System.ServiceModel.ChannelFactory<IEmailCommunicatorAsync> EmailCommunicatorFactory
+        {
+            get
+            {
+                if (m_EmailCommunicator == null || m_EmailCommunicator.State == CommunicationState.Closed)
+                {
+                    EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/EmailCommunicator"));
+                    m_EmailCommunicator = new ChannelFactory<IEmailCommunicatorAsync>(GetTCPBinding(), remoteAddress);
+                }
+                return m_EmailCommunicator;
+            }
+        }
+
         /// <summary>
         /// Duplex factory whose callbacks are delivered to callbackHost. callbackHost is used only
         /// when the factory is created. While a non-Closed factory is cached, later calls return it
@@ -1782,12 +1831,23 @@ namespace ValteTra
         {
             if (m_Hubs == null || m_Hubs.State == CommunicationState.Closed)
             {
-                EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("SignalRHubInformation/Service"));
+                // On a port of its own (HubsPort): Mono's net.tcp cannot share one port between
+                // this buffered listener and the streamed ones.
+                EndpointAddress remoteAddress = new EndpointAddress(string.Format("net.tcp://{0}:{1}/{2}", ClientSettings.IP, ClientSettings.HubsPort, "SignalRHubInformation/Service"));
                 // Uses the buffered duplex binding, not GetTCPBinding, because callbacks need a
                 // duplex-capable transfer mode.
                 m_Hubs = new DuplexChannelFactory<IHubsAsync>(callbackHost, GetTCPDuplexBinding(), remoteAddress);
             }
             return m_Hubs;
         }
+    }
+
+    /// <summary>
+    /// The names the forms use for this class: Util.Util (the class itself) and
+    /// Util.DefaultMsgBoxCaption (the shared caption of TFControlsLibrary.Util.Util).
+    /// </summary>
+    public class UtilNames : TFControlsLibrary.Util.Util
+    {
+        public class Util : ValteTra.Util { }
     }
 }

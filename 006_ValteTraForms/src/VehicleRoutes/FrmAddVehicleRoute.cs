@@ -5,7 +5,7 @@ using System.Diagnostics;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
-using DaldaTra = DaldaTra.VehiclesManagement.VehicleRoutes;
+using DaldaTra.VehiclesManagement.VehicleRoutes;
 using DaldaTra.GeoRoutes;
 using TFControlsLibrary.ParentForms;
 using TFCommonLibrary.Delegates;
@@ -20,7 +20,7 @@ namespace ValteTra.Forms.VehicleRoutes
         long m_VehicleID = -1;
 
         private IGeoRoutesAsync m_GeoRouteProxy = null;
-        private DaldaTra.IVehicleRoutesAsync m_VehicleRoutesProxy = null;
+        private IVehicleRoutesAsync m_VehicleRoutesProxy = null;
 
         /// <summary>
         /// A logged-in member profile is required. Without one the constructor throws before any
@@ -75,7 +75,7 @@ namespace ValteTra.Forms.VehicleRoutes
             m_GeoRouteProxy = null;
         }
 
-        private DaldaTra.IVehicleRoutesAsync VehicleRoutesProxy
+        private IVehicleRoutesAsync VehicleRoutesProxy
         {
             get
             {

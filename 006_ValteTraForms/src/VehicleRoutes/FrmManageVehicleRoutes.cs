@@ -289,12 +289,12 @@ namespace ValteTra.Forms.VehicleRoutes
                 {
                     if (Util.IsAuthorized(m_rightTag))
                     {
-                        // Indices 1, 2 and 5 map to RouteNumber, RouteID and Comments, and the
+                        // Indices 1, 2, 4 and 5 map to RouteNumber, RouteID, AutoKillBreach and Comments, and the
                         // last column maps to TStamp, all by position in the designer's column
                         // list rather than by name.
                         int RouteNumber = Convert.ToInt32(xGridView[1, xGridView.CurrentRow.Index].Value);
                         string RouteID = Convert.ToString(xGridView[2, xGridView.CurrentRow.Index].Value);
-                        bool AutoKillBreach = Convert.ToBoolean(xGridView[3, xGridView.CurrentRow.Index].Value);
+                        bool AutoKillBreach = Convert.ToBoolean(xGridView[4, xGridView.CurrentRow.Index].Value);
                         string Comments = Convert.ToString(xGridView[5, xGridView.CurrentRow.Index].Value);
                         string tStamp = Convert.ToString(xGridView[xGridView.Columns.Count - 1, xGridView.CurrentRow.Index].Value);
 

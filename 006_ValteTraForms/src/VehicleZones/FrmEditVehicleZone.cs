@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
-using TFCommonLibrary.Enums;
 using TFCommonLibrary.Validators;
 using TFCommonLibrary.Delegates;
 

@@ -298,7 +298,7 @@ namespace ValteTra.Forms.VehicleZones
                         int zoneID = Convert.ToInt32(this.xGridView[1, this.xGridView.CurrentRow.Index].Value);
                         string zoneName = Convert.ToString(this.xGridView[2, this.xGridView.CurrentRow.Index].Value);
                         bool autoKillBreach = Convert.ToBoolean( this.xGridView[3, this.xGridView.CurrentRow.Index].Value);
-                        string comments = Convert.ToString(this.xGridView[5, this.xGridView.CurrentRow.Index].Value);
+                        string comments = Convert.ToString(this.xGridView[4, this.xGridView.CurrentRow.Index].Value);
                         string uid = Convert.ToString(this.xGridView[this.xGridView.Columns.Count - 1, this.xGridView.CurrentRow.Index].Value);
                         
                         using (FrmEditVehicleZone frmEditVehicleZone = 

@@ -6,7 +6,6 @@ using DaldaTra.MembersManagement;
 using DaldaTra.VehiclesManagement.Colors;
 using DaldaTra.VehiclesManagement.Financers;
 using DaldaTra.VehiclesManagement.Packages;
-using DaldaTra.VehiclesManagement.ParentLinks;
 using DaldaTra.VehiclesManagement.ServiceStatus;
 using DaldaTra.VehiclesManagement.VehicleBrands;
 using DaldaTra.VehiclesManagement.Vehicles;

@@ -1,10 +1,9 @@
 using System;
 using System.Windows.Forms;
 using TFControlsLibrary.ParentForms;
-using DaldaTra.DBManagement;
 using TFControlsLibrary.Util;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using ValteTra.Util;
+using static ValteTra.Util;
 using DaldaTra.HistoryManagement;
 using ValteTra.Forms.Miscllaneous;
 using TFCommonLibrary.Delegates;

@@ -1,3 +1,4 @@
+using TFControlsLibrary.Util;
 namespace ValteTra.Forms.Vehicles
 {
     using System;
@@ -6,7 +7,6 @@ namespace ValteTra.Forms.Vehicles
     using System.Windows.Forms;
     using TFCommonLibrary.Delegates;    
     using TFControlsLibrary.ParentForms;
-    using TFControlsLibrary.Util;    
 
     public class FrmComments : FrmStyle1
     {

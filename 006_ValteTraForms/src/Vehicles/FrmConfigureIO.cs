@@ -745,84 +745,84 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxDIN1
             // 
             resources.ApplyResources(this.comboBoxDIN1, "comboBoxDIN1");
-            this.comboBoxDIN1.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxDIN1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxDIN1.FormattingEnabled = true;
             this.comboBoxDIN1.Name = "comboBoxDIN1";
             // 
             // comboBoxDIN2
             // 
             resources.ApplyResources(this.comboBoxDIN2, "comboBoxDIN2");
-            this.comboBoxDIN2.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxDIN2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxDIN2.FormattingEnabled = true;
             this.comboBoxDIN2.Name = "comboBoxDIN2";
             // 
             // comboBoxDIN3
             // 
             resources.ApplyResources(this.comboBoxDIN3, "comboBoxDIN3");
-            this.comboBoxDIN3.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxDIN3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxDIN3.FormattingEnabled = true;
             this.comboBoxDIN3.Name = "comboBoxDIN3";
             // 
             // comboBoxDIN4
             // 
             resources.ApplyResources(this.comboBoxDIN4, "comboBoxDIN4");
-            this.comboBoxDIN4.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxDIN4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxDIN4.FormattingEnabled = true;
             this.comboBoxDIN4.Name = "comboBoxDIN4";
             // 
             // comboBoxOUT1
             // 
             resources.ApplyResources(this.comboBoxOUT1, "comboBoxOUT1");
-            this.comboBoxOUT1.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxOUT1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxOUT1.FormattingEnabled = true;
             this.comboBoxOUT1.Name = "comboBoxOUT1";
             // 
             // comboBoxOUT2
             // 
             resources.ApplyResources(this.comboBoxOUT2, "comboBoxOUT2");
-            this.comboBoxOUT2.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxOUT2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxOUT2.FormattingEnabled = true;
             this.comboBoxOUT2.Name = "comboBoxOUT2";
             // 
             // comboBoxOUT3
             // 
             resources.ApplyResources(this.comboBoxOUT3, "comboBoxOUT3");
-            this.comboBoxOUT3.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxOUT3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxOUT3.FormattingEnabled = true;
             this.comboBoxOUT3.Name = "comboBoxOUT3";
             // 
             // comboBoxOUT4
             // 
             resources.ApplyResources(this.comboBoxOUT4, "comboBoxOUT4");
-            this.comboBoxOUT4.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxOUT4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxOUT4.FormattingEnabled = true;
             this.comboBoxOUT4.Name = "comboBoxOUT4";
             // 
             // comboBoxAIN1
             // 
             resources.ApplyResources(this.comboBoxAIN1, "comboBoxAIN1");
-            this.comboBoxAIN1.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxAIN1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxAIN1.FormattingEnabled = true;
             this.comboBoxAIN1.Name = "comboBoxAIN1";
             // 
             // comboBoxAIN2
             // 
             resources.ApplyResources(this.comboBoxAIN2, "comboBoxAIN2");
-            this.comboBoxAIN2.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxAIN2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxAIN2.FormattingEnabled = true;
             this.comboBoxAIN2.Name = "comboBoxAIN2";
             // 
             // comboBoxAIN3
             // 
             resources.ApplyResources(this.comboBoxAIN3, "comboBoxAIN3");
-            this.comboBoxAIN3.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxAIN3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxAIN3.FormattingEnabled = true;
             this.comboBoxAIN3.Name = "comboBoxAIN3";
             // 
             // comboBoxAIN4
             // 
             resources.ApplyResources(this.comboBoxAIN4, "comboBoxAIN4");
-            this.comboBoxAIN4.DropDownStyle = TalroTor.DropDownList;
+            this.comboBoxAIN4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxAIN4.FormattingEnabled = true;
             this.comboBoxAIN4.Name = "comboBoxAIN4";
             // 

@@ -1,3 +1,4 @@
+using TFControlsLibrary.Util;
 namespace ValteTra.Forms.Vehicles
 {
     using System;
@@ -6,7 +7,6 @@ namespace ValteTra.Forms.Vehicles
     using System.ServiceModel;
     using TFCommonLibrary.Validators;
     using Microsoft.Practices.EnterpriseLibrary.Logging;
-    using TFControlsLibrary.Util;
     using DaldaTra.CustomersManagement.Customers;
     using TFControlsLibrary.ParentForms;
     using TFCommonLibrary.Delegates;

@@ -6,34 +6,12 @@ using System.Windows.Forms;
 using System.ServiceModel;
 using System.Drawing;
 
-using CommonLibrary.Helpers.FileManagement;
-using CommonLibrary.Helpers.Serialization;
 using TFControlsLibrary.Util;
-using TFControlsLibrary.Views;
-using TFCommonLibrary.TraceLog.Helpers;
-using ValteTra.WSProxies;
 using Microsoft.Reporting.WinForms;
 
-using TFParser.SolutionModels;
-using TFParser.AtmosModels;
-using TFParser.NGModels;
-using TFParser.OrionModels;
-using TFParser.TeltonikaModels;
-using TFParser.ZXModels;
-using TFParser.GoldCarModels;
-using TFParser.GoldCarGMModels;
-using TFParser.Engines;
-using TFParser.ParserBase;
 
 using DaldaTra.Hubs;
-using DaldaTra.Models;
-using DaldaTra.VehiclesManagement.Dashboard;
-using DaldaTra.VehiclesManagement.Alarms;
-using DaldaTra.VehiclesManagement.LocationHistory;
 using DaldaTra.VehiclesManagement.Vehicles;
-using DaldaTra.VehiclesManagement.ContactInfo;
-using DaldaTra.VehiclesManagement.Commands;
-using DaldaTra.VehiclesManagement.NonRegularMessages;
 
 
 namespace ValteTra.Forms.Vehicles

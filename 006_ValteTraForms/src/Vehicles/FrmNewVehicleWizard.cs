@@ -1354,7 +1354,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxBranches
             // 
             resources.ApplyResources(comboBoxBranches, "comboBoxBranches");
-            comboBoxBranches.DropDownStyle = TalroTor.DropDownList;
+            comboBoxBranches.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxBranches.FormattingEnabled = true;
             comboBoxBranches.Name = "comboBoxBranches";
             xToolTip.SetToolTip(comboBoxBranches, resources.GetString("comboBoxBranches.ToolTip"));
@@ -1367,7 +1367,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxGroups
             // 
             resources.ApplyResources(comboBoxGroups, "comboBoxGroups");
-            comboBoxGroups.DropDownStyle = TalroTor.DropDownList;
+            comboBoxGroups.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxGroups.FormattingEnabled = true;
             comboBoxGroups.Name = "comboBoxGroups";
             xToolTip.SetToolTip(comboBoxGroups, resources.GetString("comboBoxGroups.ToolTip"));
@@ -1380,7 +1380,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxBrands
             // 
             resources.ApplyResources(comboBoxBrands, "comboBoxBrands");
-            comboBoxBrands.DropDownStyle = TalroTor.DropDownList;
+            comboBoxBrands.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxBrands.FormattingEnabled = true;
             comboBoxBrands.Name = "comboBoxBrands";
             xToolTip.SetToolTip(comboBoxBrands, resources.GetString("comboBoxBrands.ToolTip"));
@@ -1393,7 +1393,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxColors
             // 
             resources.ApplyResources(comboBoxColors, "comboBoxColors");
-            comboBoxColors.DropDownStyle = TalroTor.DropDownList;
+            comboBoxColors.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxColors.FormattingEnabled = true;
             comboBoxColors.Name = "comboBoxColors";
             xToolTip.SetToolTip(comboBoxColors, resources.GetString("comboBoxColors.ToolTip"));
@@ -1406,7 +1406,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxPackages
             // 
             resources.ApplyResources(comboBoxPackages, "comboBoxPackages");
-            comboBoxPackages.DropDownStyle = TalroTor.DropDownList;
+            comboBoxPackages.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxPackages.FormattingEnabled = true;
             comboBoxPackages.Name = "comboBoxPackages";
             xToolTip.SetToolTip(comboBoxPackages, resources.GetString("comboBoxPackages.ToolTip"));
@@ -1419,7 +1419,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxFinancers
             // 
             resources.ApplyResources(comboBoxFinancers, "comboBoxFinancers");
-            comboBoxFinancers.DropDownStyle = TalroTor.DropDownList;
+            comboBoxFinancers.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxFinancers.FormattingEnabled = true;
             comboBoxFinancers.Name = "comboBoxFinancers";
             xToolTip.SetToolTip(comboBoxFinancers, resources.GetString("comboBoxFinancers.ToolTip"));
@@ -1432,7 +1432,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxServiceStatus
             // 
             resources.ApplyResources(comboBoxServiceStatus, "comboBoxServiceStatus");
-            comboBoxServiceStatus.DropDownStyle = TalroTor.DropDownList;
+            comboBoxServiceStatus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxServiceStatus.FormattingEnabled = true;
             comboBoxServiceStatus.Name = "comboBoxServiceStatus";
             xToolTip.SetToolTip(comboBoxServiceStatus, resources.GetString("comboBoxServiceStatus.ToolTip"));
@@ -1482,7 +1482,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxSMSGateways
             // 
             resources.ApplyResources(comboBoxSMSGateways, "comboBoxSMSGateways");
-            comboBoxSMSGateways.DropDownStyle = TalroTor.DropDownList;
+            comboBoxSMSGateways.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxSMSGateways.FormattingEnabled = true;
             comboBoxSMSGateways.Name = "comboBoxSMSGateways";
             xToolTip.SetToolTip(comboBoxSMSGateways, resources.GetString("comboBoxSMSGateways.ToolTip"));
@@ -1525,7 +1525,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxCMDGateways
             // 
             resources.ApplyResources(comboBoxCMDGateways, "comboBoxCMDGateways");
-            comboBoxCMDGateways.DropDownStyle = TalroTor.DropDownList;
+            comboBoxCMDGateways.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxCMDGateways.FormattingEnabled = true;
             comboBoxCMDGateways.Name = "comboBoxCMDGateways";
             xToolTip.SetToolTip(comboBoxCMDGateways, resources.GetString("comboBoxCMDGateways.ToolTip"));
@@ -1543,7 +1543,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxTrackerType
             // 
             resources.ApplyResources(comboBoxTrackerType, "comboBoxTrackerType");
-            comboBoxTrackerType.DropDownStyle = TalroTor.DropDownList;
+            comboBoxTrackerType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxTrackerType.FormattingEnabled = true;
             comboBoxTrackerType.Name = "comboBoxTrackerType";
             xToolTip.SetToolTip(comboBoxTrackerType, resources.GetString("comboBoxTrackerType.ToolTip"));
@@ -1556,7 +1556,7 @@ namespace ValteTra.Forms.Vehicles
             // comboBoxSIM
             // 
             resources.ApplyResources(comboBoxSIM, "comboBoxSIM");
-            comboBoxSIM.DropDownStyle = TalroTor.DropDownList;
+            comboBoxSIM.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             comboBoxSIM.FormattingEnabled = true;
             comboBoxSIM.Name = "comboBoxSIM";
             xToolTip.SetToolTip(comboBoxSIM, resources.GetString("comboBoxSIM.ToolTip"));

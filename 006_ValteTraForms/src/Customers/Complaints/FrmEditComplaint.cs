@@ -7,7 +7,6 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using TFControlsLibrary.Util;
 using TFControlsLibrary.ParentForms;
 using DaldaTra;
-using DaldaTra.DBManagement;
 using DaldaTra.CustomersManagement;
 using DaldaTra.CustomersManagement.ComplaintTypes;
 using DaldaTra.CustomersManagement.ComplaintStatuses;

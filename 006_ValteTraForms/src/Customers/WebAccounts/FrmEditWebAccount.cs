@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using TFCommonLibrary.Delegates;
 using DaldaTra;
 using TFControlsLibrary.Util;
-using TFCommonLibrary.Descriptions;
 using DaldaTra.CustomersManagement.WebAccounts;
 using System.ServiceModel;
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using TFControlsLibrary.Util;
 
-using ValteTra.Util;
+using static ValteTra.Util;
 
 using DaldaTra.CustomersManagement.WebVehicles;
 using DaldaTra.VehiclesManagement.Vehicles;

@@ -5,7 +5,6 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 using TFControlsLibrary.Util;
 using TFCommonLibrary.Delegates;
-using ValteTra.Forms.TFAdmin;
 
 namespace ValteTra.Forms.Customers.WebAccounts
 {

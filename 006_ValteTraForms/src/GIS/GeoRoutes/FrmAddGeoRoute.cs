@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
-using TFControlsLibrary.Controls;
-using TFControlsLibrary.Geofences;
 using TFControlsLibrary.ParentForms;
 using TFControlsLibrary.Util;
 using DaldaTra.GeoRoutes;

@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BrariZa;
+using DaldaTra;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using TFCoreLibrary;
+using ValteTra;
+using ValteTra.Forms.Customers.Complaints;
+using ValteTra.Forms.GIS.GeoCities;
+using ValteTra.Forms.Sims;
+using ValteTra.Forms.VehicleRoutes;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Management.Tests
+{
+    /// <summary>
+    /// The management screens against the real server (TFCoreLibrary.Server hosting the BrariZa
+    /// services, App.config) on a new catalog of the SQL Server stand-in, signed in as a member
+    /// holding the screens' rights.
+    /// </summary>
+    public class ManagementTests : IDisposable
+    {
+        private readonly string catalog = "M" + Guid.NewGuid().ToString("N");
+        private readonly Server server = new Server();
+        private readonly List<string> messages = new List<string>();
+        private readonly Timer boxCloser = new Timer { Interval = 100 };
+
+        public ManagementTests()
+        {
+            server.StartServer();
+            DxUtil.CoreCatalog = catalog;
+            // The services are opened on a thread of their own: opened here they would run on this
+            // thread's forms message loop, and Mono's ServiceHost.Open leaves an ambient
+            // transaction on the opening thread, which would swallow this test's own SQL.
+            Thread opener = new Thread(() => server.IndigoServer.StartServices());
+            opener.Start();
+            opener.Join();
+            Util.ClientSettings = new Settings { IP = "127.0.0.1", Port = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["ServerPort"]) };
+            // Mono's net.tcp streamed channels fail on their second call ("Preamble Ack Record is
+            // expected"), and the forms make several calls per channel: both ends use Buffered.
+            ((System.ServiceModel.NetTcpBinding)Util.GetTCPBinding()).TransferMode = System.ServiceModel.TransferMode.Buffered;
+            Util.MemberProfile = new ClsMemberProfile("operator", "secret", "", "1", new string[0], new[] { "operator" },
+                new[] { "sims", "geo-cities", "v-routes", "complaints" });
+            // Message boxes are read and closed as they come up.
+            boxCloser.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            boxCloser.Start();
+        }
+
+        public void Dispose()
+        {
+            boxCloser.Stop();
+            server.StopServer();
+            server.IndigoServer.StopServices();
+            string folder = Path.GetDirectoryName(SqlServer.StandIn.SqlServerConnection.CatalogFile(DxUtil.CoreServer, catalog));
+            foreach (string f in Directory.Exists(folder) ? Directory.GetFiles(folder, catalog + ".db*") : new string[0])
+                File.Delete(f);
+        }
+
+        private static object Sql(string sql)
+        {
+            // Mono's client channels leave an ambient transaction on this thread; the test's own
+            // SQL stays out of it.
+            using (new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress))
+                return SqlNow(sql);
+        }
+
+        private static object SqlNow(string sql)
+        {
+            Database db = DxUtil.GetCoreDatabase();
+            var cmd = db.GetSqlStringCommand(sql);
+            try { return db.ExecuteScalar(cmd); }
+            finally { cmd.Connection.Close(); }
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private void Click(Form form, string button)
+        {
+            Find<Button>(form, button).PerformClick();
+            Pump(() => true);
+        }
+
+        private static void Type(Form form, params string[] nameValues)
+        {
+            for (int i = 0; i < nameValues.Length; i += 2)
+                Find<TextBox>(form, nameValues[i]).Text = nameValues[i + 1];
+        }
+
+        [Fact]
+        public void GeoCityIsAddedListedAndEdited()
+        {
+            using (FrmAddGeoCity add = new FrmAddGeoCity("en"))
+            {
+                add.Show();
+                Type(add, "textBoxX", "67.01", "textBoxY", "24.86", "textBoxCityName", "Karachi", "textBoxState", "Sindh", "textBoxCountry", "Pakistan");
+                Click(add, "xBtnAdd");
+            }
+            Assert.Equal(new[] { "Saved Successfully." }, messages);
+
+            using (FrmManageGeoCities manage = new FrmManageGeoCities("en"))
+            {
+                manage.Show();
+                Pump(() => Find<ComboBox>(manage, "comboBoxCountry").Items.Count > 0);
+                Type(manage, "textBoxCity", "arach");
+                Click(manage, "xBtnSearch");
+                DataGridView grid = Find<DataGridView>(manage, "xGridView");
+                Pump(() => grid.Rows.Count > 0);
+                Assert.Equal(new object[] { 67.01, 24.86, "Karachi", "Sindh", "Pakistan" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+            }
+
+            using (FrmEditGeoCity edit = new FrmEditGeoCity("en", "Pakistan", "Sindh", "Karachi"))
+            {
+                edit.Show();
+                Pump(() => Find<TextBox>(edit, "textBoxCityName").Text.Length > 0);
+                Type(edit, "textBoxCityName", "Karachi South");
+                Click(edit, "xBtnUpdate");
+            }
+            Assert.Equal("Karachi South", Sql("SELECT CityName FROM GeoCities WHERE Country = 'Pakistan';"));
+        }
+
+        [Fact]
+        public void GeoCityWithoutNameOrWithBadCoordinateIsRefusedByTheForm()
+        {
+            using (FrmAddGeoCity add = new FrmAddGeoCity("en"))
+            {
+                add.Show();
+                Type(add, "textBoxX", "east", "textBoxY", "24.86", "textBoxCityName", " ", "textBoxState", "Sindh", "textBoxCountry", "Pakistan");
+                Click(add, "xBtnAdd");
+                ErrorProvider errors = (ErrorProvider)typeof(FrmAddGeoCity).GetField("xErrorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(add);
+                Assert.NotEqual("", errors.GetError(Find<TextBox>(add, "textBoxX")));
+                Assert.NotEqual("", errors.GetError(Find<TextBox>(add, "textBoxCityName")));
+                Assert.Equal("", errors.GetError(Find<TextBox>(add, "textBoxY")));
+            }
+            Assert.Empty(messages);
+            Assert.Equal(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM GeoCities;")));
+        }
+
+        [Fact]
+        public void SimEditIsRefusedWhenTheSimChangedSinceItWasLoaded()
+        {
+            Sql("INSERT INTO MobileOperators (OperatorID, Name, UID) VALUES ('MOB', 'Mobilink', NEWID());");
+            Sql("INSERT INTO MobileOperatorPackages (PackageID, OperatorID, Name, UID) VALUES ('P1', 'MOB', 'Jazz', NEWID());");
+            Sql("INSERT INTO Sims (SimNo, OprAccID, OperatorID, PackageID, OprStatus, UID) VALUES ('03001234567', 'A1', 'MOB', 'P1', 'Active', NEWID());");
+            Assert.Equal("A1", Sql("SELECT OprAccID FROM Sims WHERE SimNo = '03001234567';"));
+            using (FrmEditSim edit = new FrmEditSim("en", "03001234567"))
+            {
+                edit.Show();
+                Pump(() => Find<TextBox>(edit, "textBoxAccountID").Text == "A1");
+                Sql("UPDATE Sims SET OprAccID = 'A2' WHERE SimNo = '03001234567';");
+                Type(edit, "textBoxAccountID", "A3");
+                Click(edit, "xBtnUpdate");
+            }
+            Assert.Equal("A2", Sql("SELECT OprAccID FROM Sims WHERE SimNo = '03001234567';"));
+            Assert.Equal(new[] { "Failed to save." }, messages);
+        }
+
+        [Fact]
+        public void VehicleRouteEditOpensWithTheRowsAutoKillAndComments()
+        {
+            long id = Convert.ToInt64(Sql("INSERT INTO Vehicles (RegNo, UID) VALUES ('KHI-1', NEWID()); SELECT MAX(VehicleID) FROM Vehicles;"));
+            Sql("INSERT INTO GeoRoutes (RouteID, Name, UID) VALUES ('R1', 'Coast', NEWID());");
+            Sql("INSERT INTO VehicleRoutes (VehicleID, RouteID, RouteNumber, Breached, AutoKillBreach, Comments, AppliedOn, AppliedBy, UID) VALUES (" + id + ", 'R1', 1, 0, 1, 'night only', GETUTCDATE(), 'operator', NEWID());");
+            bool autoKill = false;
+            string comments = null;
+            using (FrmManageVehicleRoutes manage = new FrmManageVehicleRoutes("en", id, "KHI-1"))
+            {
+                manage.Show();
+                DataGridView grid = Find<DataGridView>(manage, "xGridView");
+                Pump(() => grid.Rows.Count > 0);
+                Timer reader = new Timer { Interval = 200 };
+                reader.Tick += (s, e) =>
+                {
+                    Form edit = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is FrmEditVehicleRoute);
+                    if (edit == null) return;
+                    reader.Stop();
+                    Pump(() => true);
+                    autoKill = Find<CheckBox>(edit, "checkBoxAutokill").Checked;
+                    comments = Find<TextBox>(edit, "textBoxComments").Text;
+                    edit.Close();
+                };
+                reader.Start();
+                typeof(FrmManageVehicleRoutes).GetMethod("xGridView_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manage, new object[] { grid, EventArgs.Empty });
+            }
+            Assert.True(autoKill);
+            Assert.Equal("night only", comments);
+        }
+    
+        [Fact]
+        public void ComplaintCommentIsStoredInItsHistory()
+        {
+            using (FrmAddComment add = new FrmAddComment("en", 42))
+            {
+                add.Show();
+                Click(add, "xBtnAdd");
+                Assert.False(add.CommentStored);
+                Type(add, "textBoxComments", "Called the customer back.");
+                Click(add, "xBtnAdd");
+                Assert.True(add.CommentStored);
+            }
+            Assert.Equal("Called the customer back./operator", Sql("SELECT Comments || '/' || CommentedBy FROM ComplaintHistory WHERE TicketNo = 42;"));
+        }
+    }
+}
