@@ -336,7 +336,7 @@ namespace TalroTor
             return gatewaySettings;
         }
 
-        private void SaveConfigurationsToRegistry(Settings gatewaySettings)
+        internal void SaveConfigurationsToRegistry(Settings gatewaySettings)
         {
             try
             {
@@ -415,8 +415,8 @@ namespace TalroTor
             try
             {
                 if (m_GatewayFactory.State != CommunicationState.Closed
-                    | m_GatewayFactory.State != CommunicationState.Closing
-                    | m_GatewayFactory.State != CommunicationState.Faulted)
+                    && m_GatewayFactory.State != CommunicationState.Closing
+                    && m_GatewayFactory.State != CommunicationState.Faulted)
                 {
                     IAsyncResult asyncResult = GatewayProxy.BeginUnSubscribeEvents(null, null);
                     while (!asyncResult.IsCompleted)

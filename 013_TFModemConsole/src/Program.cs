@@ -51,7 +51,7 @@ namespace TFModemConsole
             }
             catch (Exception _Ex)
             {
-                Server_EvtError(string.Format("{0}  ERR: {1}", DateTime.Now.ToString("yyyyMMdd HH:mm:ss"), _Ex.Message));
+                Server_EvtError(_Ex.Message);
             }
             // This runs after any loop exit, whether by "shutdown" in any letter case or by an
             // exception, so the server is always stopped.

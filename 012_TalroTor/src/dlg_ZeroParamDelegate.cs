@@ -1,0 +1,7 @@
+namespace TalroTor
+{
+    /// <summary>
+    /// Parameterless callback, queued to the window's thread with BeginInvoke.
+    /// </summary>
+    public delegate void dlg_ZeroParamDelegate();
+}
