@@ -18,6 +18,7 @@ namespace TFCoreLibrary
     public class IndigoServer
     {
         private ServiceHost m_Host;
+        private ServiceHost[] m_HubHosts;
 
         // path, service contract, implementation, raise MaxItemsInObjectGraph (as the client does)
         private static readonly object[][] Services = new object[][]
@@ -130,10 +131,24 @@ namespace TFCoreLibrary
             }
             m_Host.Open();
             Logger.Write(string.Format("{0} - Indigo services listening at {1} ({2} endpoints).", DateTime.Now.ToLocalTime(), baseAddress, Services.Length));
+            ServiceManager.OpenHost();
+            m_HubHosts = SignalRService.CreateHosts();
+            foreach (ServiceHost host in m_HubHosts)
+                host.Open();
         }
 
         public void StopServices()
         {
+            ServiceManager.CloseHost();
+            if (m_HubHosts != null)
+            {
+                foreach (ServiceHost host in m_HubHosts)
+                {
+                    try { host.Close(); }
+                    catch { host.Abort(); }
+                }
+                m_HubHosts = null;
+            }
             if (m_Host != null)
             {
                 try { m_Host.Close(); }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ServiceModel;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
-using TFServerInterface;
 using BrariZa;
 using TFControlsLibrary.Util;
 using TFControlsLibrary.ParentForms;

@@ -4,14 +4,11 @@ using System.Data;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using TFCommonLibrary.Delegates;
-using TFControlsLibrary.BaseForms;
 using TFControlsLibrary.Classes;
 using TFControlsLibrary.ParentForms;
 using TFControlsLibrary.Util;
-using TFCommonLibrary.Extensions;
 
 using DaldaTra.Interfaces;
-using BrariZa.EntryLibrary;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using TFControlsLibrary.Util;
 using TFCommonLibrary.Delegates;
-using TFCommonLibrary.Core;
 using DaldaTra.Interfaces;
 using BrariZa.LogsManagement.ComActionTypes;
 using TFControlsLibrary.ParentForms;
@@ -234,7 +233,7 @@ namespace TFAdmin.Forms.DataEntry.ComActionTypes
         private void FrmComActionTypes_Load(object sender, EventArgs e)
         {
             // Logout form event
-            FrmApplication.EvtLogout += new TFControlsLibrary.ParentForms.dlg_LoggedOut(FrmApplication_EvtLogout);
+            FrmApplication.EvtLogout += new dlg_LoggedOut(FrmApplication_EvtLogout);
 
             // Filling the grid is queued on the message loop, so it runs after Load returns rather
             // than inside it.

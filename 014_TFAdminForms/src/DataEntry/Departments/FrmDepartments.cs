@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
-using TFControlsLibrary.FooterButtons.CloseRefresh;
 using TFControlsLibrary.Util;
 using TFCommonLibrary.Delegates;
 using DaldaTra.Interfaces;

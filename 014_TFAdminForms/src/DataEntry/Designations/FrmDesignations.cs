@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
 using TFControlsLibrary.ParentForms;
-using TFControlsLibrary.Others;
 using TFCommonLibrary.Delegates;
 using TFControlsLibrary.Util;
 using BrariZa.CustomersManagement.Designations;

@@ -4,13 +4,10 @@ namespace TFAdmin.Forms.DataEntry.Groups
     using System.Windows.Forms;
     using System.Data.SqlClient;
     using System.Data;
-    using TFControlsLibrary.DBControls;
-    using BrariZa.SqlDbUtils;
     using TFControlsLibrary.Util;
-    using BrariZa.DxUtil;
+    using BrariZa;
     using Microsoft.Practices.EnterpriseLibrary.Logging;
     using System.Text.RegularExpressions;
-    using DaldaTra.Constants;
     
     partial class FrmManageGroups
     {

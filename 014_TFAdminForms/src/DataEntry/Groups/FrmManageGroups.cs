@@ -2,12 +2,9 @@ namespace TFAdmin.Forms.DataEntry.Groups
 {
     using System.Windows.Forms;
     using System.Data.SqlClient;
-    using TFControlsLibrary.DBControls;
-    using BrariZa.SqlDbUtils;
     using TFControlsLibrary.Util;
-    using BrariZa.DxUtil;
+    using BrariZa;
     using Microsoft.Practices.EnterpriseLibrary.Logging;
-    using DaldaTra.Constants;
     using TFControlsLibrary.ParentForms;
     
     public partial class FrmManageGroups : FrmStyle3

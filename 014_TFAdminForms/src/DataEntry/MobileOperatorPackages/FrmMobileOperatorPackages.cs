@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using System.Threading;
 using System.Collections;
-using TFControlsLibrary.Forms;
 using TFControlsLibrary.Util;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using BrariZa;

@@ -4,16 +4,13 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using TFAdminInterface.Interfaces;
 using TFControlsLibrary.Util;
 using DaldaTra.Interfaces;
 using BrariZa.GsmOperators.MobileOperators;
 using TFControlsLibrary.ParentForms;
-using TFCommonLibrary.Util;
 using TFCommonLibrary.Delegates;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Text.RegularExpressions;
-using TFCommonLibrary.CommonEnumeration;
 
 namespace TFAdmin.Forms.DataEntry.MobileOperators
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Threading;
 
-using TFAdmin.Controls;
 using DaldaTra.Interfaces;
 using BrariZa.VehiclesManagement.PackageServices;
 using TFCommonLibrary.Delegates;
@@ -182,11 +181,10 @@ namespace TFAdmin.Forms.DataEntry.PackageServices
             }
             catch (Exception x)
             {
-                // The message names "Departments" although this method loads packages.
-                MessageBox.Show(string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Departments"),
+                MessageBox.Show(string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Packages"),
                             Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(),
-                            string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Departments"), x.Message));
+                            string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Packages"), x.Message));
             }
         }
 
@@ -244,7 +242,7 @@ namespace TFAdmin.Forms.DataEntry.PackageServices
 
         private void FrmPackageServices_Load(object sender, EventArgs e)
         {
-            FrmApplication.EvtLogout += new TFControlsLibrary.ParentForms.dlg_LoggedOut(FrmApplication_EvtLogout);
+            FrmApplication.EvtLogout += new dlg_LoggedOut(FrmApplication_EvtLogout);
             OnDataLoaded += new dlg_ZeroParamDelgate(FrmManagePackageServices_OnDataLoaded);
 
             xSetStatus(string.Format(StandardMessages.TryLoadingRecords, "Packages"));
@@ -287,7 +285,7 @@ namespace TFAdmin.Forms.DataEntry.PackageServices
         {
             // Unsubscribing with a new delegate works because delegate equality compares target
             // and method; without it, the static event would keep this closed form alive.
-            FrmApplication.EvtLogout -= new TFControlsLibrary.ParentForms.dlg_LoggedOut(FrmApplication_EvtLogout);
+            FrmApplication.EvtLogout -= new dlg_LoggedOut(FrmApplication_EvtLogout);
         }
     }
 }

@@ -7,8 +7,6 @@ using TFControlsLibrary.Util;
 using TFCommonLibrary.Delegates;
 using DaldaTra;
 using DaldaTra.Interfaces;
-using DaldaTra.Constants;
-using DaldaTra.Exceptions;
 using BrariZa.CustomersManagement.Countries;
 using BrariZa.CustomersManagement.Provinces;
 using System.Threading;

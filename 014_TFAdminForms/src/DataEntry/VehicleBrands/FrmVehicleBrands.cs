@@ -165,7 +165,7 @@ namespace TFAdmin.Forms.DataEntry.VehicleBrands
 
             try
             {
-                xSetStatus(string.Format(StandardMessages.TryLoadingRecords, "Brands"));
+                xSetStatus(string.Format(StandardMessages.TryLoadingRecords, "Manufacturers"));
 
                 // Starts the manufacturer list load asynchronously. The loop below then pumps
                 // messages until it completes, so the form repaints and the processing picture
@@ -192,18 +192,18 @@ namespace TFAdmin.Forms.DataEntry.VehicleBrands
                 xCmbFilter.DisplayMember = "DisplayValue";
                 xCmbFilter.ValueMember = "Key";
 
-                xSetStatus(string.Format(StandardMessages.SucLoadingRecords, "Brands"));
+                xSetStatus(string.Format(StandardMessages.SucLoadingRecords, "Manufacturers"));
             }
             catch (Exception ex)
             {
-                MessageBox.Show(string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Brands"), 
+                MessageBox.Show(string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Manufacturers"), 
                                 Util.DefaultMsgBoxCaption, 
                                 MessageBoxButtons.OK, 
                                 MessageBoxIcon.Error);
 
                 Logger.Write(string.Format("{0} - {1} - {2}", 
                                             DateTime.Now.ToLocalTime(), 
-                                            string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Brands"), 
+                                            string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Manufacturers"), 
                                             ex.Message));
             }
         }

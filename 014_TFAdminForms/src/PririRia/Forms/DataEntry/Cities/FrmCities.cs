@@ -6,14 +6,13 @@ using System.Windows.Forms;
 using TFCommonLibrary.Delegates;
 using TFControlsLibrary.Util;
 using DaldaTra;
-using DaldaTra.DBAccess;
 using DaldaTra.Interfaces;
-using BrariZa.AccessControlManagement.Roles;
 using BrariZa.CustomersManagement.Cities;
 using BrariZa.CustomersManagement.Countries;
 using BrariZa.CustomersManagement.Districts;
 using BrariZa.CustomersManagement.Provinces;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
+using TFAdmin.Forms;
 
 namespace PririRia.Forms.DataEntry.Cities {
     public partial class FrmCities : TFControlsLibrary.ParentForms.FrmStyle2 {
@@ -269,7 +268,7 @@ namespace PririRia.Forms.DataEntry.Cities {
                 xSetStatus(string.Format(StandardMessages.SucLoadingRecords, "Countries"));
             } catch (Exception ex) {
                 MessageBox.Show(string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Countries"), Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Roles"), ex.Message));
+                Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Countries"), ex.Message));
             }
         }
 
@@ -328,7 +327,7 @@ namespace PririRia.Forms.DataEntry.Cities {
             }
             catch (Exception ex) {
                 MessageBox.Show(string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Provinces"), Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Roles"), ex.Message));
+                Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Provinces"), ex.Message));
             }
         }
 
@@ -366,8 +365,8 @@ namespace PririRia.Forms.DataEntry.Cities {
                  }
             }
             catch (Exception ex) {
-                MessageBox.Show(string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Provinces"), Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Roles"), ex.Message));
+                MessageBox.Show(string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Districts"), Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "Districts"), ex.Message));
             }
 
         }

@@ -6,6 +6,7 @@ using TFControlsLibrary.Util;
 using TFCommonLibrary.Delegates;
 using DaldaTra.Interfaces;
 using BrariZa.CustomersManagement.ComplaintTypes;
+using TFAdmin.Forms;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 

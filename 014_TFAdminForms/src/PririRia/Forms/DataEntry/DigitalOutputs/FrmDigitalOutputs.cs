@@ -5,14 +5,13 @@ namespace PririRia.Forms.DataEntry.DigitalOutputs
     using System.Data;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
-    using TFCommonLibrary.Util;
     using TFControlsLibrary.Util;
     using DaldaTra.Interfaces;
     using BrariZa.DigitalOutputs;
     using TFControlsLibrary.ParentForms;
     using TFCommonLibrary.Delegates;
-    using TFControlsLibrary.Delegates;
     using Microsoft.Practices.EnterpriseLibrary.Logging;
+    using TFAdmin.Forms;
 
     public partial class FrmDigitalOutputs : FrmStyle3
     {
