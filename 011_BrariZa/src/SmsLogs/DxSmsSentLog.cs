@@ -142,6 +142,48 @@ namespace BrariZa.SmsLogs
                 "@UID", DbType.Guid, new Guid(uid), "@TStamp", DbType.String, TStamp, "@Status", DbType.String, "QUEUED");
         }
 
+        public bool MarkSentSMS(string status, string sessionid, string messageid, string gateway, string markedBy, string uid, string TStamp)
+        {
+            bool _hasAccess = false;
+            if (DxUtil.EnableSecurity)
+            {
+                if (Thread.CurrentPrincipal.IsInRole("texting"))
+                {
+                    _hasAccess = true;
+                }
+            }
+            else
+            {
+                _hasAccess = true;
+            }
+            if (_hasAccess)
+            {
+                dlg_MarkSentSMS _dlg = new dlg_MarkSentSMS(xMarkSentSMS);
+                IAsyncResult _asyncResult = _dlg.BeginInvoke(status, sessionid, messageid, gateway, markedBy, uid, TStamp, null, null);
+                while (_asyncResult.IsCompleted == false)
+                {
+                    Thread.Sleep(5);
+                }
+                return _dlg.EndInvoke(_asyncResult);
+            }
+            else
+            {
+                throw new Exception("Access is denied.");
+            }
+        }
+
+        /// <summary>
+        /// Marks a message as sent or failed by a gateway, if it is unchanged since it was read.
+        /// </summary>
+        public bool xMarkSentSMS(string status, string sessionid, string messageid, string gateway, string markedBy, string uid, string TStamp)
+        {
+            return DxExec.ExecuteAudited(DxUtil.GetCoreDatabase(), "SmsSentLog",
+                "UPDATE SmsSentLog SET Status = @Status, SessionID = @SessionID, MessageID = @MessageID, Gateway = @Gateway WHERE UID = @UID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20)) = @TStamp;",
+                uid, uid, String.Format("Status={0}, SessionID={1}, MessageID={2}, Gateway={3}", status, sessionid, messageid, gateway), "u", markedBy,
+                "@Status", DbType.String, status, "@SessionID", DbType.String, sessionid, "@MessageID", DbType.String, messageid,
+                "@Gateway", DbType.String, gateway, "@UID", DbType.Guid, new Guid(uid), "@TStamp", DbType.String, TStamp);
+        }
+
         public SMS[] GetSMS(string priority, string status, string gateway)
         {
             bool _hasAccess = false;

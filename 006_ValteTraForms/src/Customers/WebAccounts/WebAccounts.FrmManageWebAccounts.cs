@@ -167,8 +167,8 @@ namespace ValteTra.Forms.Customers.WebAccounts
                                 // the designer; reordering the grid columns would silently pass a
                                 // different value to the delete call.
                                 string webId = Convert.ToString(xGridView[2, xGridView.CurrentRow.Index].Value);
-                                string accType = Convert.ToString(xGridView[WebAccType.Index, xGridView.CurrentRow.Index].Value);
-                                IAsyncResult result = WebAccountsProxy.BeginDeleteWebAccount(webId, accType, Util.MemberProfile.MemberID, null, null);
+                                string tStamp = Convert.ToString(xGridView[tStampDataGridViewTextBoxColumn.Index, xGridView.CurrentRow.Index].Value);
+                                IAsyncResult result = WebAccountsProxy.BeginDeleteWebAccount(webId, tStamp, Util.MemberProfile.MemberID, null, null);
                                 this.xSetStatus(StandardMessages.TryDeleteing);
                                 // The same message-pumping wait as in filtering, so a second
                                 // delete or refresh can start while this one is still pending.
