@@ -76,6 +76,15 @@ namespace ValteTra.Forms.ParentForms
                 xSetStatus("Failed to load app users. Make sure server is reachable.");
                 Util.Log("Failed to load app users. Make sure server is reachable.", ex);
             }
+            finally
+            {
+                if (m_WebAccountsProxy != null)
+                {
+                    ((System.ServiceModel.ICommunicationObject)m_WebAccountsProxy).Faulted -= new EventHandler(this.m_WebAccountsProxy_Faulted);
+                    ((System.ServiceModel.ICommunicationObject)m_WebAccountsProxy).Abort();
+                    m_WebAccountsProxy = null;
+                }
+            }
             xHideProcessing();
         }
 
@@ -581,7 +590,15 @@ namespace ValteTra.Forms.ParentForms
         /// </summary>
         private static int xCurrentPage(BindingSource pages)
         {
-            NavItem item = pages.Current as NavItem;
+            if (pages.Position < 0 && pages.Count > 0)
+            {
+                // A new page list can be left before its first page (Mono); moving there loads it.
+                pages.Position = 0;
+                return 0;
+            }
+            if (pages.Position < 0 || pages.Position >= pages.Count)
+                return 0;
+            NavItem item = pages[pages.Position] as NavItem;
             return item == null ? 0 : item.Page;
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Configuration;
 using System.Windows.Forms;
+using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
 using ValteTra.Forms;
 using ValteTra.Forms.Miscllaneous;
 
@@ -14,6 +16,9 @@ namespace ValteTra
         [STAThread]
         static void Main()
         {
+            // Every form's error handler writes through Logger, so the writer is set first.
+            Logger.SetLogWriter(new LogWriterFactory(ConfigurationSourceFactory.Create()).Create(), true);
+
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
@@ -24,6 +29,7 @@ namespace ValteTra
                 Port = Convert.ToInt32(ConfigurationManager.AppSettings["Port"]),
                 HubsPort = Convert.ToInt32(ConfigurationManager.AppSettings["HubsPort"]),
                 EnableSecurity = Convert.ToBoolean(ConfigurationManager.AppSettings["EnableSecurity"]),
+                TransferMode = (System.ServiceModel.TransferMode)Enum.Parse(typeof(System.ServiceModel.TransferMode), ConfigurationManager.AppSettings["TransferMode"] ?? "Streamed"),
                 MapsURL = ConfigurationManager.AppSettings["MapsURL"],
                 PollTime = Convert.ToInt32(ConfigurationManager.AppSettings["PollTime"]),
                 PopupAlerts = Convert.ToBoolean(ConfigurationManager.AppSettings["PopupAlerts"])

@@ -352,10 +352,10 @@ namespace ValteTra
                 {
                     m_TcpBinding = new System.ServiceModel.NetTcpBinding(SecurityMode.None, false);
                 }
-                // Streamed transfer lets large responses flow without buffering the whole message
-                // in memory. That is the reason MaxBufferSize can equal MaxReceivedMessageSize
-                // here.
-                m_TcpBinding.TransferMode = System.ServiceModel.TransferMode.Streamed;
+                // Streamed transfer (the default of the config's TransferMode) lets large responses
+                // flow without buffering the whole message in memory. That is the reason
+                // MaxBufferSize can equal MaxReceivedMessageSize here.
+                m_TcpBinding.TransferMode = ClientSettings.TransferMode;
                 // All three limits are set to Int32.MaxValue, so message size is never what stops
                 // a large reply. Only MaxItemsInObjectGraph, raised per factory below, limits
                 // deserialization.
