@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DaldaTra;
+using DaldaTra.GeoZones;
+using DaldaTra.Hubs;
+using DaldaTra.VehiclesManagement.VehicleConfiguration;
+using TFParser.CommandBuilder;
+using ValteTra.Forms.ParentForms;
+using Xunit;
+
+// Windows are made one at a time (WinForms on Mono); run under xvfb-run.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tracking.Tests
+{
+    /// <summary>FrmLayout1 with its app-user members opened up for the test.</summary>
+    public class AppUsersWindow : FrmLayout1
+    {
+        public TreeView AppUsers => treeViewAppUsers;
+        public Label Online => labelOnlineAppUsers;
+        public List<HubUser> HubUsers => m_HubUsers;
+        public void Synchronize() { m_AutoStatusSynchronizationCount = 0; SynchronizeStatus(); }
+    }
+
+    public class TrackingTests
+    {
+        public TrackingTests()
+        {
+            // The WebView2 stand-in plays the runtime that the windows look for (README).
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\EdgeUpdate\Clients\{F3017226-FE2A-4295-8BDF-00C3A9A7E4C5}").Close();
+            ValteTra.Util.MemberProfile = new ClsMemberProfile("operator", "pw", "1", "B1", new[] { "G1" }, new[] { "operator" }, new[] { "gps-history", "texting" });
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)typeof(FrmLayout1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void TrackingWindowBuildsItsStatisticsTabs()
+        {
+            using (var form = new ValteTra.Forms.Vehicles.FrmTrackVehicles())
+            {
+                var statistics = Field<TabControl>(form, "tabControlStatistics");
+                Assert.Equal(5, statistics.TabPages.Count);
+                var history = Field<DataGridView>(form, "dataGridViewHistoryLocations");
+                Assert.Equal("Latitude", history.Columns["Latitude"].DataPropertyName);
+                Assert.Same(Field<BindingSource>(form, "bsHistoryLocations"), history.DataSource);
+            }
+        }
+
+        [Fact]
+        public void HubUsersOfThisWindowSetTheAppUsersOnline()
+        {
+            using (var form = new AppUsersWindow())
+            {
+                TreeNode root = form.AppUsers.Nodes.Add("App Users");
+                root.Nodes.Add("u1", "User 1").ImageIndex = 3;
+                root.Nodes.Add("u2", "User 2").ImageIndex = 3;
+                form.OnHubInformation(new List<HubUser>
+                {
+                    new HubUser { User = "u1", Status = "1" },
+                    new HubUser { User = "u2", Status = "1", WindowID = "another window" },
+                });
+                Assert.Single(form.HubUsers);
+
+                form.Synchronize();
+
+                Assert.Equal(2, root.Nodes["u1"].ImageIndex);
+                Assert.Equal(3, root.Nodes["u2"].ImageIndex);
+                Assert.Equal("Online = 1", form.Online.Text);
+                Assert.Empty(form.HubUsers);
+            }
+        }
+
+        [Fact]
+        public void CommandTakesConfigurationZoneAndOperatorFields()
+        {
+            var configuration = new VehicleConfiguration(7, "ABC-1", "TK", "IMEI", "0300", null, null, null, null, null, null, null, null, null, null,
+                null, null, null, null, "1234", 80, null, null, null, null);
+            var zones = new[] { new GeoZone("z", 1, "Depot", null, "24.8", "67.0", "500", null, null, null, null, null, null, null, null, null, Guid.Empty, null) };
+
+            Command command = CommandBuilder.BuildCommand("*{Servicepwd}*SPD{SpeedLimit}*R{Zone1.Radius}*T{Interval=30}#", configuration, zones);
+            Assert.Equal("*1234*SPD80*R500*T30#", command.GenerateCommand());
+
+            TypeDescriptor.GetProperties(command)["Interval"].SetValue(command, "60");
+            Assert.Equal("*1234*SPD80*R500*T60#", command.GenerateCommand());
+
+            // Without zones a zone field is left to the operator, empty.
+            Assert.Equal("R#", CommandBuilder.BuildCommand("R{Zone1.Radius}#", configuration, null).GenerateCommand());
+        }
+
+        [Fact]
+        public void EventActivityReportShowsTheReachOfEachVehicle()
+        {
+            var rows = new[] { new { RegNo = "ABC-1", Title = "Rally", StartTimeLocal = DateTime.Today, EnteringTimeLocal = (DateTime?)null, TimeTookInMinutes = 12, EventAttended = true } };
+            var source = new Microsoft.Reporting.WinForms.ReportDataSource("dsVehicleReachReport", new BindingSource { DataSource = rows });
+            using (var form = new ValteTra.Forms.Miscllaneous.FrmReportViewer("en", "ValteTra.Reports.EventActivityReport.rdlc", source, null))
+            {
+                form.Show();
+                Application.DoEvents();
+                var viewer = form.Controls.Find("reportViewer", true)[0];
+                var grid = (DataGridView)viewer.Controls.OfType<TabControl>().Single().TabPages[0].Controls[0];
+                Assert.Contains("RegNo", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName));
+                Assert.Equal(1, grid.Rows.Count);
+            }
+        }
+    }
+}
