@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BrariZa;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using TFAdmin.Forms;
+using TFAdmin.Forms.DataEntry.Colors;
+using TFAdmin.Forms.Miscllaneous;
+using TFControlsLibrary.Util;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Admin.Tests
+{
+    // The admin client against a new catalog of the SQL Server stand-in (App.config), logged in
+    // as the seeded database login. Message boxes are answered by a timer, as a user would.
+    public class AdminTests : IDisposable
+    {
+        private const string User = "tfadmin", Password = "TfAdmin#2026";
+
+        public AdminTests()
+        {
+            DxUtil.CoreDBServerType = ConfigurationManager.AppSettings["CoreDBServerType"];
+            DxUtil.CoreDBConnectionFormat = ConfigurationManager.AppSettings["CoreDBConnectionFormat"];
+            DxUtil.CoreServer = ConfigurationManager.AppSettings["CoreServer"];
+            DxUtil.CoreCatalog = ConfigurationManager.AppSettings["CoreCatalog"];
+            DxUtil.CoreUser = User;
+            DxUtil.CorePassword = Password;
+            DeleteCatalog();
+        }
+
+        public void Dispose()
+        {
+            DeleteCatalog();
+        }
+
+        private static void DeleteCatalog()
+        {
+            string file = SqlServer.StandIn.SqlServerConnection.CatalogFile(DxUtil.CoreServer, ConfigurationManager.AppSettings["CoreCatalog"]);
+            foreach (string f in Directory.Exists(Path.GetDirectoryName(file)) ? Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileName(file) + "*") : new string[0])
+                File.Delete(f);
+        }
+
+        private static object Sql(string sql)
+        {
+            Database db = DxUtil.GetCoreDatabase();
+            var cmd = db.GetSqlStringCommand(sql);
+            try { return db.ExecuteScalar(cmd); }
+            finally { cmd.Connection.Close(); }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().FirstOrDefault();
+        }
+
+        private static bool AnswerBox(string answer, List<string> shown)
+        {
+            Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            if (box == null) return false;
+            shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+            Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
+            if (button != null) button.PerformClick(); else box.Close();
+            return true;
+        }
+
+        private static bool Loaded(Form form)
+        {
+            return Field<Label>(form, "xLblStatus").Text.Contains("loaded successfully. Total Records");
+        }
+
+        [Fact]
+        public void StartRefusesAWrongPasswordOpensTheMainWindowWhoseFormSavesAndLogsOut()
+        {
+            List<string> shown = new List<string>();
+            bool formListed = false, formsClosed = false;
+            string saved = null;
+            Stopwatch watch = Stopwatch.StartNew();
+            int step = 0;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                if (AnswerBox("Yes", shown)) return;
+                if (watch.Elapsed.TotalSeconds > 60) { Application.Exit(); return; }
+                FrmLogin login = Open<FrmLogin>();
+                FrmApplication main = Open<FrmApplication>();
+                switch (step)
+                {
+                    case 0:
+                    case 1:
+                        if (login == null || shown.Count != step) return;
+                        Field<TextBox>(login, "xTxtUsername").Text = User;
+                        Field<TextBox>(login, "xTxtPassword").Text = step == 0 ? "wrong" : Password;
+                        login.BeginInvoke(new Action(Field<Button>(login, "xBtnLogin").PerformClick));
+                        break;
+                    case 2:
+                        if (main == null) return;
+                        Field<MenuStrip>(main, "xMenu").Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).First(i => i.Text == "Colors").PerformClick();
+                        break;
+                    case 3:
+                        FrmColors colors = Open<FrmColors>();
+                        if (colors == null || !Loaded(colors)) return;
+                        formListed = colors.MdiParent == main;
+                        DataTable rows = Field<DataSet>(colors, "ds").Tables["Colors"];
+                        DataRow row = rows.NewRow();
+                        row["ColorID"] = "TL";
+                        row["Name"] = "Teal";
+                        rows.Rows.Add(row);
+                        colors.BeginInvoke(new Action(Field<Button>(colors, "xBtnSave").PerformClick));
+                        break;
+                    case 4:
+                        if (!Loaded(Open<FrmColors>())) return;
+                        saved = Convert.ToString(Sql("SELECT Name FROM Colors WHERE ColorID='TL';"));
+                        Field<MenuStrip>(main, "xMenu").Items.OfType<ToolStripMenuItem>().First().DropDownItems[0].PerformClick();
+                        break;
+                    case 5:
+                        if (login == null) return;
+                        formsClosed = Open<FrmColors>() == null && main == null;
+                        login.Close();
+                        break;
+                    default:
+                        return;
+                }
+                step++;
+            };
+            timer.Start();
+            typeof(FrmApplication).Assembly.GetType("TFAdmin.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            timer.Stop();
+
+            Assert.Equal(new[] { "Login failed for user tfadmin.", StandardMessages.AreYouSureToSaveChanges }, shown);
+            Assert.Equal(6, step);
+            Assert.Equal(ConfigurationManager.AppSettings["CoreCatalog"], DxUtil.CoreCatalog);
+            Assert.True(formListed);
+            Assert.Equal("Teal", saved);
+            Assert.True(formsClosed);
+        }
+    }
+}
