@@ -5,7 +5,9 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading;
 using BrariZa;
+using BrariZa.AlarmsManagement;
 using BrariZa.CommandLogs;
+using BrariZa.CustomersManagement.CustomerComplaints;
 using BrariZa.CustomersManagement.Designations;
 using BrariZa.CustomersManagement.WebAccounts;
 using BrariZa.EmailCommunicator;
@@ -227,6 +229,20 @@ namespace DataLayer.Tests
 
             Assert.Equal(start.AddMinutes(9), units.GetEventReachReport(evt).ReachTime);
             Assert.Equal(new[] { 540, 1200 }, units.GetEventReportByID(evt).Select(r => r.TimeTookInSeconds).OrderBy(t => t).ToArray());
+        }
+
+        [Fact]
+        public void HistoryCountsOfTheTrackingWindowCountTheirRows()
+        {
+            DateTime from = DateTime.UtcNow.AddDays(-1), to = DateTime.UtcNow.AddDays(1);
+            Sql("INSERT INTO Vehicles (CustomerID, RegNo, GroupID, UID) VALUES (7, 'R-1', 'G1', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('op', 'G1', NEWID());");
+            Sql("INSERT INTO CommandsSent (UID, CommandTime, VehicleID, Command) VALUES (NEWID(), GETUTCDATE(), 1, 'X'); INSERT INTO CommandsReplies (UID, ReplyTime, VehicleID, Reply) VALUES (NEWID(), GETUTCDATE(), 1, 'X');");
+            Sql("INSERT INTO GPSAlerts (UID, AlarmTime, VehicleID, GroupID, AlarmType) VALUES (NEWID(), GETUTCDATE(), 1, 'G1', 3); INSERT INTO SmsRecievedLog (UID, SmsTime, Sms) VALUES (NEWID(), GETUTCDATE(), 'X');");
+            Sql("INSERT INTO CustomerComplaints (CustomerID, VehicleID, Status, UID) VALUES (7, 1, 'opened', NEWID());");
+
+            Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { new DxCommandsSent().GetSentCommandsCount(from, to, "op"), new DxCommandsSent().GetAllSentCommandsToVehicleCount(1), new DxCommandsReplies().GetRecievedRepliesFromVehicleCount(1, from, to), new DxSmsRecievedLog().GetRecievedSMSCount(from, to) });
+            Assert.Equal(new[] { 1, 1, 0 }, new[] { new DxVehicleAlarms().GetAlarmsByVehicleCount(1), new DxVehicleAlarms().GetVehicleAlarmsCount(1, from, to, -1), new DxVehicleAlarms().GetVehicleAlarmsCount(1, from, to, 4) });
+            Assert.Equal(new[] { 1, 1 }, new[] { new DxCustomerComplaints().GetComplaintsCount(7, "%"), new DxCustomerComplaints().GetComplaintsByVehicleCount(1, "open%") });
         }
     }
 }

@@ -81,7 +81,7 @@ namespace ValteTra.Forms.ParentForms
                 if (m_WebAccountsProxy != null)
                 {
                     ((System.ServiceModel.ICommunicationObject)m_WebAccountsProxy).Faulted -= new EventHandler(this.m_WebAccountsProxy_Faulted);
-                    ((System.ServiceModel.ICommunicationObject)m_WebAccountsProxy).Abort();
+                    ((System.ServiceModel.ICommunicationObject)m_WebAccountsProxy).Close();
                     m_WebAccountsProxy = null;
                 }
             }

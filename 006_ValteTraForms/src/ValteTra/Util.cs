@@ -1822,23 +1822,17 @@ namespace ValteTra
         }
 
         /// <summary>
-        /// Duplex factory whose callbacks are delivered to callbackHost. callbackHost is used only
-        /// when the factory is created. While a non-Closed factory is cached, later calls return it
-        /// and ignore their argument, so callbacks keep going to the first host.
+        /// Duplex factory whose callbacks are delivered to callbackHost: a new one on each call, so
+        /// that each window gets its own callbacks.
         /// </summary>
-        private static DuplexChannelFactory<IHubsAsync> m_Hubs;
         public static System.ServiceModel.DuplexChannelFactory<IHubsAsync> HubsFactory(object callbackHost)
         {
-            if (m_Hubs == null || m_Hubs.State == CommunicationState.Closed)
-            {
-                // On a port of its own (HubsPort): Mono's net.tcp cannot share one port between
-                // this buffered listener and the streamed ones.
-                EndpointAddress remoteAddress = new EndpointAddress(string.Format("net.tcp://{0}:{1}/{2}", ClientSettings.IP, ClientSettings.HubsPort, "SignalRHubInformation/Service"));
-                // Uses the buffered duplex binding, not GetTCPBinding, because callbacks need a
-                // duplex-capable transfer mode.
-                m_Hubs = new DuplexChannelFactory<IHubsAsync>(callbackHost, GetTCPDuplexBinding(), remoteAddress);
-            }
-            return m_Hubs;
+            // On a port of its own (HubsPort): Mono's net.tcp cannot share one port between
+            // this buffered listener and the streamed ones.
+            EndpointAddress remoteAddress = new EndpointAddress(string.Format("net.tcp://{0}:{1}/{2}", ClientSettings.IP, ClientSettings.HubsPort, "SignalRHubInformation/Service"));
+            // Uses the buffered duplex binding, not GetTCPBinding, because callbacks need a
+            // duplex-capable transfer mode.
+            return new DuplexChannelFactory<IHubsAsync>(callbackHost, GetTCPDuplexBinding(), remoteAddress);
         }
     }
 

@@ -84,7 +84,12 @@ namespace SqlServer.StandIn
         public override object ExecuteScalar()
         {
             using (SqliteCommand command = Build(out string identityParameter))
-                return command.ExecuteScalar();
+            using (SqliteDataReader reader = command.ExecuteReader())
+            {
+                object value = reader.Read() ? reader.GetValue(0) : null;
+                // COUNT gives an int on SQL Server (a 64-bit integer on SQLite); callers unbox it as one.
+                return value is long && reader.GetName(0).StartsWith("COUNT(", StringComparison.OrdinalIgnoreCase) ? (int)(long)value : value;
+            }
         }
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
