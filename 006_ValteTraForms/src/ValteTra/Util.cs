@@ -1827,8 +1827,8 @@ namespace ValteTra
         /// </summary>
         public static System.ServiceModel.DuplexChannelFactory<IHubsAsync> HubsFactory(object callbackHost)
         {
-            // On a port of its own (HubsPort): Mono's net.tcp cannot share one port between
-            // this buffered listener and the streamed ones.
+            // On a port of its own (HubsPort): Mono's net.tcp cannot share one port between two
+            // service hosts.
             EndpointAddress remoteAddress = new EndpointAddress(string.Format("net.tcp://{0}:{1}/{2}", ClientSettings.IP, ClientSettings.HubsPort, "SignalRHubInformation/Service"));
             // Uses the buffered duplex binding, not GetTCPBinding, because callbacks need a
             // duplex-capable transfer mode.
