@@ -14,8 +14,8 @@ namespace TFModemLibrary
     /// </summary>
     internal class GsmGateway
     {
-        private static readonly Regex m_DirectSms = new Regex("(\r\n)?\\+CMT: \"([^\"]*)\"[^\r\n]*\r\n([^\r\n]*)\r\n");
-        private static readonly Regex m_StoredSms = new Regex("\\+CMGL: ([0-9]+),\"[^\"]*\",\"([^\"]*)\"[^\r\n]*\r\n([^\r\n]*)");
+        private static readonly Regex m_DirectSms = new Regex("(\r\n)?\\+CMT: \"([^\"]*)\"[^\r\n]*\r\n([\\s\\S]*?)\r\n");
+        private static readonly Regex m_StoredSms = new Regex("\\+CMGL: ([0-9]+),\"[^\"]*\",\"([^\"]*)\"[^\r\n]*\r\n([\\s\\S]*?)(?=\r\n(\\+CMGL: |\r\nOK\r\n$))");
         private static readonly Regex m_Failure = new Regex("(^|\n)(\\+CM[ES] )?ERROR[^\r\n]*\r\n");
         private readonly List<string[]> m_Received = new List<string[]>();
         private SerialPort m_Port;

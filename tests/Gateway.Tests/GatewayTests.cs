@@ -21,7 +21,8 @@ namespace Gateway.Tests
     // stand-in and a registry of the test's own (MONO_REGISTRY_PATH).
     public class GatewayTests : IDisposable
     {
-        private readonly GsmModem.Modem modem = new GsmModem.Modem(null, null);
+        private static readonly string inbox = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestInbox");
+        private readonly GsmModem.Modem modem = new GsmModem.Modem(null, inbox);
         private readonly ModemServer server = new ModemServer();
         private readonly List<string> errors = new List<string>();
         private readonly RegistryKey settings;
@@ -53,10 +54,11 @@ namespace Gateway.Tests
             modem.Dispose();
         }
 
-        private void RunUntil(Func<bool> done)
+        private void RunUntil(Func<bool> done, Action started = null)
         {
             server.StartServer();
-            for (int i = 0; i < 150 && !done(); i++)
+            started?.Invoke();
+            for (int i = 0; i < 600 && !done(); i++)
                 Thread.Sleep(100);
             server.StopServer();
         }
@@ -87,12 +89,11 @@ namespace Gateway.Tests
             settings.SetValue("usebuffer", useBuffer);
             DxSmsRecievedLog log = new DxSmsRecievedLog();
             DateTime from = DateTime.UtcNow.AddMinutes(-1);
-            new Thread(() => { Thread.Sleep(1500); modem.Deliver("+923339990000", "Hello gateway"); }).Start();
 
-            RunUntil(() => log.GetRecievedSMS(from, DateTime.UtcNow.AddMinutes(1)).Length > 0);
+            RunUntil(() => log.GetRecievedSMS(from, DateTime.UtcNow.AddMinutes(1)).Length > 0, () => File.WriteAllText(Path.Combine(inbox, "sms"), "+923339990000\nHello\ngateway"));
 
             SMS sms = Assert.Single(log.GetRecievedSMS(from, DateTime.UtcNow.AddMinutes(1)));
-            Assert.Equal(new[] { "+923339990000", "Hello gateway", "GW1" }, new[] { sms.CellNo, sms.Message, sms.Gateway });
+            Assert.Equal(new[] { "+923339990000", "Hello\ngateway", "GW1" }, new[] { sms.CellNo, sms.Message, sms.Gateway });
         }
 
         [Fact]

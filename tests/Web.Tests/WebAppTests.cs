@@ -154,6 +154,14 @@ namespace Web.Tests
         }
 
         [Fact]
+        public async Task BasicCredentialsGetTheProfileOfTheirAccount()
+        {
+            var profile = JObject.Parse(await Client("alice", "secret").GetStringAsync("/Home/GetProfile"));
+
+            Assert.Equal(new object[] { "1", 1, 0 }, new object[] { (string)profile["userid"], (int)profile["cid"], (int)profile["entityid"] });
+        }
+
+        [Fact]
         public async Task HomePageAnswers()
         {
             var response = await Client(null, null).GetAsync("/");
