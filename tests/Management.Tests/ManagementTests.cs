@@ -10,6 +10,7 @@ using DaldaTra;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using TFCoreLibrary;
 using ValteTra;
+using ValteTra.Forms.Customers;
 using ValteTra.Forms.Customers.Complaints;
 using ValteTra.Forms.GIS.GeoCities;
 using ValteTra.Forms.Sims;
@@ -226,6 +227,29 @@ namespace Management.Tests
                 Assert.True(add.CommentStored);
             }
             Assert.Equal("Called the customer back./operator", Sql("SELECT Comments || '/' || CommentedBy FROM ComplaintHistory WHERE TicketNo = 42;"));
+        }
+
+        [Fact]
+        public void CustomerAddedIsFoundByTheCustomersSearch()
+        {
+            Sql("INSERT INTO BusinessBranches (BranchID, Name, UID) VALUES ('1', 'Head office', NEWID());");
+            using (FrmAddCustomer add = new FrmAddCustomer("en"))
+            {
+                add.Show();
+                Pump(() => Find<ComboBox>(add, "comboBoxCmpDesignation").DataSource != null);
+                Type(add, "textBoxNIC", "42101-1234567-1", "textBoxFirstName", "Sana");
+                Click(add, "xBtnAdd");
+            }
+            // The add dialog aborts its customers channel once saved; the search takes the next one.
+            using (FrmManageCustomers manage = new FrmManageCustomers("en", false))
+            {
+                manage.Show();
+                Type(manage, "textBoxName", "Sana");
+                Click(manage, "xBtnSearch");
+                DataGridView grid = Find<DataGridView>(manage, "xGridView");
+                Assert.Equal(new[] { "Saved Successfully." }, messages);
+                Assert.Equal("42101-1234567-1 Sana", grid.Rows[0].Cells[1].Value + " " + grid.Rows[0].Cells[2].Value);
+            }
         }
     }
 }

@@ -70,9 +70,10 @@ namespace ValteTra
 {
     /// <summary>
     /// Process-wide static state for the client: the signed-in member, the loaded settings, and one
-    /// cached WCF channel factory per server service. Each factory is created lazily on first
-    /// access and reused until it reaches the Closed state. Channels are taken from these
-    /// factories, so the factory must stay open while its channels are in use.
+    /// cached WCF channel factory per server service. Each factory is created lazily and handed out
+    /// until it opens (its first CreateChannel); the next access then builds a new one, because on
+    /// Mono aborting a channel disposes its factory's inner factory while the factory still reports
+    /// Opened. A factory stays open while its channels are in use.
     /// </summary>
     public class Util : UtilNames
     {
@@ -401,18 +402,17 @@ namespace ValteTra
         }
 
         /// <summary>
-        /// Lazy factory for the member authentication service. It is rebuilt only when it is null
-        /// or Closed. In any other state, including Faulted, the existing instance is returned.
+        /// Lazy factory for the member authentication service. It is rebuilt when it is null or no
+        /// longer in the Created state, as every factory below.
         /// </summary>
         private static ChannelFactory<IMembersAsync> m_MembersFactory;
         public static System.ServiceModel.ChannelFactory<IMembersAsync> MembersFactory
         {
             get
             {
-                // Closing a factory, for example on logout or server change, is the only way to
-                // make the next access pick up new settings. A fresh factory is then built with
-                // the current address.
-                if (m_MembersFactory == null || m_MembersFactory.State == CommunicationState.Closed)
+                // A fresh factory is built with the current address, so new settings apply from
+                // the next channel on.
+                if (m_MembersFactory == null || m_MembersFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Members/Authentication"));
                     m_MembersFactory = new ChannelFactory<IMembersAsync>(GetTCPBinding(), remoteAddress);
@@ -430,7 +430,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GroupFactory == null || m_GroupFactory.State == CommunicationState.Closed)
+                if (m_GroupFactory == null || m_GroupFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Members/Groups"));
                     m_GroupFactory = new ChannelFactory<IGroupsAsync>(GetTCPBinding(), remoteAddress);
@@ -448,7 +448,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_VehiclesFactory == null || m_VehiclesFactory.State == CommunicationState.Closed)
+                if (m_VehiclesFactory == null || m_VehiclesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/Vehicles"));
                     m_VehiclesFactory = new ChannelFactory<IVehiclesAsync>(GetTCPBinding(), remoteAddress);
@@ -484,7 +484,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_MaintenancesFactory == null || m_MaintenancesFactory.State == CommunicationState.Closed)
+                if (m_MaintenancesFactory == null || m_MaintenancesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Histories/Maintenances"));
                     m_MaintenancesFactory = new ChannelFactory<IVehicleMaintenanceHistoryAsync>(GetTCPBinding(), remoteAddress);
@@ -506,7 +506,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_VehicleConfiguration == null || m_VehicleConfiguration.State == CommunicationState.Closed)
+                if (m_VehicleConfiguration == null || m_VehicleConfiguration.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/VehicleConfiguration"));
                     m_VehicleConfiguration = new ChannelFactory<IVehicleConfigurationAsync>(GetTCPBinding(), remoteAddress);
@@ -528,7 +528,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_VehicleIOFactory == null || m_VehicleIOFactory.State == CommunicationState.Closed)
+                if (m_VehicleIOFactory == null || m_VehicleIOFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/VehicleIO"));
                     m_VehicleIOFactory = new ChannelFactory<IVehicleIOAsync>(GetTCPBinding(), remoteAddress);
@@ -550,7 +550,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_AnalogInputsFactory == null || m_AnalogInputsFactory.State == CommunicationState.Closed)
+                if (m_AnalogInputsFactory == null || m_AnalogInputsFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/AnalogInputs"));
                     m_AnalogInputsFactory = new ChannelFactory<IAnalogInputsAsync>(GetTCPBinding(), remoteAddress);
@@ -572,7 +572,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_DigitalInputsFactory == null || m_DigitalInputsFactory.State == CommunicationState.Closed)
+                if (m_DigitalInputsFactory == null || m_DigitalInputsFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/DigitalInputs"));
                     m_DigitalInputsFactory = new ChannelFactory<IDigitalInputsAsync>(GetTCPBinding(), remoteAddress);
@@ -594,7 +594,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_DigitalOutputsFactory == null || m_DigitalOutputsFactory.State == CommunicationState.Closed)
+                if (m_DigitalOutputsFactory == null || m_DigitalOutputsFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/DigitalOutputs"));
                     m_DigitalOutputsFactory = new ChannelFactory<IDigitalOutputsAsync>(GetTCPBinding(), remoteAddress);
@@ -620,7 +620,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_CommandTypesFactory == null || m_CommandTypesFactory.State == CommunicationState.Closed)
+                if (m_CommandTypesFactory == null || m_CommandTypesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/CommandTypes"));
                     m_CommandTypesFactory = new ChannelFactory<ICommandTypesAsync>(GetTCPBinding(), remoteAddress);
@@ -634,7 +634,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_TrackerTypesFactory == null || m_TrackerTypesFactory.State == CommunicationState.Closed)
+                if (m_TrackerTypesFactory == null || m_TrackerTypesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/TrackerTypes"));
                     m_TrackerTypesFactory = new ChannelFactory<ITrackerTypesAsync>(GetTCPBinding(), remoteAddress);
@@ -648,7 +648,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_CustomersFactory == null || m_CustomersFactory.State == CommunicationState.Closed)
+                if (m_CustomersFactory == null || m_CustomersFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/Customers"));
                     m_CustomersFactory = new ChannelFactory<ICustomersAsync>(GetTCPBinding(), remoteAddress);
@@ -666,7 +666,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GroupsFactory == null || m_GroupsFactory.State == CommunicationState.Closed)
+                if (m_GroupsFactory == null || m_GroupsFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Members/MemberGroups"));
                     m_GroupsFactory = new ChannelFactory<IMemberGroupsAsync>(GetTCPBinding(), remoteAddress);
@@ -680,7 +680,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_ColorsFactory == null || m_ColorsFactory.State == CommunicationState.Closed)
+                if (m_ColorsFactory == null || m_ColorsFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/Colors"));
                     m_ColorsFactory = new ChannelFactory<IColorsAsync>(GetTCPBinding(), remoteAddress);
@@ -698,7 +698,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_BusinessBranches == null || m_BusinessBranches.State == CommunicationState.Closed)
+                if (m_BusinessBranches == null || m_BusinessBranches.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Members/BusinessBranches"));
                     m_BusinessBranches = new ChannelFactory<IBusinessBranchesAsync>(GetTCPBinding(), remoteAddress);
@@ -712,7 +712,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_Financers == null || m_Financers.State == CommunicationState.Closed)
+                if (m_Financers == null || m_Financers.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/Financers"));
                     m_Financers = new ChannelFactory<IFinancersAsync>(GetTCPBinding(), remoteAddress);
@@ -726,7 +726,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_Packages == null || m_Packages.State == CommunicationState.Closed)
+                if (m_Packages == null || m_Packages.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/Packages"));
                     m_Packages = new ChannelFactory<IPackagesAsync>(GetTCPBinding(), remoteAddress);
@@ -740,7 +740,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_VehicleBrands == null || m_VehicleBrands.State == CommunicationState.Closed)
+                if (m_VehicleBrands == null || m_VehicleBrands.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/VehicleBrands"));
                     m_VehicleBrands = new ChannelFactory<IVehicleBrandsAsync>(GetTCPBinding(), remoteAddress);
@@ -754,7 +754,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_ServiceStatus == null || m_ServiceStatus.State == CommunicationState.Closed)
+                if (m_ServiceStatus == null || m_ServiceStatus.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/ServiceStatus"));
                     m_ServiceStatus = new ChannelFactory<IServiceStatusAsync>(GetTCPBinding(), remoteAddress);
@@ -768,7 +768,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_LocationStatus == null || m_LocationStatus.State == CommunicationState.Closed)
+                if (m_LocationStatus == null || m_LocationStatus.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/LocationStatus"));
                     m_LocationStatus = new ChannelFactory<ILocationStatusAsync>(GetTCPBinding(), remoteAddress);
@@ -782,7 +782,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_BusinessTypesFactory == null || m_BusinessTypesFactory.State == CommunicationState.Closed)
+                if (m_BusinessTypesFactory == null || m_BusinessTypesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/BusinessTypes"));
                     m_BusinessTypesFactory = new ChannelFactory<IBusinessTypesIAsync>(GetTCPBinding(), remoteAddress);
@@ -796,7 +796,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_CountriesFactory == null || m_CountriesFactory.State == CommunicationState.Closed)
+                if (m_CountriesFactory == null || m_CountriesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/Countries"));
                     m_CountriesFactory = new ChannelFactory<ICountriesAsync>(GetTCPBinding(), remoteAddress);
@@ -810,7 +810,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_ProvincesFactory == null || m_ProvincesFactory.State == CommunicationState.Closed)
+                if (m_ProvincesFactory == null || m_ProvincesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/Provinces"));
                     m_ProvincesFactory = new ChannelFactory<IProvincesAsync>(GetTCPBinding(), remoteAddress);
@@ -824,7 +824,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_DistrictsFactory == null || m_DistrictsFactory.State == CommunicationState.Closed)
+                if (m_DistrictsFactory == null || m_DistrictsFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/Districts"));
                     m_DistrictsFactory = new ChannelFactory<IDistrictsAsync>(GetTCPBinding(), remoteAddress);
@@ -838,7 +838,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_CitiesFactory == null || m_CitiesFactory.State == CommunicationState.Closed)
+                if (m_CitiesFactory == null || m_CitiesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/Cities"));
                     m_CitiesFactory = new ChannelFactory<ICitiesAsync>(GetTCPBinding(), remoteAddress);
@@ -852,7 +852,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_DesignationsFactory == null || m_DesignationsFactory.State == CommunicationState.Closed)
+                if (m_DesignationsFactory == null || m_DesignationsFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/Designations"));
                     m_DesignationsFactory = new ChannelFactory<IDesignationsAsync>(GetTCPBinding(), remoteAddress);
@@ -866,7 +866,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_DepartmentsFactory == null || m_DepartmentsFactory.State == CommunicationState.Closed)
+                if (m_DepartmentsFactory == null || m_DepartmentsFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Employees/Departments"));
                     m_DepartmentsFactory = new ChannelFactory<IDepartmentsAsync>(GetTCPBinding(), remoteAddress);
@@ -880,7 +880,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_MobileOperators == null || m_MobileOperators.State == CommunicationState.Closed)
+                if (m_MobileOperators == null || m_MobileOperators.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("GsmOperators/MobileOperators"));
                     m_MobileOperators = new ChannelFactory<IMobileOperatorsAsync>(GetTCPBinding(), remoteAddress);
@@ -894,7 +894,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_MobileOperatorPackages == null || m_MobileOperatorPackages.State == CommunicationState.Closed)
+                if (m_MobileOperatorPackages == null || m_MobileOperatorPackages.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("GsmOperators/MobileOperatorPackages"));
                     m_MobileOperatorPackages = new ChannelFactory<IMobileOperatorPackagesAsync>(GetTCPBinding(), remoteAddress);
@@ -912,7 +912,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_Sims == null || m_Sims.State == CommunicationState.Closed)
+                if (m_Sims == null || m_Sims.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("GsmOperators/Sims"));
                     m_Sims = new ChannelFactory<ISimsAsync>(GetTCPBinding(), remoteAddress);
@@ -929,7 +929,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GeoCities == null || m_GeoCities.State == CommunicationState.Closed)
+                if (m_GeoCities == null || m_GeoCities.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Geo/GeoCities"));
                     m_GeoCities = new ChannelFactory<IGeoCitiesAsync>(GetTCPBinding(), remoteAddress);
@@ -943,7 +943,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GeoLocations == null || m_GeoLocations.State == CommunicationState.Closed)
+                if (m_GeoLocations == null || m_GeoLocations.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Geo/GeoLocations"));
                     m_GeoLocations = new ChannelFactory<IGeoLocationsAsync>(GetTCPBinding(), remoteAddress);
@@ -965,7 +965,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GeoZones == null || m_GeoZones.State == CommunicationState.Closed)
+                if (m_GeoZones == null || m_GeoZones.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Geo/GeoZones"));
                     m_GeoZones = new ChannelFactory<IGeoZonesAsync>(GetTCPBinding(), remoteAddress);
@@ -987,7 +987,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GeoRoutes == null || m_GeoRoutes.State == CommunicationState.Closed)
+                if (m_GeoRoutes == null || m_GeoRoutes.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Geo/GeoRoutes"));
                     m_GeoRoutes = new ChannelFactory<IGeoRoutesAsync>(GetTCPBinding(), remoteAddress);
@@ -1013,7 +1013,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_RecentValidLocation == null || m_RecentValidLocation.State == CommunicationState.Closed)
+                if (m_RecentValidLocation == null || m_RecentValidLocation.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/RecentValidLocation"));
                     m_RecentValidLocation = new ChannelFactory<IRecentValidLocationAsync>(GetTCPBinding(), remoteAddress);
@@ -1027,7 +1027,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_RecentInvalidLocation == null || m_RecentInvalidLocation.State == CommunicationState.Closed)
+                if (m_RecentInvalidLocation == null || m_RecentInvalidLocation.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/RecentInvalidLocation"));
                     m_RecentInvalidLocation = new ChannelFactory<IRecentInvalidLocationAsync>(GetTCPBinding(), remoteAddress);
@@ -1041,7 +1041,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_RecentSMSLocation == null || m_RecentSMSLocation.State == CommunicationState.Closed)
+                if (m_RecentSMSLocation == null || m_RecentSMSLocation.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/RecentSMSLocation"));
                     m_RecentSMSLocation = new ChannelFactory<IRecentSMSLocationAsync>(GetTCPBinding(), remoteAddress);
@@ -1055,7 +1055,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_RecentGPRSLocation == null || m_RecentGPRSLocation.State == CommunicationState.Closed)
+                if (m_RecentGPRSLocation == null || m_RecentGPRSLocation.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/RecentGPRSLocation"));
                     m_RecentGPRSLocation = new ChannelFactory<IRecentGPRSLocationAsync>(GetTCPBinding(), remoteAddress);
@@ -1073,7 +1073,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_VehicleAlarms == null || m_VehicleAlarms.State == CommunicationState.Closed)
+                if (m_VehicleAlarms == null || m_VehicleAlarms.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/Alarms"));
                     m_VehicleAlarms = new ChannelFactory<IVehicleAlarmsAsyc>(GetTCPBinding(), remoteAddress);
@@ -1099,7 +1099,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_ComActionTypes == null || m_ComActionTypes.State == CommunicationState.Closed)
+                if (m_ComActionTypes == null || m_ComActionTypes.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Logs/LogComTypes"));
                     m_ComActionTypes = new ChannelFactory<IComActionTypesAsync>(GetTCPBinding(), remoteAddress);
@@ -1113,7 +1113,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_LogCategoryTypes == null || m_LogCategoryTypes.State == CommunicationState.Closed)
+                if (m_LogCategoryTypes == null || m_LogCategoryTypes.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Logs/LogCategoryTypes"));
                     m_LogCategoryTypes = new ChannelFactory<ILogCategoryTypesAsync>(GetTCPBinding(), remoteAddress);
@@ -1127,7 +1127,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_LogStatusTypes == null || m_LogStatusTypes.State == CommunicationState.Closed)
+                if (m_LogStatusTypes == null || m_LogStatusTypes.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Logs/LogStatusTypes"));
                     m_LogStatusTypes = new ChannelFactory<ILogStatusTypesAsync>(GetTCPBinding(), remoteAddress);
@@ -1141,7 +1141,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_ReasonTypes == null || m_ReasonTypes.State == CommunicationState.Closed)
+                if (m_ReasonTypes == null || m_ReasonTypes.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Logs/LogReasonTypes"));
                     m_ReasonTypes = new ChannelFactory<IReasonTypesAsync>(GetTCPBinding(), remoteAddress);
@@ -1155,7 +1155,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_MemberLogs == null || m_MemberLogs.State == CommunicationState.Closed)
+                if (m_MemberLogs == null || m_MemberLogs.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Logs/MemberLogs"));
                     m_MemberLogs = new ChannelFactory<IMemberLogsAsync>(GetTCPBinding(), remoteAddress);
@@ -1173,7 +1173,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_CommandsSent == null || m_CommandsSent.State == CommunicationState.Closed)
+                if (m_CommandsSent == null || m_CommandsSent.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/Commands"));
                     m_CommandsSent = new ChannelFactory<ICommandsSentAsync>(GetTCPBinding(), remoteAddress);
@@ -1195,7 +1195,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_CommandsReplies == null || m_CommandsReplies.State == CommunicationState.Closed)
+                if (m_CommandsReplies == null || m_CommandsReplies.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/CommandReplies"));
                     m_CommandsReplies = new ChannelFactory<ICommandsRepliesAsync>(GetTCPBinding(), remoteAddress);
@@ -1217,7 +1217,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_SmsSentLog == null || m_SmsSentLog.State == CommunicationState.Closed)
+                if (m_SmsSentLog == null || m_SmsSentLog.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/SmsSent"));
                     m_SmsSentLog = new ChannelFactory<ISmsSentLogAsync>(GetTCPBinding(), remoteAddress);
@@ -1243,7 +1243,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_SmsRecievedLog == null || m_SmsRecievedLog.State == CommunicationState.Closed)
+                if (m_SmsRecievedLog == null || m_SmsRecievedLog.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/SmsRecieved"));
                     m_SmsRecievedLog = new ChannelFactory<ISmsRecievedLogAsync>(GetTCPBinding(), remoteAddress);
@@ -1265,7 +1265,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_VehicleZonesFactory == null || m_VehicleZonesFactory.State == CommunicationState.Closed)
+                if (m_VehicleZonesFactory == null || m_VehicleZonesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/VehicleZones"));
                     m_VehicleZonesFactory = new ChannelFactory<IVehicleZonesAsync>(GetTCPBinding(), remoteAddress);
@@ -1287,7 +1287,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_VehicleRoutesFactory == null || m_VehicleRoutesFactory.State == CommunicationState.Closed)
+                if (m_VehicleRoutesFactory == null || m_VehicleRoutesFactory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/VehicleRoutes"));
                     m_VehicleRoutesFactory = new ChannelFactory<IVehicleRoutesAsync>(GetTCPBinding(), remoteAddress);
@@ -1314,7 +1314,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_VehicleMaintenanceHistory == null || m_VehicleMaintenanceHistory.State == CommunicationState.Closed)
+                if (m_VehicleMaintenanceHistory == null || m_VehicleMaintenanceHistory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/VehicleMaintenanceHistory"));
                     m_VehicleMaintenanceHistory = new ChannelFactory<IVehicleMaintenanceHistoryAsync>(GetTCPBinding(), remoteAddress);
@@ -1340,7 +1340,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_CustomerComplaints == null || m_CustomerComplaints.State == CommunicationState.Closed)
+                if (m_CustomerComplaints == null || m_CustomerComplaints.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/Complaints"));
                     m_CustomerComplaints = new ChannelFactory<ICustomerComplaintsAsync>(GetTCPBinding(), remoteAddress);
@@ -1362,7 +1362,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_ComplaintHistory == null || m_ComplaintHistory.State == CommunicationState.Closed)
+                if (m_ComplaintHistory == null || m_ComplaintHistory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/ComplaintHistory"));
                     m_ComplaintHistory = new ChannelFactory<IComplaintHistoryAsync>(GetTCPBinding(), remoteAddress);
@@ -1384,7 +1384,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_ComplaintStatuses == null || m_ComplaintStatuses.State == CommunicationState.Closed)
+                if (m_ComplaintStatuses == null || m_ComplaintStatuses.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/ComplaintStatuses"));
                     m_ComplaintStatuses = new ChannelFactory<IComplaintStatusesAsync>(GetTCPBinding(), remoteAddress);
@@ -1406,7 +1406,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_ComplaintTypes == null || m_ComplaintTypes.State == CommunicationState.Closed)
+                if (m_ComplaintTypes == null || m_ComplaintTypes.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/ComplaintTypes"));
                     m_ComplaintTypes = new ChannelFactory<IComplaintTypesAsync>(GetTCPBinding(), remoteAddress);
@@ -1432,7 +1432,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GPSArchive == null || m_GPSArchive.State == CommunicationState.Closed)
+                if (m_GPSArchive == null || m_GPSArchive.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Histories/GPSArchive"));
                     m_GPSArchive = new ChannelFactory<IGPSHistoryAsync>(GetTCPBinding(), remoteAddress);
@@ -1458,7 +1458,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GPSWeeklyHistory == null || m_GPSWeeklyHistory.State == CommunicationState.Closed)
+                if (m_GPSWeeklyHistory == null || m_GPSWeeklyHistory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Histories/GPSWeeklyHistory"));
                     m_GPSWeeklyHistory = new ChannelFactory<IGPSHistoryAsync>(GetTCPBinding(), remoteAddress);
@@ -1480,7 +1480,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_VehiclesWeeklyHistory == null || m_VehiclesWeeklyHistory.State == CommunicationState.Closed)
+                if (m_VehiclesWeeklyHistory == null || m_VehiclesWeeklyHistory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Histories/VehiclesWeeklyHistory"));
                     m_VehiclesWeeklyHistory = new ChannelFactory<IVehiclesWeeklyHistoryAsync>(GetTCPBinding(), remoteAddress);
@@ -1506,7 +1506,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_WebAccounts == null || m_WebAccounts.State == CommunicationState.Closed)
+                if (m_WebAccounts == null || m_WebAccounts.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/WebAccounts"));
                     m_WebAccounts = new ChannelFactory<IWebAccountsAsync>(GetTCPBinding(), remoteAddress);
@@ -1528,7 +1528,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_WebVehicles == null || m_WebVehicles.State == CommunicationState.Closed)
+                if (m_WebVehicles == null || m_WebVehicles.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/WebVehicles"));
                     m_WebVehicles = new ChannelFactory<IWebVehiclesAsync>(GetTCPBinding(), remoteAddress);
@@ -1550,7 +1550,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_WebGroups == null || m_WebGroups.State == CommunicationState.Closed)
+                if (m_WebGroups == null || m_WebGroups.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/WebGroups"));
                     m_WebGroups = new ChannelFactory<IWebGroupAsync>(GetTCPBinding(), remoteAddress);
@@ -1576,7 +1576,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GPRSMonitor == null || m_GPRSMonitor.State == CommunicationState.Closed)
+                if (m_GPRSMonitor == null || m_GPRSMonitor.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Billing/GPRSAlerts"));
                     m_GPRSMonitor = new ChannelFactory<IGPRSMonitorAsync>(GetTCPBinding(), remoteAddress);
@@ -1598,7 +1598,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_SMSMonitor == null || m_SMSMonitor.State == CommunicationState.Closed)
+                if (m_SMSMonitor == null || m_SMSMonitor.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Billing/SMSAlerts"));
                     m_SMSMonitor = new ChannelFactory<ISMSMonitorAsync>(GetTCPBinding(), remoteAddress);
@@ -1620,7 +1620,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_FleetAccounts == null || m_FleetAccounts.State == CommunicationState.Closed)
+                if (m_FleetAccounts == null || m_FleetAccounts.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Fleets/FleetAccounts"));
                     m_FleetAccounts = new ChannelFactory<IFleetAccountsAsync>(GetTCPBinding(), remoteAddress);
@@ -1642,7 +1642,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_FleetGroups == null || m_FleetGroups.State == CommunicationState.Closed)
+                if (m_FleetGroups == null || m_FleetGroups.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Fleets/FleetGroups"));
                     m_FleetGroups = new ChannelFactory<IFleetGroupsAsync>(GetTCPBinding(), remoteAddress);
@@ -1667,7 +1667,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GsmSerialGateways == null || m_GsmSerialGateways.State == CommunicationState.Closed)
+                if (m_GsmSerialGateways == null || m_GsmSerialGateways.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Serial/GsmSerialGateways"));
                     m_GsmSerialGateways = new ChannelFactory<IGsmSerialGatewaysAsync>(GetTCPBinding(), remoteAddress);
@@ -1689,7 +1689,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_GsmGatewayGroups == null || m_GsmGatewayGroups.State == CommunicationState.Closed)
+                if (m_GsmGatewayGroups == null || m_GsmGatewayGroups.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Serial/GsmGatewayGroups"));
                     m_GsmGatewayGroups = new ChannelFactory<IGsmGatewayGroupsAsync>(GetTCPBinding(), remoteAddress);
@@ -1714,7 +1714,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_Events == null || m_Events.State == CommunicationState.Closed)
+                if (m_Events == null || m_Events.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("EventManagement/Events"));
                     m_Events = new ChannelFactory<IEventsAsync>(GetTCPBinding(), remoteAddress);
@@ -1728,7 +1728,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_EventSources == null || m_EventSources.State == CommunicationState.Closed)
+                if (m_EventSources == null || m_EventSources.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("EventManagement/EventSources"));
                     m_EventSources = new ChannelFactory<IEventSourcesAsync>(GetTCPBinding(), remoteAddress);
@@ -1742,7 +1742,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_EventTypes == null || m_EventTypes.State == CommunicationState.Closed)
+                if (m_EventTypes == null || m_EventTypes.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("EventManagement/EventTypes"));
                     m_EventTypes = new ChannelFactory<IEventTypesAsync>(GetTCPBinding(), remoteAddress);
@@ -1756,7 +1756,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_EventUnits == null || m_EventUnits.State == CommunicationState.Closed)
+                if (m_EventUnits == null || m_EventUnits.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("EventManagement/EventUnits"));
                     m_EventUnits = new ChannelFactory<IEventUnitsAsync>(GetTCPBinding(), remoteAddress);
@@ -1770,7 +1770,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_EventNotes == null || m_EventNotes.State == CommunicationState.Closed)
+                if (m_EventNotes == null || m_EventNotes.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("EventManagement/EventNotes"));
                     m_EventNotes = new ChannelFactory<IEventNotesAsync>(GetTCPBinding(), remoteAddress);
@@ -1784,7 +1784,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_Booking == null || m_Booking.State == CommunicationState.Closed)
+                if (m_Booking == null || m_Booking.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Booking/Booking"));
                     m_Booking = new ChannelFactory<IBookingAsync>(GetTCPBinding(), remoteAddress);
@@ -1798,7 +1798,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_FuelHistory == null || m_FuelHistory.State == CommunicationState.Closed)
+                if (m_FuelHistory == null || m_FuelHistory.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Vehicles/FuelHistory"));
                     m_FuelHistory = new ChannelFactory<IFuelHistoryAsync>(GetTCPBinding(), remoteAddress);
@@ -1812,7 +1812,7 @@ namespace ValteTra
         {
             get
             {
-                if (m_EmailCommunicator == null || m_EmailCommunicator.State == CommunicationState.Closed)
+                if (m_EmailCommunicator == null || m_EmailCommunicator.State != CommunicationState.Created)
                 {
                     EndpointAddress remoteAddress = new EndpointAddress(GetsServiceAddress("Customers/EmailCommunicator"));
                     m_EmailCommunicator = new ChannelFactory<IEmailCommunicatorAsync>(GetTCPBinding(), remoteAddress);
