@@ -2,6 +2,8 @@ using System;
 using System.Configuration;
 using System.Windows.Forms;
 using BrariZa;
+using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
 using TFAdmin.Forms;
 using TFAdmin.Forms.Miscllaneous;
 
@@ -18,6 +20,9 @@ namespace TFAdmin
         [STAThread]
         static void Main()
         {
+            // Every form's error handler writes through Logger, so the writer is set first.
+            Logger.SetLogWriter(new LogWriterFactory(ConfigurationSourceFactory.Create()).Create(), true);
+
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 

@@ -24,6 +24,7 @@ namespace Admin.Tests
     public class AdminTests : IDisposable
     {
         private const string User = "tfadmin", Password = "TfAdmin#2026";
+        private static readonly string LogFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs", "AdminTests.log");
 
         public AdminTests()
         {
@@ -86,12 +87,31 @@ namespace Admin.Tests
             return Field<Label>(form, "xLblStatus").Text.Contains("loaded successfully. Total Records");
         }
 
+        // Adds a row with the form's Add button and types each value as a person does: the current
+        // cell on the new (last) row, then in each of its cells begin edit, text into the editing
+        // control, end edit. A null value leaves its cell as it is.
+        private static void TypeNewRow(Form form, params string[] values)
+        {
+            Field<Button>(form, "xBtnAllowAddition").PerformClick();
+            DataGridView grid = Field<DataGridView>(form, "xGridView");
+            grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+            for (int i = 0; i < values.Length; i++)
+            {
+                if (values[i] == null) continue;
+                grid.CurrentCell = grid.CurrentRow.Cells[i];
+                grid.BeginEdit(true);
+                if (grid.EditingControl != null) grid.EditingControl.Text = values[i];
+                grid.EndEdit();
+            }
+        }
+
         [Fact]
         public void StartRefusesAWrongPasswordOpensTheMainWindowWhoseFormSavesAndLogsOut()
         {
             List<string> shown = new List<string>();
-            bool formListed = false, formsClosed = false;
+            bool formListed = false, formsClosed = false, keyLocked = false;
             string saved = null;
+            if (File.Exists(LogFile)) File.Delete(LogFile);
             Stopwatch watch = Stopwatch.StartNew();
             int step = 0;
             Timer timer = new Timer { Interval = 200 };
@@ -118,19 +138,24 @@ namespace Admin.Tests
                         FrmColors colors = Open<FrmColors>();
                         if (colors == null || !Loaded(colors)) return;
                         formListed = colors.MdiParent == main;
-                        DataTable rows = Field<DataSet>(colors, "ds").Tables["Colors"];
-                        DataRow row = rows.NewRow();
-                        row["ColorID"] = "TL";
-                        row["Name"] = "Teal";
-                        rows.Rows.Add(row);
+                        TypeNewRow(colors, "TL", "Teal");
                         colors.BeginInvoke(new Action(Field<Button>(colors, "xBtnSave").PerformClick));
                         break;
                     case 4:
                         if (!Loaded(Open<FrmColors>())) return;
                         saved = Convert.ToString(Sql("SELECT Name FROM Colors WHERE ColorID='TL';"));
-                        Field<MenuStrip>(main, "xMenu").Items.OfType<ToolStripMenuItem>().First().DropDownItems[0].PerformClick();
+                        DataGridView grid = Field<DataGridView>(Open<FrmColors>(), "xGridView");
+                        grid.CurrentCell = grid.Rows[0].Cells[1];
+                        grid.CurrentCell = grid.Rows[0].Cells[0];
+                        keyLocked = !grid.BeginEdit(true);
+                        TypeNewRow(Open<FrmColors>(), null, "Nameless");
+                        Open<FrmColors>().BeginInvoke(new Action(Field<Button>(Open<FrmColors>(), "xBtnSave").PerformClick));
                         break;
                     case 5:
+                        if (Field<Label>(Open<FrmColors>(), "xLblStatus").Text != StandardMessages.FailedToSaveShortMsg) return;
+                        Field<MenuStrip>(main, "xMenu").Items.OfType<ToolStripMenuItem>().First().DropDownItems[0].PerformClick();
+                        break;
+                    case 6:
                         if (login == null) return;
                         formsClosed = Open<FrmColors>() == null && main == null;
                         login.Close();
@@ -144,11 +169,14 @@ namespace Admin.Tests
             typeof(FrmApplication).Assembly.GetType("TFAdmin.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
             timer.Stop();
 
-            Assert.Equal(new[] { "Login failed for user tfadmin.", StandardMessages.AreYouSureToSaveChanges }, shown);
-            Assert.Equal(6, step);
+            Assert.Equal(new[] { "Login failed for user tfadmin.", StandardMessages.AreYouSureToSaveChanges, StandardMessages.AreYouSureToSaveChanges, StandardMessages.FailedToSave }, shown);
+            Assert.Equal(7, step);
             Assert.Equal(ConfigurationManager.AppSettings["CoreCatalog"], DxUtil.CoreCatalog);
             Assert.True(formListed);
             Assert.Equal("Teal", saved);
+            Assert.True(keyLocked);
+            Assert.Contains(StandardMessages.FailedToSaveShortMsg + " - Abort due to constraint violation", File.ReadAllText(LogFile));
+            Assert.Contains("NOT NULL constraint failed: Colors.ColorID", File.ReadAllText(LogFile));
             Assert.True(formsClosed);
         }
     }

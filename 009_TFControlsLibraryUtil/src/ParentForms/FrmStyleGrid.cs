@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using TFControlsLibrary.Util;
@@ -25,6 +27,7 @@ namespace TFControlsLibrary.ParentForms
         protected Button xBtnSave;
         protected Button xBtnRefresh;
         protected Button xBtnClose;
+        private DataGridViewColumn m_UnlockedColumn;
 
         protected abstract string xEntityName { get; }
         protected abstract string xDataSetTableName { get; }
@@ -115,6 +118,38 @@ namespace TFControlsLibrary.ParentForms
             Controls.Add(xPnlTop);
             ((System.ComponentModel.ISupportInitialize)(xPicBoxProcessing)).EndInit();
             ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Once a message box has been shown, a click no longer moves the focus into the grid of an
+        /// MDI child on Mono, so the grid takes it on a click (typing and Delete go to the focused
+        /// control).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            xDataGridView.MouseDown += delegate { xDataGridView.Focus(); };
+            xDataGridView.CellEnter += new DataGridViewCellEventHandler(xDataGridView_CellEnter);
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// Runs after the form's own CellEnter. Mono's DataGridView keeps every cell of a ReadOnly
+        /// column read-only, even one whose own ReadOnly the form clears (the forms unlock a new
+        /// row's key that way), so the column is unlocked while such a cell is current.
+        /// </summary>
+        private void xDataGridView_CellEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            if (m_UnlockedColumn != null)
+            {
+                m_UnlockedColumn.ReadOnly = true;
+                m_UnlockedColumn = null;
+            }
+            DataGridViewColumn column = xDataGridView.Columns[e.ColumnIndex];
+            if (column.ReadOnly && !xDataGridView.CurrentCell.ReadOnly)
+            {
+                m_UnlockedColumn = column;
+                column.ReadOnly = false;
+            }
         }
 
         /// <summary>
@@ -261,9 +296,19 @@ namespace TFControlsLibrary.ParentForms
             }
         }
 
+        /// <summary>
+        /// Mono's DataGridView loses a row typed into its new-row line (it adds the list's new item
+        /// twice and binds the typed cells to neither) and never raises DefaultValuesNeeded, so Add
+        /// puts a blank row into the table, raises that event for it and makes it current.
+        /// </summary>
         private void xBtnAllowAddition_Click(object sender, EventArgs e)
         {
-            xDataGridView.AllowUserToAddRows = true;
+            DataRow row = xGridTable.NewRow();
+            xGridTable.Rows.Add(row);
+            DataGridViewRow gridRow = xDataGridView.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem).Row == row);
+            typeof(DataGridView).GetMethod("OnDefaultValuesNeeded", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(xDataGridView, new object[] { new DataGridViewRowEventArgs(gridRow) });
+            xDataGridView.CurrentCell = gridRow.Cells[xDataGridView.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index];
+            xDataGridView.Focus();
         }
 
         private void xBtnSave_Click(object sender, EventArgs e)
