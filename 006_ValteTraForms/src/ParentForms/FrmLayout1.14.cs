@@ -124,7 +124,9 @@ namespace ValteTra.Forms.ParentForms
                     }
                     m_HubsProxy.EndUnSubscribeEvents(result);
                     ((System.ServiceModel.ICommunicationObject)m_HubsProxy).Faulted -= new EventHandler(this.m_HubsProxy_Faulted);
-                    ((System.ServiceModel.ICommunicationObject)m_HubsProxy).Close();
+                    // Aborted, not closed: on Mono closing the duplex channel after unsubscribing
+                    // waits out its timeout (a minute); the channel has a factory of its own.
+                    ((System.ServiceModel.ICommunicationObject)m_HubsProxy).Abort();
                     m_HubsProxy = null;
                 }
             }

@@ -736,7 +736,8 @@ namespace ValteTra.Forms.ParentForms
         {
             try
             {
-                if (dataGridViewComplaints.Rows.Count > 0 && dataGridViewComplaints.CurrentRow.Index >= 0)
+                // The current cell is cleared before the rows when a new list is bound.
+                if (dataGridViewComplaints.Rows.Count > 0 && dataGridViewComplaints.CurrentRow?.Index >= 0)
                 {
                     textBoxComplaintDetail.Text = Convert.ToString(dataGridViewComplaints.CurrentRow.Cells[5].Value);
                 }

@@ -96,6 +96,11 @@ namespace ValteTra.Forms.ParentForms
             }
             catch { }
             this.InitializeComponent();
+            // Mono's DataGridView maps its columns to the bound properties only when it is bound or
+            // its handle is made, not when its BindingSource takes a new list: a grid first shown
+            // while its list was cleared kept every cell blank. These grids bind again on each list.
+            foreach (DataGridView grid in new[] { dataGridViewComplaints, dataGridViewNearestLocations, dataGridViewHistoryLocations })
+                ((BindingSource)grid.DataSource).DataSourceChanged += (s, e) => { grid.DataSource = null; grid.DataSource = s; };
             // This is async void and is not awaited, so the constructor returns before the
             // browsers are ready. Any exception after the first await goes to the UI thread's
             // unhandled-exception handling.

@@ -221,6 +221,8 @@ namespace ValteTra.Forms.Vehicles
                 BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(xStartAlarmsTimer));
                 BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartSynchronizationTimer));
                 BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartDashboardTimer));
+                BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartSMSAlertsTimer));
+                BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartGPRSAlertsTimer));
                 BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartAutoRefreshStatusTimer));
                 BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(FillMapViewTypes));
                 IAsyncResult xResult = BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(LoadMap));
@@ -264,6 +266,8 @@ namespace ValteTra.Forms.Vehicles
                 }
 
                 EndInvoke(xResult);                
+                StopSMSAlertsTimer();
+                StopGPRSAlertsTimer();
                 
                 xResult = BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StopDashboardTimer));
 

@@ -31,6 +31,8 @@ namespace ValteTra.Forms.Vehicles
             BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(xStartAlarmsTimer));
             BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartSynchronizationTimer));
             BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartDashboardTimer));
+            BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartSMSAlertsTimer));
+            BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartGPRSAlertsTimer));
             BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StartAutoRefreshStatusTimer));
             BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(FillMapViewTypes));
             // Only the map load is awaited, with messages pumped meanwhile, so the steps queued
@@ -67,6 +69,8 @@ namespace ValteTra.Forms.Vehicles
                 Application.DoEvents();
             }
             EndInvoke(ar5);
+            StopSMSAlertsTimer();
+            StopGPRSAlertsTimer();
 
             IAsyncResult ar2 = BeginInvoke(new TFCommonLibrary.Delegates.dlg_ZeroParamDelgate(StopDashboardTimer));
             while (!ar2.IsCompleted)
