@@ -648,6 +648,7 @@ namespace ValteTra.Forms.EventManagement
             dataGridViewCellStyle17.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.gvAlarms.RowHeadersDefaultCellStyle = dataGridViewCellStyle17;
             this.gvAlarms.RowHeaderMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.gvAlarms_RowHeaderMouseDoubleClick);
+            this.alarmUIDDataGridViewTextBoxColumn.DataPropertyName = "AlarmUID";
             resources.ApplyResources(this.alarmUIDDataGridViewTextBoxColumn, "alarmUIDDataGridViewTextBoxColumn");
             this.alarmUIDDataGridViewTextBoxColumn.Name = "alarmUIDDataGridViewTextBoxColumn";
             this.alarmUIDDataGridViewTextBoxColumn.ReadOnly = true;

@@ -974,11 +974,9 @@ namespace ValteTra.Forms.ParentForms
             dataGridViewCellStyle39.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.dataGridViewLogs.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle39;
             this.dataGridViewLogs.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.dataGridViewTextBoxColumn6,
             this.vehicleIDDataGridViewTextBoxColumn3,
             this.regNoDataGridViewTextBoxColumn3,
-            this.alarmUIDDataGridViewTextBoxColumn2,
-            this.tStampDataGridViewTextBoxColumn4,
-            this.dataGridViewTextBoxColumn6,
             this.dataGridViewTextBoxColumn9,
             this.dataGridViewTextBoxColumn7,
             this.dataGridViewTextBoxColumn8,
@@ -986,6 +984,8 @@ namespace ValteTra.Forms.ParentForms
             this.dataGridViewTextBoxColumn11,
             this.dataGridViewTextBoxColumn12,
             this.dataGridViewTextBoxColumn13,
+            this.alarmUIDDataGridViewTextBoxColumn2,
+            this.tStampDataGridViewTextBoxColumn4,
             this.uIDDataGridViewTextBoxColumn3});
             this.dataGridViewLogs.DataSource = this.bindingSourceUserLogs;
             dataGridViewCellStyle40.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
