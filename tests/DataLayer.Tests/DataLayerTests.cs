@@ -76,8 +76,8 @@ namespace DataLayer.Tests
         public void HostedServiceAnswersAClientBuiltFromTheContracts()
         {
             Sql("INSERT INTO Cities (CityID, CountryCode, Name, UID) VALUES ('KHI', 'PK', 'Karachi', NEWID());");
-            // The binding of ValteTra.Util.GetTCPBinding.
-            NetTcpBinding binding = new NetTcpBinding(SecurityMode.None, false) { TransferMode = TransferMode.Streamed, MaxBufferSize = int.MaxValue, MaxReceivedMessageSize = int.MaxValue };
+            // The binding of ValteTra.Util.GetTCPBinding, Buffered as the server's (App.config).
+            NetTcpBinding binding = new NetTcpBinding(SecurityMode.None, false) { TransferMode = TransferMode.Buffered, MaxBufferSize = int.MaxValue, MaxReceivedMessageSize = int.MaxValue };
             var factory = new ChannelFactory<ICitiesAsync>(binding, new EndpointAddress("net.tcp://127.0.0.1:18571/Customers/Cities"));
             ClsListObject[] cities = null;
             Exception error = null;
@@ -101,6 +101,38 @@ namespace DataLayer.Tests
             Assert.Null(error);
 
             Assert.Equal(new[] { "NA", "KHI" }, cities.Select(c => c.Key).ToArray());
+        }
+
+        [Fact]
+        public void ThirtyClientChannelsOpenAtOnceEachGetTheirAnswer()
+        {
+            Sql("INSERT INTO Cities (CityID, CountryCode, Name, UID) VALUES ('KHI', 'PK', 'Karachi', NEWID());");
+            var factory = new ChannelFactory<ICitiesAsync>(new NetTcpBinding(SecurityMode.None, false) { TransferMode = TransferMode.Buffered }, new EndpointAddress("net.tcp://127.0.0.1:18571/Customers/Cities"));
+            int answered = 0;
+            Exception error = null;
+            // Without throttling Mono's host takes 10 sessions: the 11th channel's open waits unread
+            // (its open timeout unheeded) until Dispose stops the services. Each session holds a
+            // pool thread; a larger pool spares the opens its slow growth (about 2 threads a second).
+            ThreadPool.SetMinThreads(64, 64);
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    server.IndigoServer.StartServices();
+                    ICitiesAsync[] proxies = Enumerable.Range(0, 30).Select(i => factory.CreateChannel()).ToArray();
+                    foreach (ICitiesAsync proxy in proxies)
+                        proxy.Open();
+                    foreach (ICitiesAsync proxy in proxies)
+                        answered += proxy.EndGetAllCitiesList(proxy.BeginGetAllCitiesList(false, null, null)).Length;
+                    factory.Abort();
+                }
+                catch (Exception e) { error = e; }
+            }) { IsBackground = true };
+            thread.Start();
+
+            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "a channel's open hangs");
+            Assert.Null(error);
+            Assert.Equal(30, answered);
         }
 
         [Fact]
