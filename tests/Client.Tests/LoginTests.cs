@@ -123,6 +123,31 @@ namespace Client.Tests
         }
 
         /// <summary>
+        /// Presses the main window's Login button and logs in on the login it shows; returns the
+        /// text of the message box that comes up, or null when none does.
+        /// </summary>
+        private static string LoginAgain(FrmApplication main, string user, string password)
+        {
+            string shown = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                FrmLogin login = Application.OpenForms.OfType<FrmLogin>().FirstOrDefault();
+                if (login != null)
+                {
+                    shown = Login(login, user, password);
+                    login.Close();
+                }
+                else
+                    timer.Start();
+            };
+            timer.Start();
+            main.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Login").PerformClick();
+            return shown;
+        }
+
+        /// <summary>
         /// The main window's Login button shows the login again; a failed one clears the profile,
         /// and once the login is closed the main window closes too.
         /// </summary>
@@ -135,22 +160,28 @@ namespace Client.Tests
                 main.Show();
                 Assert.True(main.IsMdiContainer);
                 Assert.Same(main, Util.MDIPraentRef);
-                string shown = null;
-                Timer timer = new Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    timer.Stop();
-                    FrmLogin login = Application.OpenForms.OfType<FrmLogin>().FirstOrDefault();
-                    if (login != null)
-                        login.BeginInvoke(new Action(() => { shown = Login(login, "operator", "wrong"); login.Close(); }));
-                    else
-                        timer.Start();
-                };
-                timer.Start();
-                main.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Login").PerformClick();
-                Assert.Equal("Authentication failed for user operator.", shown);
+                Assert.Equal("Authentication failed for user operator.", LoginAgain(main, "operator", "wrong"));
                 Assert.Null(Util.MemberProfile);
                 Assert.False(main.Visible);
+            }
+        }
+
+        /// <summary>
+        /// After a first login, logging in again from the main window as another member succeeds
+        /// and leaves that member's profile and principal in force.
+        /// </summary>
+        [Fact]
+        public void LoginAgainAsAnotherMemberPutsItsProfileInForce()
+        {
+            using (FrmLogin form = new FrmLogin("en"))
+                Assert.Null(Login(form, "operator", "secret"));
+            using (FrmApplication main = new FrmApplication("en"))
+            {
+                main.Show();
+                Assert.Null(LoginAgain(main, "clerk", "secret"));
+                Assert.Equal("clerk", Util.MemberProfile.MemberID);
+                Assert.Equal("clerk", System.Threading.Thread.CurrentPrincipal.Identity.Name);
+                Assert.True(main.Visible);
             }
         }
 

@@ -147,10 +147,11 @@ namespace ValteTra.Forms.Miscllaneous
                             "CustomAuthentication");
                         GenericPrincipal principal = new GenericPrincipal(identity,
                             ValteTra.Util.Util.MemberProfile.Roles);
-                        // Setting the domain's thread principal makes the member's roles apply to
-                        // threads created after this point, so it must happen before OnLogged
-                        // handlers start work.
-                        Thread.GetDomain().SetThreadPrincipal(principal);
+                        // Setting the thread's principal makes the member's roles apply to it and
+                        // to threads it starts after this point, so it must happen before OnLogged
+                        // handlers start work. (The domain's may be set once per process only, and
+                        // a member may log in again.)
+                        Thread.CurrentPrincipal = principal;
                         
                         // Subscribers receive the raw password as typed, not trimmed.
                         xFireLoggedOn(xTxtUsername.Text, xTxtPassword.Text);

@@ -21,6 +21,7 @@ namespace ValteTra.Forms
     {
         private string m_LanguageCode;
         private ToolStrip xToolStrip;
+        private Form m_LastForm;
 
         public FrmApplication(string lang)
         {
@@ -62,9 +63,13 @@ namespace ValteTra.Forms
         {
             try
             {
-                Form form = createForm();
+                Form form = m_LastForm = createForm();
                 form.MdiParent = this;
                 form.Show();
+                // A window whose Load pumps messages (the tracking windows) comes to the front when its
+                // Show ends, over a window that a button opened meanwhile: the last one opened goes back on top.
+                if (!m_LastForm.IsDisposed)
+                    m_LastForm.Activate();
             }
             catch (Exception ex)
             {

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BrariZa;
+using Microsoft.Practices.EnterpriseLibrary.Data;
+using TFCoreLibrary;
+using ValteTra;
+using ValteTra.Forms;
+using ValteTra.Forms.Customers;
+using ValteTra.Forms.Miscllaneous;
+using ValteTra.Forms.Vehicles;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// First use: the real server (TFCoreLibrary.Server hosting the BrariZa services, App.config)
+    /// on a new catalog of the SQL Server stand-in, so with its seed; the seeded admin signs in
+    /// as the start does (FrmLogin, then the main window) and works from the main window.
+    /// </summary>
+    public class FirstUseTests : IDisposable
+    {
+        private readonly string catalog = "C" + Guid.NewGuid().ToString("N");
+        private readonly Server server = new Server();
+        private readonly List<string> messages = new List<string>();
+        private readonly Timer boxCloser = new Timer { Interval = 100 };
+        private readonly FrmApplication main;
+
+        public FirstUseTests()
+        {
+            server.StartServer();
+            DxUtil.CoreCatalog = catalog;
+            // Opened on a thread of their own, as in the management tests (Mono's ambient transaction).
+            Thread opener = new Thread(() => server.IndigoServer.StartServices());
+            opener.Start();
+            opener.Join();
+            // The catalog is made (with its seed) before the login's first query.
+            Sql("SELECT 1;");
+            Util.ClientSettings = new Settings { IP = "127.0.0.1", Port = 18751, HubsPort = 18753 };
+            // The WebView2 stand-in plays the runtime that the tracking windows look for (README).
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\EdgeUpdate\Clients\{F3017226-FE2A-4295-8BDF-00C3A9A7E4C5}").Close();
+            boxCloser.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    box.Close();
+                }
+            };
+            boxCloser.Start();
+            using (FrmLogin login = new FrmLogin("en"))
+            {
+                login.Show();
+                Find<TextBox>(login, "xTxtUsername").Text = "admin";
+                Find<TextBox>(login, "xTxtPassword").Text = "Admin#2026";
+                Click(login, "xBtnLogin");
+            }
+            main = new FrmApplication("en");
+            main.Show();
+        }
+
+        public void Dispose()
+        {
+            main.Dispose();
+            boxCloser.Stop();
+            server.StopServer();
+            server.IndigoServer.StopServices();
+            string folder = Path.GetDirectoryName(SqlServer.StandIn.SqlServerConnection.CatalogFile(DxUtil.CoreServer, catalog));
+            foreach (string f in Directory.Exists(folder) ? Directory.GetFiles(folder, catalog + ".db*") : new string[0])
+                File.Delete(f);
+        }
+
+        private static void Sql(string sql)
+        {
+            // Mono's client channels leave an ambient transaction on this thread; the test's own SQL stays out of it.
+            using (new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress))
+            {
+                Database db = DxUtil.GetCoreDatabase();
+                var cmd = db.GetSqlStringCommand(sql);
+                try { db.ExecuteNonQuery(cmd); }
+                finally { cmd.Connection.Close(); }
+            }
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(Form form, string button)
+        {
+            Find<Button>(form, button).PerformClick();
+            Pump(() => true);
+        }
+
+        private void Toolbar(string text)
+        {
+            main.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
+        }
+
+        private static void Choose(Form form, params string[] nameValues)
+        {
+            for (int i = 0; i < nameValues.Length; i += 2)
+            {
+                // As a person would: only in a box that is not locked.
+                Assert.True(Find<ComboBox>(form, nameValues[i]).Enabled, nameValues[i]);
+                Find<ComboBox>(form, nameValues[i]).SelectedValue = nameValues[i + 1];
+            }
+        }
+
+        /// <summary>
+        /// The wizard's path: New Vehicle, its New Customer, its customer selection (a search over
+        /// every branch), then the vehicle. The branch, brand, colour, financer, service status,
+        /// tracker type and SIM are made as the admin client and the Sims screen would; the
+        /// package and the group come from the seed.
+        /// </summary>
+        [Fact]
+        public void SeededAdminAddsACustomerAndRegistersAVehicleThroughTheWizard()
+        {
+            Sql("INSERT INTO BusinessBranches (BranchID, Name, UID) VALUES ('KHI', 'Karachi', NEWID()); " +
+                "INSERT INTO VehicleBrands (BrandID, Name, UID) VALUES ('COR', 'Corolla', NEWID()); " +
+                "INSERT INTO Colors (ColorID, Name, UID) VALUES ('WHT', 'White', NEWID()); " +
+                "INSERT INTO Financers (FinancerID, Name, UID) VALUES ('SELF', 'Self', NEWID()); " +
+                "INSERT INTO ServiceStatus (ServiceStatusID, Name, UID) VALUES ('ON', 'Active', NEWID()); " +
+                "INSERT INTO TrackerTypes (TrackerID, Title, UID) VALUES ('TK', 'Tracker', NEWID()); " +
+                "INSERT INTO Sims (SimNo, OperatorID, PackageID, OprStatus, UID) VALUES ('03001234567', 'MOB', 'P1', 'Active', NEWID());");
+            Toolbar("New Vehicle");
+            FrmNewVehicleWizard wizard = main.MdiChildren.OfType<FrmNewVehicleWizard>().Single();
+            Pump(() => Find<ComboBox>(wizard, "comboBoxCMDGateways").DataSource != null);
+
+            Click(wizard, "buttonNewCustomer");
+            Pump(() => main.MdiChildren.OfType<FrmAddCustomer>().Any());
+            FrmAddCustomer customer = main.MdiChildren.OfType<FrmAddCustomer>().Single();
+            Pump(() => Find<ComboBox>(customer, "comboBoxBranch").Items.Count > 1);
+            Find<TextBox>(customer, "textBoxNIC").Text = "42101-1234567-1";
+            Find<TextBox>(customer, "textBoxFirstName").Text = "Ali";
+            Choose(customer, "comboBoxBranch", "KHI");
+            Click(customer, "xBtnAdd");
+            Pump(() => messages.Count > 0);
+            // Issue 17 (open): on Mono an aborted channel (the add dialog's, or an earlier test's) leaves
+            // its factory unusable; until that is mended, the factories used next are made anew.
+            Util.CustomersFactory.Abort();
+            Util.VehiclesFactory.Abort();
+
+            Timer picker = new Timer { Interval = 100 };
+            picker.Tick += (s, e) =>
+            {
+                FrmManageCustomers select = Application.OpenForms.OfType<FrmManageCustomers>().FirstOrDefault();
+                if (select == null) return;
+                picker.Stop();
+                Click(select, "xBtnSearch");
+                DataGridView grid = Find<DataGridView>(select, "xGridView");
+                if (grid.Rows.Count > 0)
+                    typeof(FrmManageCustomers).GetMethod("xGridView_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(select, new object[] { grid, EventArgs.Empty });
+                select.Close();
+            };
+            picker.Start();
+            Click(wizard, "xBtnSelectCustomer");
+            Assert.Equal("Ali ", Find<TextBox>(wizard, "textBoxName").Text);
+
+            Find<TextBox>(wizard, "textBoxRegNo").Text = "KHI-1";
+            Find<TextBox>(wizard, "textBoxIMEI").Text = "356938035643809";
+            Find<TextBox>(wizard, "textBoxGprsTag").Text = "T1";
+            Choose(wizard, "comboBoxBranches", "KHI", "comboBoxGroups", "default", "comboBoxBrands", "COR", "comboBoxColors", "WHT",
+                "comboBoxPackages", "standard", "comboBoxFinancers", "SELF", "comboBoxServiceStatus", "ON", "comboBoxTrackerType", "TK", "comboBoxSIM", "03001234567");
+            Click(wizard, "xBtnAdd");
+            Pump(() => messages.Count > 1);
+            Assert.Equal(new[] { "Saved Successfully.", "Saved Successfully." }, messages);
+        }
+
+        /// <summary>
+        /// A button clicked while a tracking window is still loading (its Load pumps messages)
+        /// opens its window in front: both windows are shown, the later one on top.
+        /// </summary>
+        [Fact]
+        public void SecondWindowOpenedWhileATrackingWindowLoadsIsShownInFront()
+        {
+            Timer second = new Timer { Interval = 1 };
+            second.Tick += (s, e) => { second.Stop(); Toolbar("Customers"); };
+            second.Start();
+            Toolbar("Track Vehicles");
+            Pump(() => true);
+            Assert.Equal(2, main.MdiChildren.Count(f => f.Visible));
+            Assert.IsType<FrmManageCustomers>(main.Controls.OfType<MdiClient>().Single().Controls[0]);
+        }
+    }
+}
