@@ -39,8 +39,6 @@ namespace Client.Tests
             Thread opener = new Thread(() => server.IndigoServer.StartServices());
             opener.Start();
             opener.Join();
-            // The catalog is made (with its seed) before the login's first query.
-            Sql("SELECT 1;");
             Util.ClientSettings = new Settings { IP = "127.0.0.1", Port = 18751, HubsPort = 18753 };
             // The WebView2 stand-in plays the runtime that the tracking windows look for (README).
             Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\EdgeUpdate\Clients\{F3017226-FE2A-4295-8BDF-00C3A9A7E4C5}").Close();
@@ -152,10 +150,6 @@ namespace Client.Tests
             Choose(customer, "comboBoxBranch", "KHI");
             Click(customer, "xBtnAdd");
             Pump(() => messages.Count > 0);
-            // Issue 17 (open): on Mono an aborted channel (the add dialog's, or an earlier test's) leaves
-            // its factory unusable; until that is mended, the factories used next are made anew.
-            Util.CustomersFactory.Abort();
-            Util.VehiclesFactory.Abort();
 
             Timer picker = new Timer { Interval = 100 };
             picker.Tick += (s, e) =>

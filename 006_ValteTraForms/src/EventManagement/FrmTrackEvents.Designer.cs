@@ -695,6 +695,7 @@ namespace ValteTra.Forms.EventManagement
             resources.ApplyResources(this.alarmTypeDataGridViewTextBoxColumn, "alarmTypeDataGridViewTextBoxColumn");
             this.alarmTypeDataGridViewTextBoxColumn.Name = "alarmTypeDataGridViewTextBoxColumn";
             this.alarmTypeDataGridViewTextBoxColumn.ReadOnly = true;
+            this.tStampDataGridViewTextBoxColumn.DataPropertyName = "TStamp";
             resources.ApplyResources(this.tStampDataGridViewTextBoxColumn, "tStampDataGridViewTextBoxColumn");
             this.tStampDataGridViewTextBoxColumn.Name = "tStampDataGridViewTextBoxColumn";
             this.tStampDataGridViewTextBoxColumn.ReadOnly = true;
@@ -956,6 +957,7 @@ namespace ValteTra.Forms.EventManagement
             resources.ApplyResources(this.uIDDataGridViewTextBoxColumn, "uIDDataGridViewTextBoxColumn");
             this.uIDDataGridViewTextBoxColumn.Name = "uIDDataGridViewTextBoxColumn";
             this.uIDDataGridViewTextBoxColumn.ReadOnly = true;
+            this.tStampDataGridViewTextBoxColumn1.DataPropertyName = "TStamp";
             resources.ApplyResources(this.tStampDataGridViewTextBoxColumn1, "tStampDataGridViewTextBoxColumn1");
             this.tStampDataGridViewTextBoxColumn1.Name = "tStampDataGridViewTextBoxColumn1";
             this.tStampDataGridViewTextBoxColumn1.ReadOnly = true;
@@ -1080,6 +1082,7 @@ namespace ValteTra.Forms.EventManagement
             resources.ApplyResources(this.uidgvReplies, "uidgvReplies");
             this.uidgvReplies.Name = "uidgvReplies";
             this.uidgvReplies.ReadOnly = true;
+            this.tStampgvReplies.DataPropertyName = "TStamp";
             resources.ApplyResources(this.tStampgvReplies, "tStampgvReplies");
             this.tStampgvReplies.Name = "tStampgvReplies";
             this.tStampgvReplies.ReadOnly = true;
@@ -1242,6 +1245,7 @@ namespace ValteTra.Forms.EventManagement
             resources.ApplyResources(this.gvSMSSentUID, "gvSMSSentUID");
             this.gvSMSSentUID.Name = "gvSMSSentUID";
             this.gvSMSSentUID.ReadOnly = true;
+            this.gvSMSSenttStamp.DataPropertyName = "TStamp";
             resources.ApplyResources(this.gvSMSSenttStamp, "gvSMSSenttStamp");
             this.gvSMSSenttStamp.Name = "gvSMSSenttStamp";
             this.gvSMSSenttStamp.ReadOnly = true;
@@ -1336,6 +1340,7 @@ namespace ValteTra.Forms.EventManagement
             resources.ApplyResources(this.gvSMSReplyUID, "gvSMSReplyUID");
             this.gvSMSReplyUID.Name = "gvSMSReplyUID";
             this.gvSMSReplyUID.ReadOnly = true;
+            this.gvSMSReplytStamp.DataPropertyName = "TStamp";
             resources.ApplyResources(this.gvSMSReplytStamp, "gvSMSReplytStamp");
             this.gvSMSReplytStamp.Name = "gvSMSReplytStamp";
             this.gvSMSReplytStamp.ReadOnly = true;
@@ -1380,6 +1385,7 @@ namespace ValteTra.Forms.EventManagement
             resources.ApplyResources(this.uIDDataGridViewTextBoxColumn1, "uIDDataGridViewTextBoxColumn1");
             this.uIDDataGridViewTextBoxColumn1.Name = "uIDDataGridViewTextBoxColumn1";
             this.uIDDataGridViewTextBoxColumn1.ReadOnly = true;
+            this.tStampDataGridViewTextBoxColumn2.DataPropertyName = "TStamp";
             resources.ApplyResources(this.tStampDataGridViewTextBoxColumn2, "tStampDataGridViewTextBoxColumn2");
             this.tStampDataGridViewTextBoxColumn2.Name = "tStampDataGridViewTextBoxColumn2";
             this.tStampDataGridViewTextBoxColumn2.ReadOnly = true;
@@ -2266,6 +2272,7 @@ namespace ValteTra.Forms.EventManagement
             this.uIDDataGridViewTextBoxColumn2.Name = "uIDDataGridViewTextBoxColumn2";
             this.uIDDataGridViewTextBoxColumn2.ReadOnly = true;
             this.tStampDataGridViewTextBoxColumn3.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.tStampDataGridViewTextBoxColumn3.DataPropertyName = "TStamp";
             resources.ApplyResources(this.tStampDataGridViewTextBoxColumn3, "tStampDataGridViewTextBoxColumn3");
             this.tStampDataGridViewTextBoxColumn3.Name = "tStampDataGridViewTextBoxColumn3";
             this.tStampDataGridViewTextBoxColumn3.ReadOnly = true;

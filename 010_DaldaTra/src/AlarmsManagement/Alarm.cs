@@ -59,12 +59,12 @@ namespace DaldaTra.AlarmsManagement
   }
 
   /// <summary>
-  /// Always null, whatever GPSTime holds; callers reading this get no GPS time.
+  /// Returns GPSTime unchanged, as LocalAlarmTime returns AlarmTime.
   /// </summary>
   public
     DateTime? LocalGPSTime
       =>
-        null;
+        _gpsTime;
 
   public double? Latitude
   {

@@ -77,7 +77,7 @@ namespace SqlServer.StandIn
                 throw new SqlServerException("Cannot open a database without a catalog (Database/Initial Catalog).");
             string file = CatalogFile(server, catalog);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            SqliteConnection inner = new SqliteConnection("Data Source=" + file + ";BinaryGUID=False");
+            SqliteConnection inner = new SqliteConnection("Data Source=" + file + ";BinaryGUID=False;Journal Mode=Wal");
             bool isNew = false;
             try
             {
