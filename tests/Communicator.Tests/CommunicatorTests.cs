@@ -32,6 +32,9 @@ namespace Communicator.Tests
             {
                 connection.ConnectionString = "Server=" + Server + ";Database=DrateRel;User Id=tfadmin;Password=TfAdmin#2026;";
                 connection.Open();
+                DbCommand customer = connection.CreateCommand();
+                customer.CommandText = "INSERT INTO Customers (BranchID, NIC, FirstName, LastName, RegisteredOn, RegisteredBy, UID) VALUES ('B', 'N', 'Al', 'Ice', GETUTCDATE(), 'test', NEWID());";
+                customer.ExecuteNonQuery();
                 foreach (string webID in new[] { "DrateRelGPS", "alice" })
                 {
                     DbCommand insert = connection.CreateCommand();
