@@ -1,14 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using BrariZa;
-using Microsoft.Practices.EnterpriseLibrary.Data;
-using TFCoreLibrary;
-using ValteTra;
+using Shared;
 using ValteTra.Forms;
 using ValteTra.Forms.Customers;
 using ValteTra.Forms.Miscllaneous;
@@ -23,87 +17,28 @@ namespace Client.Tests
     /// on a new catalog of the SQL Server stand-in, so with its seed; the seeded admin signs in
     /// as the start does (FrmLogin, then the main window) and works from the main window.
     /// </summary>
-    public class FirstUseTests : IDisposable
+    public class FirstUseTests : ServerScreens
     {
-        private readonly string catalog = "C" + Guid.NewGuid().ToString("N");
-        private readonly Server server = new Server();
-        private readonly List<string> messages = new List<string>();
-        private readonly Timer boxCloser = new Timer { Interval = 100 };
         private readonly FrmApplication main;
 
-        public FirstUseTests()
+        public FirstUseTests() : base("C")
         {
-            server.StartServer();
-            DxUtil.CoreCatalog = catalog;
-            // Opened on a thread of their own, as in the management tests (Mono's ambient transaction).
-            Thread opener = new Thread(() => server.IndigoServer.StartServices());
-            opener.Start();
-            opener.Join();
-            Util.ClientSettings = new Settings { IP = "127.0.0.1", Port = 18751, HubsPort = 18753 };
             // The WebView2 stand-in plays the runtime that the tracking windows look for (README).
             Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\EdgeUpdate\Clients\{F3017226-FE2A-4295-8BDF-00C3A9A7E4C5}").Close();
-            boxCloser.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.Close();
-                }
-            };
-            boxCloser.Start();
             using (FrmLogin login = new FrmLogin("en"))
             {
                 login.Show();
-                Find<TextBox>(login, "xTxtUsername").Text = "admin";
-                Find<TextBox>(login, "xTxtPassword").Text = "Admin#2026";
+                Type(login, "xTxtUsername", "admin", "xTxtPassword", "Admin#2026");
                 Click(login, "xBtnLogin");
             }
             main = new FrmApplication("en");
             main.Show();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             main.Dispose();
-            boxCloser.Stop();
-            server.StopServer();
-            server.IndigoServer.StopServices();
-            string folder = Path.GetDirectoryName(SqlServer.StandIn.SqlServerConnection.CatalogFile(DxUtil.CoreServer, catalog));
-            foreach (string f in Directory.Exists(folder) ? Directory.GetFiles(folder, catalog + ".db*") : new string[0])
-                File.Delete(f);
-        }
-
-        private static void Sql(string sql)
-        {
-            // Mono's client channels leave an ambient transaction on this thread; the test's own SQL stays out of it.
-            using (new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress))
-            {
-                Database db = DxUtil.GetCoreDatabase();
-                var cmd = db.GetSqlStringCommand(sql);
-                try { db.ExecuteNonQuery(cmd); }
-                finally { cmd.Connection.Close(); }
-            }
-        }
-
-        private static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Form form, string button)
-        {
-            Find<Button>(form, button).PerformClick();
-            Pump(() => true);
+            base.Dispose();
         }
 
         private void Toolbar(string text)
@@ -145,8 +80,7 @@ namespace Client.Tests
             Pump(() => main.MdiChildren.OfType<FrmAddCustomer>().Any());
             FrmAddCustomer customer = main.MdiChildren.OfType<FrmAddCustomer>().Single();
             Pump(() => Find<ComboBox>(customer, "comboBoxBranch").Items.Count > 1);
-            Find<TextBox>(customer, "textBoxNIC").Text = "42101-1234567-1";
-            Find<TextBox>(customer, "textBoxFirstName").Text = "Ali";
+            Type(customer, "textBoxNIC", "42101-1234567-1", "textBoxFirstName", "Ali");
             Choose(customer, "comboBoxBranch", "KHI");
             Click(customer, "xBtnAdd");
             Pump(() => messages.Count > 0);
@@ -167,9 +101,7 @@ namespace Client.Tests
             Click(wizard, "xBtnSelectCustomer");
             Assert.Equal("Ali ", Find<TextBox>(wizard, "textBoxName").Text);
 
-            Find<TextBox>(wizard, "textBoxRegNo").Text = "KHI-1";
-            Find<TextBox>(wizard, "textBoxIMEI").Text = "356938035643809";
-            Find<TextBox>(wizard, "textBoxGprsTag").Text = "T1";
+            Type(wizard, "textBoxRegNo", "KHI-1", "textBoxIMEI", "356938035643809", "textBoxGprsTag", "T1");
             Choose(wizard, "comboBoxBranches", "KHI", "comboBoxGroups", "default", "comboBoxBrands", "COR", "comboBoxColors", "WHT",
                 "comboBoxPackages", "standard", "comboBoxFinancers", "SELF", "comboBoxServiceStatus", "ON", "comboBoxTrackerType", "TK", "comboBoxSIM", "03001234567");
             Click(wizard, "xBtnAdd");

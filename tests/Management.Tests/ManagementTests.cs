@@ -1,14 +1,9 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using BrariZa;
 using DaldaTra;
-using Microsoft.Practices.EnterpriseLibrary.Data;
-using TFCoreLibrary;
+using Shared;
 using ValteTra;
 using ValteTra.Forms.Customers;
 using ValteTra.Forms.Customers.Complaints;
@@ -27,92 +22,12 @@ namespace Management.Tests
     /// services, App.config) on a new catalog of the SQL Server stand-in, signed in as a member
     /// holding the screens' rights.
     /// </summary>
-    public class ManagementTests : IDisposable
+    public class ManagementTests : ServerScreens
     {
-        private readonly string catalog = "M" + Guid.NewGuid().ToString("N");
-        private readonly Server server = new Server();
-        private readonly List<string> messages = new List<string>();
-        private readonly Timer boxCloser = new Timer { Interval = 100 };
-
-        public ManagementTests()
+        public ManagementTests() : base("M")
         {
-            server.StartServer();
-            DxUtil.CoreCatalog = catalog;
-            // The services are opened on a thread of their own: opened here they would run on this
-            // thread's forms message loop, and Mono's ServiceHost.Open leaves an ambient
-            // transaction on the opening thread, which would swallow this test's own SQL.
-            Thread opener = new Thread(() => server.IndigoServer.StartServices());
-            opener.Start();
-            opener.Join();
-            Util.ClientSettings = new Settings { IP = "127.0.0.1", Port = Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings["ServerPort"]) };
-            // Mono's net.tcp streamed channels fail on their second call ("Preamble Ack Record is
-            // expected"), and the forms make several calls per channel: both ends use Buffered.
-            ((System.ServiceModel.NetTcpBinding)Util.GetTCPBinding()).TransferMode = System.ServiceModel.TransferMode.Buffered;
             Util.MemberProfile = new ClsMemberProfile("operator", "secret", "", "1", new string[0], new[] { "operator" },
                 new[] { "sims", "geo-cities", "v-routes", "complaints" });
-            // Message boxes are read and closed as they come up.
-            boxCloser.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.Close();
-                }
-            };
-            boxCloser.Start();
-        }
-
-        public void Dispose()
-        {
-            boxCloser.Stop();
-            server.StopServer();
-            server.IndigoServer.StopServices();
-            string folder = Path.GetDirectoryName(SqlServer.StandIn.SqlServerConnection.CatalogFile(DxUtil.CoreServer, catalog));
-            foreach (string f in Directory.Exists(folder) ? Directory.GetFiles(folder, catalog + ".db*") : new string[0])
-                File.Delete(f);
-        }
-
-        private static object Sql(string sql)
-        {
-            // Mono's client channels leave an ambient transaction on this thread; the test's own
-            // SQL stays out of it.
-            using (new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress))
-                return SqlNow(sql);
-        }
-
-        private static object SqlNow(string sql)
-        {
-            Database db = DxUtil.GetCoreDatabase();
-            var cmd = db.GetSqlStringCommand(sql);
-            try { return db.ExecuteScalar(cmd); }
-            finally { cmd.Connection.Close(); }
-        }
-
-        private static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
-        private void Click(Form form, string button)
-        {
-            Find<Button>(form, button).PerformClick();
-            Pump(() => true);
-        }
-
-        private static void Type(Form form, params string[] nameValues)
-        {
-            for (int i = 0; i < nameValues.Length; i += 2)
-                Find<TextBox>(form, nameValues[i]).Text = nameValues[i + 1];
         }
 
         [Fact]

@@ -1,16 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using BrariZa;
 using DaldaTra;
 using DaldaTra.VehiclesManagement.Vehicles;
-using Microsoft.Practices.EnterpriseLibrary.Data;
-using TFCoreLibrary;
+using Shared;
 using ValteTra;
 using ValteTra.Forms.Customers.Complaints;
 using ValteTra.Forms.ParentForms;
@@ -24,75 +19,17 @@ namespace Tracking.Tests
     /// A tracking window against the real server (TFCoreLibrary.Server, App.config) on a new
     /// catalog of the SQL Server stand-in.
     /// </summary>
-    public class ComplaintsTests : IDisposable
+    public class ComplaintsTests : ServerScreens
     {
-        private readonly string catalog = "T" + Guid.NewGuid().ToString("N");
-        private readonly Server server = new Server();
-        private readonly List<string> messages = new List<string>();
-        private readonly Timer boxCloser = new Timer { Interval = 100 };
-
-        public ComplaintsTests()
+        public ComplaintsTests() : base("T")
         {
             Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\EdgeUpdate\Clients\{F3017226-FE2A-4295-8BDF-00C3A9A7E4C5}").Close();
-            server.StartServer();
-            DxUtil.CoreCatalog = catalog;
-            // Opened on a thread of their own, as in Management.Tests (Mono's ambient transaction).
-            Thread opener = new Thread(() => server.IndigoServer.StartServices());
-            opener.Start();
-            opener.Join();
-            Util.ClientSettings = new Settings { IP = "127.0.0.1", Port = 18611, HubsPort = 18613, TransferMode = System.ServiceModel.TransferMode.Buffered };
-            ((System.ServiceModel.NetTcpBinding)Util.GetTCPBinding()).TransferMode = System.ServiceModel.TransferMode.Buffered;
             Util.MemberProfile = new ClsMemberProfile("operator", "secret", "", "1", new[] { "G1" }, new[] { "operator" }, new[] { "complaints" });
-            boxCloser.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                    box.Close();
-                }
-            };
-            boxCloser.Start();
-        }
-
-        public void Dispose()
-        {
-            boxCloser.Stop();
-            server.StopServer();
-            server.IndigoServer.StopServices();
-            string folder = Path.GetDirectoryName(SqlServer.StandIn.SqlServerConnection.CatalogFile(DxUtil.CoreServer, catalog));
-            foreach (string f in Directory.GetFiles(folder, catalog + ".db*"))
-                File.Delete(f);
-        }
-
-        private static object Sql(string sql)
-        {
-            using (new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Suppress))
-            {
-                Database db = DxUtil.GetCoreDatabase();
-                var cmd = db.GetSqlStringCommand(sql);
-                try { return db.ExecuteScalar(cmd); }
-                finally { cmd.Connection.Close(); }
-            }
-        }
-
-        private static void Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
         }
 
         private static T Field<T>(object form, string name)
         {
             return (T)typeof(FrmLayout1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
         }
 
         [Fact]
