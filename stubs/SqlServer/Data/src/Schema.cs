@@ -19,7 +19,6 @@ namespace SqlServer.StandIn
 
         public static void Apply(SqliteConnection connection)
         {
-            SqlServerConnection.Run(connection, "PRAGMA journal_mode=WAL;");
             string folder = ConfigurationManager.AppSettings["sqlServerStandIn:schemaFolder"];
             if (string.IsNullOrEmpty(folder))
                 folder = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Schema).Assembly.CodeBase).LocalPath), "Database");
