@@ -81,6 +81,15 @@ namespace Database.Tests
         }
 
         [Fact]
+        public void CatalogLeftEmptyByWebApp_GetsSchemaOnNextOpen()
+        {
+            string file = SqlServer.StandIn.SqlServerConnection.CatalogFile("127.0.0.1", catalog);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.Create(file).Dispose();
+            Assert.Empty(Load(Open(), "SELECT ColorID FROM Colors;").Rows);
+        }
+
+        [Fact]
         public void NewVehicle_ScopeIdentityFillsOutParameterInTransaction()
         {
             var db = Open();

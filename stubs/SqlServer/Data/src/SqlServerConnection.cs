@@ -1,7 +1,8 @@
 // Stands in for SQL Server's SqlConnection. Server and catalog of the connection string name a SQLite
 // file, <data folder>/<Server>/<Catalog>.db; the data folder is appSettings "sqlServerStandIn:dataFolder"
 // (relative to the program's folder; default: SqlServerStandIn in the user's local application data
-// folder, shared by the programs of this user). A new catalog gets the schema
+// folder, shared by the programs of this user). A catalog without tables (new, or left empty by the web
+// app's SQLite provider) gets the schema
 // T-SQL of the schema folder (appSettings "sqlServerStandIn:schemaFolder", default: Database beside
 // this assembly). User and password must match a login of the catalog (CREATE LOGIN in the schema),
 // otherwise Open fails as on SQL Server.
@@ -83,9 +84,10 @@ namespace SqlServer.StandIn
             {
                 lock (CreateLock)
                 {
-                    isNew = !File.Exists(file);
                     inner.Open();
                     Run(inner, "PRAGMA busy_timeout=30000;");
+                    using (SqliteCommand tables = new SqliteCommand("SELECT COUNT(*) FROM sqlite_master;", inner))
+                        isNew = Convert.ToInt64(tables.ExecuteScalar()) == 0;
                     if (isNew)
                         Schema.Apply(inner);
                     isNew = false;
