@@ -145,7 +145,7 @@ namespace Management.Tests
         }
 
         [Fact]
-        public void CustomerAddedIsFoundByTheCustomersSearch()
+        public void CustomerAddedIsFoundByTheCustomersSearchAndEditedWithItsBirthDate()
         {
             Sql("INSERT INTO BusinessBranches (BranchID, Name, UID) VALUES ('1', 'Head office', NEWID());");
             using (FrmAddCustomer add = new FrmAddCustomer("en"))
@@ -153,6 +153,7 @@ namespace Management.Tests
                 add.Show();
                 Pump(() => Find<ComboBox>(add, "comboBoxCmpDesignation").DataSource != null);
                 Type(add, "textBoxNIC", "42101-1234567-1", "textBoxFirstName", "Sana");
+                Find<DateTimePicker>(add, "dateTimePickerDOB").Value = new DateTime(1990, 5, 17);
                 Click(add, "xBtnAdd");
             }
             // The add dialog aborts its customers channel once saved; the search takes the next one.
@@ -164,6 +165,12 @@ namespace Management.Tests
                 DataGridView grid = Find<DataGridView>(manage, "xGridView");
                 Assert.Equal(new[] { "Saved Successfully." }, messages);
                 Assert.Equal("42101-1234567-1 Sana", grid.Rows[0].Cells[1].Value + " " + grid.Rows[0].Cells[2].Value);
+            }
+            using (FrmEditCustomer edit = new FrmEditCustomer("en", Convert.ToInt64(Sql("SELECT CustomerID FROM Customers;"))))
+            {
+                edit.Show();
+                Pump(() => Find<TextBox>(edit, "textBoxFirstName").Text == "Sana");
+                Assert.Equal("17-May-1990", Find<DateTimePicker>(edit, "dateTimePickerDOB").Text);
             }
         }
     }

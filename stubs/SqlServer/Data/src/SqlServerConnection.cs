@@ -79,18 +79,16 @@ namespace SqlServer.StandIn
             string file = CatalogFile(server, catalog);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
             SqliteConnection inner = new SqliteConnection("Data Source=" + file + ";BinaryGUID=False;Journal Mode=Wal");
-            bool isNew = false;
             try
             {
+                // A schema that fails is rolled back whole: the catalog stays without tables.
                 lock (CreateLock)
                 {
                     inner.Open();
                     Run(inner, "PRAGMA busy_timeout=30000;");
                     using (SqliteCommand tables = new SqliteCommand("SELECT COUNT(*) FROM sqlite_master;", inner))
-                        isNew = Convert.ToInt64(tables.ExecuteScalar()) == 0;
-                    if (isNew)
-                        Schema.Apply(inner);
-                    isNew = false;
+                        if (Convert.ToInt64(tables.ExecuteScalar()) == 0)
+                            Schema.Apply(inner);
                 }
                 using (SqliteCommand check = inner.CreateCommand())
                 {
@@ -104,10 +102,6 @@ namespace SqlServer.StandIn
             catch
             {
                 inner.Dispose();
-                // A catalog whose schema failed is not kept.
-                if (isNew)
-                    foreach (string part in new[] { "", "-wal", "-shm" })
-                        File.Delete(file + part);
                 throw;
             }
             Inner = inner;
