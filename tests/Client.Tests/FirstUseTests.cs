@@ -107,6 +107,15 @@ namespace Client.Tests
             Click(wizard, "xBtnAdd");
             Pump(() => messages.Count > 1);
             Assert.Equal(new[] { "Saved Successfully.", "Saved Successfully." }, messages);
+
+            // The tracking window's Search Vehicle finds the new vehicle by its IMEI.
+            Toolbar("Track Vehicles");
+            FrmTrackVehicles tracking = main.MdiChildren.OfType<FrmTrackVehicles>().Single();
+            ((ToolStripMenuItem)typeof(ValteTra.Forms.ParentForms.FrmLayout1).GetField("searchVehicleMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tracking)).PerformClick();
+            FrmSearchVehicle search = Application.OpenForms.OfType<FrmSearchVehicle>().Single();
+            Type(search, "xTxtIMEI", "356938035643809");
+            Click(search, "xBtnSearch");
+            Assert.Equal(new object[] { "KHI-1" }, Find<DataGridView>(search, "xGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["regNoDataGridViewTextBoxColumn"].Value));
         }
 
         /// <summary>
