@@ -108,8 +108,9 @@ namespace TFCoreLibrary
             Uri baseAddress = new Uri(string.Format("net.tcp://{0}:{1}/", ConfigurationManager.AppSettings["ServerIP"], ConfigurationManager.AppSettings["ServerPort"]));
             NetTcpBinding binding = GetTCPBinding();
             m_Host = new ServiceHost(typeof(object), baseAddress);
-            // The .NET Framework 4 defaults: Mono's own take 10 sessions, later channels wait unread.
-            m_Host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 100 * Environment.ProcessorCount, MaxConcurrentCalls = 16 * Environment.ProcessorCount, MaxConcurrentInstances = 116 * Environment.ProcessorCount });
+            // The .NET Framework 4 defaults, for the hub hosts too: Mono's own take 10 sessions, later channels wait unread.
+            ServiceThrottlingBehavior throttling = new ServiceThrottlingBehavior { MaxConcurrentSessions = 100 * Environment.ProcessorCount, MaxConcurrentCalls = 16 * Environment.ProcessorCount, MaxConcurrentInstances = 116 * Environment.ProcessorCount };
+            m_Host.Description.Behaviors.Add(throttling);
             foreach (object[] service in Services)
             {
                 ServiceEndpoint endpoint = new ServiceEndpoint(ContractDescription.GetContract((Type)service[1]), binding, new EndpointAddress(new Uri(baseAddress, (string)service[0])));
@@ -136,7 +137,10 @@ namespace TFCoreLibrary
             ServiceManager.OpenHost();
             m_HubHosts = SignalRService.CreateHosts();
             foreach (ServiceHost host in m_HubHosts)
+            {
+                host.Description.Behaviors.Add(throttling);
                 host.Open();
+            }
         }
 
         public void StopServices()

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -19,6 +20,7 @@ using BrariZa.VehiclesManagement.VehicleConfiguration;
 using BrariZa.VehiclesManagement.Vehicles;
 using DaldaTra;
 using DaldaTra.CustomersManagement.Cities;
+using DaldaTra.Hubs;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using TFCoreLibrary;
 using Xunit;
@@ -133,6 +135,46 @@ namespace DataLayer.Tests
             Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "a channel's open hangs");
             Assert.Null(error);
             Assert.Equal(30, answered);
+        }
+
+        [CallbackBehavior(UseSynchronizationContext = false)]
+        public class HubWindow : IHubsCallbackContract
+        {
+            public readonly ManualResetEventSlim Answered = new ManualResetEventSlim();
+            public void OnHubInformation(List<HubUser> hubUsers) { Answered.Set(); }
+        }
+
+        [Fact]
+        public void TwelveHubWindowsSubscribedAtOnceEachGetTheirAnswer()
+        {
+            var factory = new DuplexChannelFactory<IHubsAsync>(typeof(HubWindow), new NetTcpBinding(SecurityMode.None, false) { TransferMode = TransferMode.Buffered }, "net.tcp://127.0.0.1:18573/" + SignalRService.HubsPath);
+            int answered = 0;
+            Exception error = null;
+            // As for the services' host above: without throttling the 11th window's channel waits unread.
+            ThreadPool.SetMinThreads(64, 64);
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    server.IndigoServer.StartServices();
+                    HubWindow[] windows = Enumerable.Range(0, 12).Select(i => new HubWindow()).ToArray();
+                    IHubsAsync[] proxies = windows.Select(w => factory.CreateChannel(new InstanceContext(w))).ToArray();
+                    // No communicator is subscribed: each window's answer is an empty list.
+                    for (int i = 0; i < proxies.Length; i++)
+                    {
+                        proxies[i].EndSubscribeEvents(proxies[i].BeginSubscribeEvents("w" + i, null, null));
+                        proxies[i].EndGetHubInformation(proxies[i].BeginGetHubInformation("w" + i, null, null));
+                    }
+                    answered = windows.Count(w => w.Answered.Wait(10000));
+                    factory.Abort();
+                }
+                catch (Exception e) { error = e; }
+            }) { IsBackground = true };
+            thread.Start();
+
+            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "a window's channel hangs");
+            Assert.Null(error);
+            Assert.Equal(12, answered);
         }
 
         [Fact]
