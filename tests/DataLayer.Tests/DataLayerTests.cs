@@ -105,28 +105,22 @@ namespace DataLayer.Tests
             Assert.Equal(new[] { "NA", "KHI" }, cities.Select(c => c.Key).ToArray());
         }
 
-        [Fact]
-        public void ThirtyClientChannelsOpenAtOnceEachGetTheirAnswer()
+        // Starts the services and runs the calls on a thread of their own: a channel that waits
+        // unread fails the test after 60 s instead of hanging it. Without throttling Mono's hosts
+        // take 10 sessions: the 11th channel's open waits unread (its open timeout unheeded) until
+        // Dispose stops the services. Each session holds a pool thread; a larger pool spares the
+        // opens its slow growth (about 2 threads a second).
+        private int AnsweredAfterStart(Func<int> calls)
         {
-            Sql("INSERT INTO Cities (CityID, CountryCode, Name, UID) VALUES ('KHI', 'PK', 'Karachi', NEWID());");
-            var factory = new ChannelFactory<ICitiesAsync>(new NetTcpBinding(SecurityMode.None, false) { TransferMode = TransferMode.Buffered }, new EndpointAddress("net.tcp://127.0.0.1:18571/Customers/Cities"));
             int answered = 0;
             Exception error = null;
-            // Without throttling Mono's host takes 10 sessions: the 11th channel's open waits unread
-            // (its open timeout unheeded) until Dispose stops the services. Each session holds a
-            // pool thread; a larger pool spares the opens its slow growth (about 2 threads a second).
             ThreadPool.SetMinThreads(64, 64);
             Thread thread = new Thread(() =>
             {
                 try
                 {
                     server.IndigoServer.StartServices();
-                    ICitiesAsync[] proxies = Enumerable.Range(0, 30).Select(i => factory.CreateChannel()).ToArray();
-                    foreach (ICitiesAsync proxy in proxies)
-                        proxy.Open();
-                    foreach (ICitiesAsync proxy in proxies)
-                        answered += proxy.EndGetAllCitiesList(proxy.BeginGetAllCitiesList(false, null, null)).Length;
-                    factory.Abort();
+                    answered = calls();
                 }
                 catch (Exception e) { error = e; }
             }) { IsBackground = true };
@@ -134,7 +128,23 @@ namespace DataLayer.Tests
 
             Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "a channel's open hangs");
             Assert.Null(error);
-            Assert.Equal(30, answered);
+            return answered;
+        }
+
+        [Fact]
+        public void ThirtyClientChannelsOpenAtOnceEachGetTheirAnswer()
+        {
+            Sql("INSERT INTO Cities (CityID, CountryCode, Name, UID) VALUES ('KHI', 'PK', 'Karachi', NEWID());");
+            var factory = new ChannelFactory<ICitiesAsync>(new NetTcpBinding(SecurityMode.None, false) { TransferMode = TransferMode.Buffered }, new EndpointAddress("net.tcp://127.0.0.1:18571/Customers/Cities"));
+            Assert.Equal(30, AnsweredAfterStart(() =>
+            {
+                ICitiesAsync[] proxies = Enumerable.Range(0, 30).Select(i => factory.CreateChannel()).ToArray();
+                foreach (ICitiesAsync proxy in proxies)
+                    proxy.Open();
+                int answered = proxies.Sum(proxy => proxy.EndGetAllCitiesList(proxy.BeginGetAllCitiesList(false, null, null)).Length);
+                factory.Abort();
+                return answered;
+            }));
         }
 
         [CallbackBehavior(UseSynchronizationContext = false)]
@@ -148,33 +158,20 @@ namespace DataLayer.Tests
         public void TwelveHubWindowsSubscribedAtOnceEachGetTheirAnswer()
         {
             var factory = new DuplexChannelFactory<IHubsAsync>(typeof(HubWindow), new NetTcpBinding(SecurityMode.None, false) { TransferMode = TransferMode.Buffered }, "net.tcp://127.0.0.1:18573/" + SignalRService.HubsPath);
-            int answered = 0;
-            Exception error = null;
-            // As for the services' host above: without throttling the 11th window's channel waits unread.
-            ThreadPool.SetMinThreads(64, 64);
-            Thread thread = new Thread(() =>
+            Assert.Equal(12, AnsweredAfterStart(() =>
             {
-                try
+                HubWindow[] windows = Enumerable.Range(0, 12).Select(i => new HubWindow()).ToArray();
+                IHubsAsync[] proxies = windows.Select(w => factory.CreateChannel(new InstanceContext(w))).ToArray();
+                // No communicator is subscribed: each window's answer is an empty list.
+                for (int i = 0; i < proxies.Length; i++)
                 {
-                    server.IndigoServer.StartServices();
-                    HubWindow[] windows = Enumerable.Range(0, 12).Select(i => new HubWindow()).ToArray();
-                    IHubsAsync[] proxies = windows.Select(w => factory.CreateChannel(new InstanceContext(w))).ToArray();
-                    // No communicator is subscribed: each window's answer is an empty list.
-                    for (int i = 0; i < proxies.Length; i++)
-                    {
-                        proxies[i].EndSubscribeEvents(proxies[i].BeginSubscribeEvents("w" + i, null, null));
-                        proxies[i].EndGetHubInformation(proxies[i].BeginGetHubInformation("w" + i, null, null));
-                    }
-                    answered = windows.Count(w => w.Answered.Wait(10000));
-                    factory.Abort();
+                    proxies[i].EndSubscribeEvents(proxies[i].BeginSubscribeEvents("w" + i, null, null));
+                    proxies[i].EndGetHubInformation(proxies[i].BeginGetHubInformation("w" + i, null, null));
                 }
-                catch (Exception e) { error = e; }
-            }) { IsBackground = true };
-            thread.Start();
-
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "a window's channel hangs");
-            Assert.Null(error);
-            Assert.Equal(12, answered);
+                int answered = windows.Count(w => w.Answered.Wait(10000));
+                factory.Abort();
+                return answered;
+            }));
         }
 
         [Fact]
