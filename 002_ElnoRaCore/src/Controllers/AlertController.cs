@@ -13,7 +13,7 @@ namespace ElnoRa.Core.Controllers
         {
             return new Repositories.AlertRepository();
         }
-        [AllowAnonymous]
+        [Authorize]
         public JsonResult GetAlerts([FromBody] WebInput webInput)
         {
 
