@@ -14,7 +14,7 @@ namespace ElnoRa.Core.Controllers
             
             return new Repositories.HistoryRepository();
         }
-        [AllowAnonymous]
+        [Authorize]
         public JsonResult GetLocations([FromBody] WebInput webInput)
         {
 
