@@ -34,7 +34,7 @@ namespace ElnoRa.Core.Controllers
             return View(new ErrorViewModel());
         }
 
-        [AllowAnonymous]
+        [Authorize]
         public override JsonResult Read(string  id)
         {
             return base.Read(id);
