@@ -13,12 +13,12 @@ namespace ElnoRa.Core.Controllers
         {
             return new Repositories.LocationRepository();
         }
-        [AllowAnonymous]
+        [Authorize]
         public JsonResult ReadByCredentials([FromBody] WebInput webInput)
         {  
             return base.Read(webInput);
         }
-        [AllowAnonymous]
+        [Authorize]
         public JsonResult GetLocations([FromBody] WebInput webInput)
         {
 
