@@ -24,7 +24,7 @@ namespace ElnoRa.Core.Repositories
         public Profile GetProfile(SearchInput searchInput)
         {
             var model = from data in FullQuery
-                        where (!string.IsNullOrWhiteSpace(searchInput.signin_userid) && data.Userid == searchInput.signin_userid) ||
+                        where (!string.IsNullOrWhiteSpace(searchInput.signin_userid) && data.Userid == searchInput.signin_userid) &&
                         (!string.IsNullOrWhiteSpace(searchInput.signin_password) && data.Password == searchInput.signin_password) 
                         select new Profile { cid = data.Cid ,  Role = data.Blockcreditreason};
 
