@@ -121,7 +121,7 @@ namespace ElnoRa.Core
                         .AllowAnyMethod()
                         .AllowAnyHeader()
                         .SetIsOriginAllowed(origin => true)
-                        .AllowCredentials();
+                        .DisallowCredentials();
                     });
 
             app.UseBasicAuthentication();
