@@ -106,10 +106,11 @@ namespace IDataAccess
         {
             get
             {
-                if (RunningStatus.Equals("geofence", StringComparison.OrdinalIgnoreCase)
+                if (RunningStatus.StartsWith("geofence", StringComparison.OrdinalIgnoreCase)
                     || RunningStatus.Equals("overspeed", StringComparison.OrdinalIgnoreCase)
                     || RunningStatus.Equals("sos", StringComparison.OrdinalIgnoreCase)
-                    || RunningStatus.Equals("battery", StringComparison.OrdinalIgnoreCase)
+                    || RunningStatus.StartsWith("battery", StringComparison.OrdinalIgnoreCase)
+                    || RunningStatus.StartsWith("route", StringComparison.OrdinalIgnoreCase)
                     || RunningStatus.Equals("power", StringComparison.OrdinalIgnoreCase)
                     || RunningStatus.Equals("wiring", StringComparison.OrdinalIgnoreCase)
                     || RunningStatus.Equals("stolen", StringComparison.OrdinalIgnoreCase)
@@ -118,7 +119,9 @@ namespace IDataAccess
                     return "alert";
                 }
                 if (RunningStatus.Equals("idle", StringComparison.OrdinalIgnoreCase)) return "idle";
-                if (RunningStatus.Equals("running", StringComparison.OrdinalIgnoreCase)) return "running";
+                if (RunningStatus.Equals("running", StringComparison.OrdinalIgnoreCase)
+                    || RunningStatus.Equals("powered", StringComparison.OrdinalIgnoreCase)
+                    || RunningStatus.Equals("ignitioned", StringComparison.OrdinalIgnoreCase)) return "running";
                 if (RunningStatus.Equals("undershed", StringComparison.OrdinalIgnoreCase)) return "undershed";
                 return "off";
             }
