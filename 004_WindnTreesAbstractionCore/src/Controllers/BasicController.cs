@@ -141,7 +141,7 @@ namespace WindnTrees.Abstraction.Core.Controllers
                     {
                         var fileName = Path.GetFileName(file.FileName);
                         var ext = Path.GetExtension(fileName);
-                        if (!string.IsNullOrEmpty(fileName) && FilesExtensionsLimit.Contains(ext))
+                        if (!string.IsNullOrEmpty(fileName) && FilesExtensionsLimit.Contains(ext, StringComparer.OrdinalIgnoreCase))
                         {
                             var filePath = Path.Combine(GetUploadFolderPath(), fileName);
                             FileStream stream;
@@ -158,6 +158,10 @@ namespace WindnTrees.Abstraction.Core.Controllers
                             stream.Close();
 
                             return fileName;
+                        }
+                        else
+                        {
+                            throw new Exception(string.Format("{0} file type is not allowed.", file.FileName));
                         }
                     }
                     else
