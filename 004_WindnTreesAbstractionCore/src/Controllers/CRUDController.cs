@@ -116,6 +116,7 @@ namespace WindnTrees.Abstraction.Core.Controllers
 					resultObject = (T)GetRepository().MethodObject(id, Request.Headers["W-Target"]);
 				}
 
+				resultObject = PostRead(resultObject);
 				return GetContentObjectResult(resultObject, null);
 
 			}
