@@ -19,7 +19,7 @@ namespace ElnoRa.Core.Repositories
 
             var webAccount = backContext.WebAccounts.Where(l => l.WebId.Equals(searchQuery.keyword) && l.Enabled == true).SingleOrDefault();
 
-            long[] vehicles = null;
+            long[] vehicles = new long[0];
 
             if (webAccount != null)
             {
