@@ -997,10 +997,15 @@ namespace ValteTra.Forms.Alarms
                                 {
                                     Application.DoEvents();
                                 }
-                                // The server's result decides whether logging counts as done. The
-                                // status text says the action was logged whichever value comes
-                                // back.
+                                // The server's result decides whether logging counts as done. A
+                                // false result stops here, before any alarm is processed.
                                 m_Logged = MemberLogsProxy.EndLogUserAction(iar);
+                                if (!m_Logged)
+                                {
+                                    MessageBox.Show("Failed to log action.", TFControlsLibrary.Util.Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    this.xSetStatus("Failed to log action.");
+                                    return;
+                                }
                                 this.xSetStatus("Action logged successfully.");
                             }
                             //Process Alarm
