@@ -25,6 +25,10 @@ namespace ValteTra.Forms.Customers.Complaints
         /// Holds the complaint as last loaded. Its TStamp is sent back with the status change.
         /// </summary>
         private CustomerComplaint m_Complaint;
+        /// <summary>
+        /// True while a status change call is waiting for its reply.
+        /// </summary>
+        private Boolean m_ChangingStatus;
 
         private IComplaintTypesAsync m_ComplaintTypesProxy;
         private IComplaintStatusesAsync m_ComplaintStatusesProxy;
@@ -522,6 +526,9 @@ namespace ValteTra.Forms.Customers.Complaints
         /// </summary>
         protected override void xUpdate()
         {
+            if (m_ChangingStatus)
+                return;
+
             // Runs the base class's update step before this form's own save logic.
             base.xUpdate();
 
@@ -543,11 +550,13 @@ namespace ValteTra.Forms.Customers.Complaints
                         null);
 
                     xPicBoxProcessing.Show();
+                    m_ChangingStatus = true;
                     while (result.IsCompleted == false)
                     {
                         Application.DoEvents();
                         Thread.Sleep(5);
                     }
+                    m_ChangingStatus = false;
                     xPicBoxProcessing.Hide();
 
                     // A false result means the service did not apply the change. The form stays
