@@ -19,6 +19,7 @@ namespace ValteTra.Forms.Customers.Complaints
     public partial class FrmNewComplaint : TFControlsLibrary.ParentForms.FrmAddStyle1
     {
         private long? m_VehicleID;
+        private bool m_Saving;
 
         /// <summary>
         /// Throws before InitializeComponent when no member is signed in, so an unauthorised caller
@@ -321,6 +322,8 @@ namespace ValteTra.Forms.Customers.Complaints
         /// </summary>
         protected override void xAdd()
         {
+            if (m_Saving)
+                return;
             base.xAdd();
             try
             {
@@ -331,6 +334,7 @@ namespace ValteTra.Forms.Customers.Complaints
                     // The two null arguments after the selected type value are passed to the
                     // service as they are. The trailing two nulls are the async callback and
                     // state.
+                    m_Saving = true;
                     var result = CustomerComplaintsProxy.BeginAddComplaint(Convert.ToInt64(textBoxCustomerID.Text), m_VehicleID, textBoxSubject.Text, textBoxDetail.Text, textBoxContactNo.Text, textBoxEmail.Text, Convert.ToString(comboBoxComplaintType.SelectedValue), null, null, Util.MemberProfile.MemberID, Convert.ToString(comboBoxStatuses.SelectedValue), null, null);
                     xPicBoxProcessing.Show();
 
@@ -343,6 +347,7 @@ namespace ValteTra.Forms.Customers.Complaints
                     }
 
                     xPicBoxProcessing.Hide();
+                    m_Saving = false;
 
                     // Only a result greater than zero counts as saved. Zero or a negative value
                     // shows the failure message and leaves the form open for another try.
@@ -378,6 +383,10 @@ namespace ValteTra.Forms.Customers.Complaints
                     StandardMessages.FailedToSaveShortMsg,
                     ex.StackTrace));
             }
+            finally
+            {
+                m_Saving = false;
+            }
         }
 
         #endregion
@@ -399,6 +408,11 @@ namespace ValteTra.Forms.Customers.Complaints
         /// </summary>
         private void FrmNewComplaint_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (m_Saving)
+            {
+                e.Cancel = true;
+                return;
+            }
             if (m_CustomerComplaintsProxy != null)
             {
                 m_CustomerComplaintsProxy.Faulted -= new EventHandler(m_CustomerComplaintsProxy_Faulted);
