@@ -82,6 +82,7 @@ namespace Client.Tests
             Pump(() => Find<ComboBox>(customer, "comboBoxBranch").Items.Count > 1);
             Type(customer, "textBoxNIC", "42101-1234567-1", "textBoxFirstName", "Ali");
             Choose(customer, "comboBoxBranch", "KHI");
+            Find<ComboBox>(customer, "comboBoxGender").SelectedValue = "m";
             Click(customer, "xBtnAdd");
             Pump(() => messages.Count > 0);
 

@@ -15,6 +15,7 @@ namespace ValteTra.Forms.Customers
         DaldaTra.CustomersManagement.Cities.ICitiesAsync m_CitiesProxy;
         DaldaTra.EmployeesManagement.Departments.IDepartmentsAsync m_DepartmentsProxy;
         DaldaTra.CustomersManagement.Designations.IDesignationsAsync m_DesignationsProxy;
+        bool m_IsSaving;
         #endregion
         #region Constructor
 
@@ -265,8 +266,7 @@ namespace ValteTra.Forms.Customers
             {
                 xSetStatus(string.Format(TFControlsLibrary.Util.StandardMessages.TryLoadingRecords, "genders"));
 
-                // The first entry, with key "n", is a placeholder, and xIsValidForm does not
-                // reject it. Because of this, a customer can be saved with the gender key "n".
+                // The first entry, with key "n", is a placeholder, and xIsValidForm rejects it.
                 var genders = new DaldaTra.ClsListObject[]
                                      {new DaldaTra.ClsListObject("n","Select Gender"), 
                                       new DaldaTra.ClsListObject("m","Male"), 
@@ -441,6 +441,14 @@ namespace ValteTra.Forms.Customers
                 else
                     xErrorProvider.SetError(textBoxFirstName, "");
 
+                if (Convert.ToString(comboBoxGender.SelectedValue) == "n")
+                {
+                    xErrorProvider.SetError(comboBoxGender, "Select gender.");
+                    isValid = false;
+                }
+                else
+                    xErrorProvider.SetError(comboBoxGender, "");
+
                 // Phone, cell and email fields are optional: they are only checked when something
                 // other than whitespace is typed. However, if the first customer phone, the second
                 // customer phone, the cell number or the first company phone is later cleared, its
@@ -554,12 +562,16 @@ namespace ValteTra.Forms.Customers
         #region Protected Methods
         protected override void xAdd()
         {
+            if (m_IsSaving)
+                return;
 
             base.xAdd();
             try
             {
                 if (!xIsValidForm())
                     return;
+
+                m_IsSaving = true;
 
                 xSetStatus(TFControlsLibrary.Util.StandardMessages.Saving);
                 // All text is trimmed before it is sent. Combo values pass through
@@ -643,6 +655,10 @@ namespace ValteTra.Forms.Customers
                 xSetStatus(TFControlsLibrary.Util.StandardMessages.FailedToSaveShortMsg);
                 MessageBox.Show(ex.Message, TFControlsLibrary.Util.Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), TFControlsLibrary.Util.StandardMessages.FailedToSaveShortMsg, ex.StackTrace));
+            }
+            finally
+            {
+                m_IsSaving = false;
             }
 
 
