@@ -461,15 +461,33 @@ namespace ValteTra.Forms.Customers
                         }
 
                         IAsyncResult asyncResult;
-                        asyncResult = this.xCustomersProxy.BeginGetCustomers(ids.ToArray(), null, null);
-
-                        while (!asyncResult.IsCompleted)
+                        Customer[] customers;
+                        try
                         {
-                            Application.DoEvents();
-                            Thread.Sleep(5);
-                        }
+                            DaldaTra.CustomersManagement.Customers.ICustomersAsync proxy = this.xCustomersProxy;
+                            asyncResult = proxy.BeginGetCustomers(ids.ToArray(), null, null);
 
-                        Customer[] customers = this.xCustomersProxy.EndGetCustomers(asyncResult);
+                            while (!asyncResult.IsCompleted)
+                            {
+                                Application.DoEvents();
+                                Thread.Sleep(5);
+                            }
+
+                            customers = proxy.EndGetCustomers(asyncResult);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(String.Format("{0} {1}",
+                                StandardMessages.FailedLoading, ex.Message),
+                                TFControlsLibrary.Util.Util.DefaultMsgBoxCaption,
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Error);
+
+                            Logger.Write(String.Format("{0} - {1} - {2}", DateTime.Now,
+                                StandardMessages.FaildLoadingRecords,
+                                ex.Message));
+                            return;
+                        }
                         // Holds one report object per customer returned, in the order the service
                         // returned them.
                         ValteTra.Reports.DataObjects.Customer[] customs = new ValteTra.Reports.DataObjects.Customer[customers.Length];
