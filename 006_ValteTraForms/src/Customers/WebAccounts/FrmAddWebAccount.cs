@@ -10,6 +10,7 @@ namespace ValteTra.Forms.Customers.WebAccounts
     public class FrmAddWebAccount : TFControlsLibrary.ParentForms.FrmAddStyle1
     {
         IWebAccountsAsync m_WebAccountsProxy;
+        bool m_IsSaving;
 
         #region INITIALIZE FORM CONTROLS & DISPOSE
         private System.ComponentModel.IContainer components;
@@ -204,6 +205,11 @@ namespace ValteTra.Forms.Customers.WebAccounts
         #region WEB ACCOUNT METHODS(ADD EDIT DELETE)
         protected override void xAdd()
         {
+            if (m_IsSaving)
+            {
+                return;
+            }
+
             // The base behaviour runs before validation, so it runs even when the form is invalid.
             base.xAdd();
 
@@ -229,12 +235,20 @@ namespace ValteTra.Forms.Customers.WebAccounts
 
                     // Polls the async call while pumping messages, so the form keeps repainting
                     // and the processing picture stays visible. Because DoEvents runs here, other
-                    // clicks, including Add again or closing the form, can be handled before the
-                    // call finishes.
-                    while (!result_xParentAsync.IsCompleted)
+                    // clicks can be handled before the call finishes; Add again is ignored and
+                    // closing the form is refused until then.
+                    m_IsSaving = true;
+                    try
                     {
-                        System.Windows.Forms.Application.DoEvents();
-                        System.Threading.Thread.Sleep(5);
+                        while (!result_xParentAsync.IsCompleted)
+                        {
+                            System.Windows.Forms.Application.DoEvents();
+                            System.Threading.Thread.Sleep(5);
+                        }
+                    }
+                    finally
+                    {
+                        m_IsSaving = false;
                     }
 
                     xPicBoxProcessing.Hide();
@@ -345,6 +359,12 @@ namespace ValteTra.Forms.Customers.WebAccounts
         /// </summary>
         private void FrmAddWebAccount_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
+            if (m_IsSaving)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             if (m_WebAccountsProxy != null)
             {
                 try
