@@ -138,7 +138,11 @@ namespace ValteTra.Forms.Customers.WebAccounts
                     MessageBox.Show("Not a valid Web ID or Web ID does not exist.", Util.Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
-            catch (Exception ex)  { throw ex; }
+            catch (Exception ex)
+            {
+                MessageBox.Show(string.Format("{0} {1}", StandardMessages.ErrorOccured, ex.Message), Util.Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now, StandardMessages.ErrorOccured, ex.StackTrace));
+            }
             finally { xHideProcessing(); }
         }
 
