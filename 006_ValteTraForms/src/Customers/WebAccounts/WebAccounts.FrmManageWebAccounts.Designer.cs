@@ -194,7 +194,7 @@ namespace ValteTra.Forms.Customers.WebAccounts
             this.tableLayoutPanelFilter.Controls.Add(this.label5, 2, 1);
             this.tableLayoutPanelFilter.Controls.Add(this.label6, 3, 1);
             this.tableLayoutPanelFilter.Controls.Add(this.textBoxAccountID, 3, 2);
-            this.tableLayoutPanelFilter.Controls.Add(this.textBoxWebID, 1, 2);
+            this.tableLayoutPanelFilter.Controls.Add(this.textBoxWebID, 2, 2);
             this.tableLayoutPanelFilter.Name = "tableLayoutPanelFilter";
             // 
             // textBoxCustomerID
