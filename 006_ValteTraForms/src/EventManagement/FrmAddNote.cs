@@ -21,6 +21,7 @@ namespace ValteTra.Forms.EventManagement
         private ToolTip xToolTip;
         private Guid m_EventUID = Guid.Empty;
         private IEventNotesAsync m_EventNotesProxy;
+        private bool m_Saving;
 
         public FrmAddNote(string lang, Guid eventUID)
             : base(lang)
@@ -89,6 +90,8 @@ namespace ValteTra.Forms.EventManagement
 
         protected override void xAdd()
         {
+            if (m_Saving)
+                return;
             base.xAdd();
             try
             {
@@ -97,15 +100,17 @@ namespace ValteTra.Forms.EventManagement
                     xSetStatus(StandardMessages.Saving);
                     // The call is started asynchronously and then polled, which keeps the window
                     // painting without leaving this method.
+                    m_Saving = true;
                     IAsyncResult result = xEventNotesProxy.BeginRegisterNote(m_EventUID, textBoxNote.Text, Util.MemberProfile.MemberID, null, null);
                     xShowProcessing();
-                    // DoEvents lets the user click buttons or close the form while the save is in
-                    // flight, so this handler can be re-entered.
+                    // DoEvents keeps the window responsive; while the save is in flight a second
+                    // save and closing the form are refused.
                     while (!result.IsCompleted)
                     {
                         Application.DoEvents();
                         Thread.Sleep(5);
                     }
+                    m_Saving = false;
                     // If the channel faulted during the wait, the getter creates a new channel
                     // here, and ending the call on it throws into the catch below.
                     if (xEventNotesProxy.EndRegisterNote(result))
@@ -137,6 +142,7 @@ namespace ValteTra.Forms.EventManagement
             }
             // Runs on every path, including validation failure and exceptions, so the processing
             // indicator is always hidden.
+            m_Saving = false;
             xHideProcessing();
         }
 
@@ -172,6 +178,11 @@ namespace ValteTra.Forms.EventManagement
         /// </summary>
         private void FrmAddNote_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (m_Saving)
+            {
+                e.Cancel = true;
+                return;
+            }
             if (m_EventNotesProxy != null)
             {
                 ((ICommunicationObject)m_EventNotesProxy).Close();
