@@ -29,6 +29,7 @@ namespace ValteTra.Forms.EventManagement
         private Button buttonOK;
         private Button buttonCancel;
         private Microsoft.Web.WebView2.WinForms.WebView2 webViewMap;
+        private Uri pendingMapUri;
 
         public event MapCoordinates EventCoordinates;
 
@@ -88,6 +89,10 @@ namespace ValteTra.Forms.EventManagement
                 // Message posting is enabled only when the runtime exists. The auto-login check
                 // below depends on this flag.
                 webViewMap.CoreWebView2.Settings.IsWebMessageEnabled = true;
+                if (pendingMapUri != null)
+                {
+                    webViewMap.Source = pendingMapUri;
+                }
             }
             else if (m_LanguageCode.StartsWith("es", StringComparison.OrdinalIgnoreCase))
             {
@@ -110,7 +115,11 @@ namespace ValteTra.Forms.EventManagement
 
             // The outer string.Format has no arguments, so it returns the inner result unchanged.
             string uri = string.Format(string.Format("{0}/secure/geozones.aspx?draw=yes", Util.ClientSettings.MapsURL));
-            webViewMap.Source = new Uri(uri);
+            pendingMapUri = new Uri(uri);
+            if (webViewMap.CoreWebView2 != null)
+            {
+                webViewMap.Source = pendingMapUri;
+            }
 
             xSetStatus("Ready.");
         }
