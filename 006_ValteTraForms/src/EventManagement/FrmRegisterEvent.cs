@@ -51,6 +51,7 @@ namespace ValteTra.Forms.EventManagement
         }
 
         private IEventsAsync m_EventsProxy = null;
+        private bool m_IsSaving = false;
         private IEventsAsync xEventsProxy
         {
             get
@@ -214,7 +215,8 @@ namespace ValteTra.Forms.EventManagement
             }
             finally
             {
-                ((ICommunicationObject)m_VehiclesProxy).Close();
+                if (m_VehiclesProxy != null)
+                    ((ICommunicationObject)m_VehiclesProxy).Close();
                 m_VehiclesProxy = null;
             }
             #endregion
@@ -328,7 +330,10 @@ namespace ValteTra.Forms.EventManagement
 
         protected override void xAdd()
         {
+            if (m_IsSaving)
+                return;
             base.xAdd();
+            m_IsSaving = true;
             try
             {
                 // Nothing is sent unless every field passes validation. Failed fields are already
@@ -391,6 +396,10 @@ namespace ValteTra.Forms.EventManagement
                 xSetStatus(StandardMessages.FailedToSaveShortMsg);
                 MessageBox.Show(StandardMessages.FailedToSaveShortMsg, TFControlsLibrary.Util.Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), StandardMessages.FailedToSaveShortMsg, ex.StackTrace));
+            }
+            finally
+            {
+                m_IsSaving = false;
             }
         }
 
