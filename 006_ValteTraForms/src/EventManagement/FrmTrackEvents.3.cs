@@ -229,6 +229,35 @@ namespace ValteTra.Forms.EventManagement
             xPicBoxProcessing.Hide();
         }
 
+        private static void xReleaseChannel(ICommunicationObject lChannel, EventHandler lFaultedHandler)
+        {
+            if (lChannel == null)
+            {
+                return;
+            }
+
+            lChannel.Faulted -= lFaultedHandler;
+            try
+            {
+                if (lChannel.State == CommunicationState.Faulted)
+                {
+                    lChannel.Abort();
+                }
+                else
+                {
+                    lChannel.Close();
+                }
+            }
+            catch (CommunicationException)
+            {
+                lChannel.Abort();
+            }
+            catch (TimeoutException)
+            {
+                lChannel.Abort();
+            }
+        }
+
         /// <summary>
         /// This adds one child node per vehicle under the given event node. The event's radial area
         /// decides whether each vehicle is shown as reached. A null node or a node without a tag is
@@ -436,8 +465,7 @@ namespace ValteTra.Forms.EventManagement
                     // so the closed channel keeps no reference to this form.
                     xHideProcessing();
 
-                    ((ICommunicationObject)m_EventsProxy).Faulted -= new EventHandler(m_EventsProxy_Faulted);
-                    ((ICommunicationObject)m_EventsProxy).Close();
+                    xReleaseChannel((ICommunicationObject)m_EventsProxy, new EventHandler(m_EventsProxy_Faulted));
                     m_EventsProxy = null;
                 }
             }
@@ -542,8 +570,7 @@ namespace ValteTra.Forms.EventManagement
                     }
                     finally
                     {
-                        ((ICommunicationObject)m_RecentValidLocationProxy).Faulted -= new EventHandler(m_RecentValidLocationProxy_Faulted);
-                        ((ICommunicationObject)m_RecentValidLocationProxy).Close();
+                        xReleaseChannel((ICommunicationObject)m_RecentValidLocationProxy, new EventHandler(m_RecentValidLocationProxy_Faulted));
                         m_RecentValidLocationProxy = null;
                     }
 
@@ -640,8 +667,7 @@ namespace ValteTra.Forms.EventManagement
                     }
                     finally
                     {
-                        ((ICommunicationObject)m_RecentSMSLocationProxy).Faulted -= new EventHandler(m_RecentSMSLocationProxy_Faulted);
-                        ((ICommunicationObject)m_RecentSMSLocationProxy).Close();
+                        xReleaseChannel((ICommunicationObject)m_RecentSMSLocationProxy, new EventHandler(m_RecentSMSLocationProxy_Faulted));
                         m_RecentSMSLocationProxy = null;
                     }
 
