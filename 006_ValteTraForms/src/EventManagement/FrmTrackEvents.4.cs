@@ -528,7 +528,7 @@ namespace ValteTra.Forms.EventManagement
 
 
         /// <summary>
-        /// Claims every unclaimed alarm in the list, not just the selected one. It then opens a
+        /// Claims the unclaimed alarms among those it passes on. It then opens a
         /// processing form with either all alarms of the selected row's vehicle or only the
         /// selected alarm, depending on checkBoxSimilarAlarms.
         /// </summary>
@@ -558,7 +558,7 @@ namespace ValteTra.Forms.EventManagement
                                 {
                                     // Unlike ProcessAllAlerts, there is no Trim here, so a
                                     // PickedBy made only of whitespace counts as already picked.
-                                    if (a.PickedBy == null || (Convert.ToString(a.PickedBy).Length == 0))
+                                    if ((checkBoxSimilarAlarms.Checked ? a.VehicleID == lngVehicleID : strAlarmUID.Equals(a.AlarmUID, StringComparison.OrdinalIgnoreCase)) && (a.PickedBy == null || (Convert.ToString(a.PickedBy).Length == 0)))
                                     {
                                         try
                                         {
@@ -676,8 +676,15 @@ namespace ValteTra.Forms.EventManagement
                                         // The alerts proxy is closed and released after every
                                         // fetch, including failed ones, so each history load uses
                                         // a fresh channel.
-                                        m_VehicleAlertsProxy.Faulted -= this.m_VehicleAlertsProxy_Faulted;
-                                        m_VehicleAlertsProxy.Close();
+                                        try
+                                        {
+                                            m_VehicleAlertsProxy.Faulted -= this.m_VehicleAlertsProxy_Faulted;
+                                            m_VehicleAlertsProxy.Close();
+                                        }
+                                        catch
+                                        {
+                                            if (m_VehicleAlertsProxy != null) m_VehicleAlertsProxy.Abort();
+                                        }
                                         m_VehicleAlertsProxy = null;
                                     }
                                 }
@@ -765,8 +772,15 @@ namespace ValteTra.Forms.EventManagement
                     }
                     finally
                     {
-                        m_VehicleAlertsProxy.Faulted -= this.m_VehicleAlertsProxy_Faulted;
-                        m_VehicleAlertsProxy.Close();
+                        try
+                        {
+                            m_VehicleAlertsProxy.Faulted -= this.m_VehicleAlertsProxy_Faulted;
+                            m_VehicleAlertsProxy.Close();
+                        }
+                        catch
+                        {
+                            if (m_VehicleAlertsProxy != null) m_VehicleAlertsProxy.Abort();
+                        }
                         m_VehicleAlertsProxy = null;
                     }
                 }
