@@ -366,11 +366,13 @@ namespace ValteTra.Forms.EventManagement
                 {
                     // Auto sign-in is skipped when the query ends with "autologin=no".
                     // buttonMap_Click adds that query on purpose, so the map login page can be
-                    // opened for a manual sign-in. Credentials are posted only when the page path
-                    // ends with login.aspx and the WebView2 host has web messages enabled.
+                    // opened for a manual sign-in. Credentials are posted only when the page comes
+                    // from the configured map server, its path ends with login.aspx and the WebView2
+                    // host has web messages enabled.
                     if (!webViewMapServer.Source.Query.EndsWith("autologin=no", StringComparison.OrdinalIgnoreCase))
                     {
-                        if (webViewMapServer.Source.AbsolutePath.EndsWith("login.aspx", StringComparison.OrdinalIgnoreCase))
+                        if (webViewMapServer.Source.AbsolutePath.EndsWith("login.aspx", StringComparison.OrdinalIgnoreCase)
+                            && Uri.Compare(webViewMapServer.Source, new Uri(Util.ClientSettings.MapsURL), UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             if (webViewMapServer.CoreWebView2.Settings.IsWebMessageEnabled)
                             {
