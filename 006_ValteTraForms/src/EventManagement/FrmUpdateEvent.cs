@@ -332,15 +332,19 @@ namespace ValteTra.Forms.EventManagement
         /// <summary>
         /// Saves only when xIsValidForm passes. The finally block closes every open channel and
         /// then the form itself, so the form closes after each call, whether the save succeeded,
-        /// failed, threw or was skipped.
+        /// failed or threw, but stays open when the save was skipped for invalid input.
         /// </summary>
         protected override void xUpdate()
         {
+            bool xValid = true;
+
             try
             {
                 base.xUpdate();
 
-                if (xIsValidForm())
+                xValid = xIsValidForm();
+
+                if (xValid)
                 {
                     base.xSetStatus(TFControlsLibrary.Util.StandardMessages.Saving);
 
@@ -402,7 +406,10 @@ namespace ValteTra.Forms.EventManagement
                     m_EventTypesProxy = null;
                 }
 
-                this.Close();
+                if (xValid)
+                {
+                    this.Close();
+                }
             }
         }
 
