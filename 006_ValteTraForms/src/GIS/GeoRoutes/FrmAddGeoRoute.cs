@@ -13,6 +13,7 @@ namespace ValteTra.Forms.GIS.GeoRoutes
     {
 
         private IGeoRoutesAsync m_GeoRoutesProxy = null;
+        private Uri m_MapUri = null;
 
         public FrmAddGeoRoute(string lang):base(lang)
         {
@@ -42,6 +43,8 @@ namespace ValteTra.Forms.GIS.GeoRoutes
                 // Web messages carry both the auto-login post and the drawn coordinates.
                 // NavigationCompleted also checks this flag before posting.
                 webViewZone.CoreWebView2.Settings.IsWebMessageEnabled = true;
+                if (m_MapUri != null)
+                    webViewZone.Source = m_MapUri;
             }
             else
             {
@@ -209,7 +212,9 @@ namespace ValteTra.Forms.GIS.GeoRoutes
             string url = string.Format(string.Format("{0}/secure/geozones.aspx?draw=yes", Util.ClientSettings.MapsURL));
             // Setting Source loads the map in draw mode. Login redirects are handled in
             // NavigationCompleted.
-            webViewZone.Source = new Uri(url);
+            m_MapUri = new Uri(url);
+            if (webViewZone.CoreWebView2 != null)
+                webViewZone.Source = m_MapUri;
             base.xSetStatus("Ready.");
 
         }
