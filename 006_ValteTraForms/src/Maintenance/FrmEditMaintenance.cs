@@ -437,8 +437,8 @@ namespace ValteTra.Forms.Maintenance
                     catch { }
                     // The record is changed before the server call, so after a failed or refused
                     // save it still holds the edited values.
-                    m_MaintenanceHistory.BranchID = Convert.ToString(this.comboBoxBranch.SelectedValue);
-                    m_MaintenanceHistory.NewSimNo = Convert.ToString(this.comboBoxNewSimNo.SelectedValue);
+                    m_MaintenanceHistory.BranchID = Convert.ToString(this.comboBoxBranch.SelectedValue ?? m_MaintenanceHistory.BranchID);
+                    m_MaintenanceHistory.NewSimNo = Convert.ToString(this.comboBoxNewSimNo.SelectedValue ?? m_MaintenanceHistory.NewSimNo);
                     m_MaintenanceHistory.Mechanic = textBoxMechanic.Text;
                     m_MaintenanceHistory.CoordinatedBy = textBoxCoodinator.Text;
                     m_MaintenanceHistory.Indoor = checkBoxIndoor.Checked;
