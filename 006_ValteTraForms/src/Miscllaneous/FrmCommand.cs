@@ -338,8 +338,11 @@ namespace ValteTra.Forms.Miscllaneous
                     }
                     finally
                     {
-                        ((System.ServiceModel.ICommunicationObject)this.m_VehicleConfigurationProxy).Faulted -= new EventHandler(this.m_VehicleConfigurationProxy_Faulted);
-                        ((System.ServiceModel.ICommunicationObject)this.m_VehicleConfigurationProxy).Close();
+                        if (this.m_VehicleConfigurationProxy != null)
+                        {
+                            ((System.ServiceModel.ICommunicationObject)this.m_VehicleConfigurationProxy).Faulted -= new EventHandler(this.m_VehicleConfigurationProxy_Faulted);
+                            ((System.ServiceModel.ICommunicationObject)this.m_VehicleConfigurationProxy).Close();
+                        }
                         this.m_VehicleConfigurationProxy = null;
                     }
 
@@ -363,8 +366,11 @@ namespace ValteTra.Forms.Miscllaneous
                     }
                     finally
                     {
-                        ((System.ServiceModel.ICommunicationObject)this.m_GeoZonesProxy).Faulted -= new EventHandler(this.m_GeoZonesProxy_Faulted);
-                        ((System.ServiceModel.ICommunicationObject)this.m_GeoZonesProxy).Close();
+                        if (this.m_GeoZonesProxy != null)
+                        {
+                            ((System.ServiceModel.ICommunicationObject)this.m_GeoZonesProxy).Faulted -= new EventHandler(this.m_GeoZonesProxy_Faulted);
+                            ((System.ServiceModel.ICommunicationObject)this.m_GeoZonesProxy).Close();
+                        }
                         this.m_GeoZonesProxy = null;
                     }
                 }
