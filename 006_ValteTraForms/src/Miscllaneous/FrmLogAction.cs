@@ -546,6 +546,11 @@ namespace ValteTra.Forms.Miscllaneous
             }
             finally
             {
+                if (m_MemberLogsProxy != null)
+                {
+                    ((ICommunicationObject)m_MemberLogsProxy).Close();
+                    m_MemberLogsProxy = null;
+                }
                 xHideProcessing();
             }
         }
