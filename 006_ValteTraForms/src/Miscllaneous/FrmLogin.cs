@@ -13,6 +13,7 @@ namespace ValteTra.Forms.Miscllaneous
     public partial class FrmLogin : TFControlsLibrary.ParentForms.FrmStyle1
     {
         private IMembersAsync m_Members;
+        private bool m_Closed;
 
         #region Events
 
@@ -131,10 +132,14 @@ namespace ValteTra.Forms.Miscllaneous
                     // The call is started asynchronously and polled so the dialog keeps painting
                     // and shows the processing indicator; DoEvents lets other input run meanwhile,
                     // which is why the login button is disabled first.
-                    while (!res.IsCompleted)
+                    while (!res.IsCompleted && !m_Closed)
                     {
                         Thread.Sleep(5);
                         Application.DoEvents();
+                    }
+                    if (m_Closed)
+                    {
+                        return;
                     }
                     xHideProcessing();
                     // A null profile means the service rejected the name or password; any
@@ -203,6 +208,7 @@ namespace ValteTra.Forms.Miscllaneous
         {
             // Listeners are notified on every close, whether by Cancel, Escape, the title bar or a
             // successful login.
+            m_Closed = true;
             xFireOnClosing();
             xStopServerTimer();
         }
