@@ -1103,8 +1103,11 @@ namespace ValteTra.Forms.ParentForms
                         {
                             xHideProcessing();
 
-                            ((System.ServiceModel.ICommunicationObject)this.m_VehiclesProxy).Faulted -= new EventHandler(m_VehiclesProxy_Faulted);//DBService proxy was faulted
-                            ((System.ServiceModel.ICommunicationObject)this.m_VehiclesProxy).Close();
+                            if (this.m_VehiclesProxy != null)
+                            {
+                                ((System.ServiceModel.ICommunicationObject)this.m_VehiclesProxy).Faulted -= new EventHandler(m_VehiclesProxy_Faulted);//DBService proxy was faulted
+                                ((System.ServiceModel.ICommunicationObject)this.m_VehiclesProxy).Close();
+                            }
                             this.m_VehiclesProxy = null;
                         }
                     }
