@@ -330,7 +330,7 @@ namespace ValteTra.Forms.ParentForms
                             }
                             // The bottom panel is made taller when more than four rows come back,
                             // so the rows fit.
-                            if (_History.Length > 4)
+                            if (_History != null && _History.Length > 4)
                             {
                                 panelBottom.Height = 180;
                             }
@@ -441,8 +441,7 @@ namespace ValteTra.Forms.ParentForms
                         MessageBox.Show("Select vehicle to load dashboard locations", Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning); 
 
                     xHideProcessing();
-                    // The flag is cleared only at the end of the normal path. The outer catch does
-                    // not clear it.
+                    // The flag is cleared here on the normal path and in the outer catch.
                     m_LoadingDashboard = false;
                 }
             }
@@ -450,6 +449,8 @@ namespace ValteTra.Forms.ParentForms
             {
                 xSetStatus("Failed to load dashboard. " + _Exp.Message);
                 Util.Log("Failed to load dashboard.", _Exp);
+                xHideProcessing();
+                m_LoadingDashboard = false;
             }
         }
 
