@@ -524,8 +524,11 @@ namespace ValteTra.Forms.ParentForms
                                     }
                                     finally
                                     {
-                                        ((System.ServiceModel.ICommunicationObject)(object)m_VehicleAlertsProxy).Faulted -= new EventHandler(m_VehicleAlertsProxy_Faulted);
-                                        ((System.ServiceModel.ICommunicationObject)(object)m_VehicleAlertsProxy).Close();
+                                        if (m_VehicleAlertsProxy != null)
+                                        {
+                                            ((System.ServiceModel.ICommunicationObject)(object)m_VehicleAlertsProxy).Faulted -= new EventHandler(m_VehicleAlertsProxy_Faulted);
+                                            ((System.ServiceModel.ICommunicationObject)(object)m_VehicleAlertsProxy).Close();
+                                        }
                                         m_VehicleAlertsProxy = null;
                                     }
                                 }
