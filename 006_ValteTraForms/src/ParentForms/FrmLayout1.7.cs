@@ -91,8 +91,11 @@ namespace ValteTra.Forms.ParentForms
                                         }
                                         finally
                                         {
-                                            ((ICommunicationObject)m_CommandsSentProxy).Faulted -= new EventHandler(m_CommandsSentProxy_Faulted);
-                                            ((ICommunicationObject)m_CommandsSentProxy).Close();
+                                            if (m_CommandsSentProxy != null)
+                                            {
+                                                ((ICommunicationObject)m_CommandsSentProxy).Faulted -= new EventHandler(m_CommandsSentProxy_Faulted);
+                                                ((ICommunicationObject)m_CommandsSentProxy).Close();
+                                            }
                                             // The proxy is closed and its field cleared after
                                             // every call, whether the call succeeded or failed.
                                             // The next access through CommandsSentProxy therefore
