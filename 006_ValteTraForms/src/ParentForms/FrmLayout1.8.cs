@@ -85,8 +85,11 @@ namespace ValteTra.Forms.ParentForms
                                     }
                                     finally
                                     {
-                                        ((ICommunicationObject)this.m_CommandsRepliesProxy).Faulted -= new EventHandler(this.m_CommandsRepliesProxy_Faulted);
-                                        ((ICommunicationObject)this.m_CommandsRepliesProxy).Close();
+                                        if (this.m_CommandsRepliesProxy != null)
+                                        {
+                                            ((ICommunicationObject)this.m_CommandsRepliesProxy).Faulted -= new EventHandler(this.m_CommandsRepliesProxy_Faulted);
+                                            ((ICommunicationObject)this.m_CommandsRepliesProxy).Close();
+                                        }
                                         this.m_CommandsRepliesProxy = null;
                                     }
                                 }
@@ -298,8 +301,11 @@ namespace ValteTra.Forms.ParentForms
                                     }
                                     finally
                                     {
-                                        ((ICommunicationObject)this.m_SmsSentProxy).Faulted -= new EventHandler(this.m_SmsSentProxy_Faulted);
-                                        ((ICommunicationObject)this.m_SmsSentProxy).Close();
+                                        if (this.m_SmsSentProxy != null)
+                                        {
+                                            ((ICommunicationObject)this.m_SmsSentProxy).Faulted -= new EventHandler(this.m_SmsSentProxy_Faulted);
+                                            ((ICommunicationObject)this.m_SmsSentProxy).Close();
+                                        }
                                         this.m_SmsSentProxy = null;
                                     }
                                 }
