@@ -82,8 +82,11 @@ namespace ValteTra.Forms.ParentForms
 									}
 									finally
 									{
-										((ICommunicationObject)m_MemberLogsProxy).Faulted -= new EventHandler(m_MemberLogsProxy_Faulted);
-										((ICommunicationObject)m_MemberLogsProxy).Close();
+										if(m_MemberLogsProxy != null)
+										{
+											((ICommunicationObject)m_MemberLogsProxy).Faulted -= new EventHandler(m_MemberLogsProxy_Faulted);
+											((ICommunicationObject)m_MemberLogsProxy).Close();
+										}
 										// The proxy is closed and the field cleared on success and
 										// failure alike. Every branch that talks to the logs
 										// service ends this way, so no channel is kept between
