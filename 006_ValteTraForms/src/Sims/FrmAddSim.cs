@@ -31,6 +31,10 @@ namespace ValteTra.Forms.Sims
         /// </summary>
         private IMobileOperatorsAsync m_MobileOperatorsProxy;
         /// <summary>
+        /// True while a save request is in flight.
+        /// </summary>
+        private bool m_IsSaving;
+        /// <summary>
         /// Stores reference to proxy for <see cref="IMobileOperatorPackagesAsync"/> service.
         /// </summary>
         private IMobileOperatorPackagesAsync m_MobileOperatorPackagesProxy; 
@@ -246,6 +250,11 @@ namespace ValteTra.Forms.Sims
         /// </summary>
         protected override void  xAdd()
         {
+            if (m_IsSaving)
+            {
+                return;
+            }
+
             base.xAdd();
 
             try
@@ -253,6 +262,7 @@ namespace ValteTra.Forms.Sims
                 if (this.xIsValidForm())
                 {
                     this.xSetStatus(StandardMessages.Saving);
+                    m_IsSaving = true;
 
                     // Convert.ToString turns a null SelectedValue into an empty string, so the
                     // service receives strings even when a combo box has no data source.
@@ -307,6 +317,10 @@ namespace ValteTra.Forms.Sims
                 Logger.Write(string
                         .Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(),
                         StandardMessages.FailedToSaveShortMsg, ex.StackTrace));
+            }
+            finally
+            {
+                m_IsSaving = false;
             }
         }
 
