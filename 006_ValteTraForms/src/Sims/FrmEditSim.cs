@@ -398,7 +398,8 @@ namespace ValteTra.Forms.Sims
             }
             catch (Exception ex)
             {
-                throw ex;
+                xSetStatus(string.Format(StandardMessages.FaildLoadingRecordsShortMsg, "sim"));
+                Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), string.Format(StandardMessages.FaildLoadingRecords, "sim"), ex.Message));
             }
         }
 
