@@ -201,11 +201,14 @@ namespace ValteTra.Forms.Sims
                 }
                 finally
                 {
-                    ((System.ServiceModel.ICommunicationObject)this.m_MobileOperatorsProxy).Faulted -= new EventHandler(m_MobileOperatorsProxy_Faulted);
+                    if (this.m_MobileOperatorsProxy != null)
+                    {
+                        ((System.ServiceModel.ICommunicationObject)this.m_MobileOperatorsProxy).Faulted -= new EventHandler(m_MobileOperatorsProxy_Faulted);
 
-                    ((System.ServiceModel.ICommunicationObject)this.m_MobileOperatorsProxy).Close();
+                        ((System.ServiceModel.ICommunicationObject)this.m_MobileOperatorsProxy).Close();
 
-                    m_MobileOperatorsProxy = null;
+                        m_MobileOperatorsProxy = null;
+                    }
                 }
             }
 
@@ -454,11 +457,14 @@ namespace ValteTra.Forms.Sims
                 }
                 finally
                 {
-                    ((System.ServiceModel.ICommunicationObject)this.m_MobileOperatorPackagesProxy).Faulted -= new EventHandler(m_MobileOperatorPackagesProxy_Faulted);
+                    if (this.m_MobileOperatorPackagesProxy != null)
+                    {
+                        ((System.ServiceModel.ICommunicationObject)this.m_MobileOperatorPackagesProxy).Faulted -= new EventHandler(m_MobileOperatorPackagesProxy_Faulted);
 
-                    ((System.ServiceModel.ICommunicationObject)this.m_MobileOperatorPackagesProxy).Close();
+                        ((System.ServiceModel.ICommunicationObject)this.m_MobileOperatorPackagesProxy).Close();
 
-                    m_MobileOperatorPackagesProxy = null;
+                        m_MobileOperatorPackagesProxy = null;
+                    }
                 }
             }
         }
