@@ -159,6 +159,10 @@ namespace ValteTra.Reports.DataObjects
             m_EW = ew;
             m_Location = location;
             m_Status = status;
+            m_Speed = speed;
+            m_Direction = direction;
+            m_Odometer = odometer;
+            m_Height = height;
             m_Geofence = geofence;
             m_ArmDoorOpened = armDoorOpened;
             m_ArmIgnitioned = armIgnitioned;
