@@ -292,19 +292,19 @@ namespace ValteTra
 
         /// <summary>
         /// Same create-or-update pattern as WriteKey, applied to the browser emulation feature key.
-        /// The value is always stored as a string.
+        /// The value is parsed as a number and always stored as a DWORD.
         /// </summary>
         public static void WriteBrowserKey(string key, string value)
         {
             Microsoft.Win32.RegistryKey cu = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION", true);
             if (cu != null)
-                cu.SetValue(key, value);
+                cu.SetValue(key, int.Parse(value), Microsoft.Win32.RegistryValueKind.DWord);
             else
             {
                 Microsoft.Win32.RegistryKey ff = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software", true);
                 // The path is relative to the "Software" key opened just above, so it lands under
                 // SOFTWARE\Microsoft\Internet Explorer.
-                ff.CreateSubKey(@"Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree).SetValue(key, value);
+                ff.CreateSubKey(@"Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION", Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree).SetValue(key, int.Parse(value), Microsoft.Win32.RegistryValueKind.DWord);
             }
         }
 
