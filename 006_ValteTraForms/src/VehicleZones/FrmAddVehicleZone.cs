@@ -21,6 +21,7 @@ namespace ValteTra.Forms.VehicleZones
         private DaldaTra.VehiclesManagement.VehicleZones.IVehicleZonesAsync m_VehicleZonesProxy;
 
         private long m_VehicleID = -1;
+        private bool m_isSaving = false;
 
         /// <summary>
         /// Throws if there is no logged-in member profile, so the form cannot be constructed
@@ -162,7 +163,7 @@ namespace ValteTra.Forms.VehicleZones
 
             try
             {
-                if (Convert.ToString(comboBoxZones.SelectedValue).Equals("NA"))
+                if (comboBoxZones.SelectedValue == null || Convert.ToString(comboBoxZones.SelectedValue).Equals("NA"))
                 {
                     xErrorProvider.SetError(comboBoxZones, "Select zone.");
                     result = false;
@@ -235,12 +236,16 @@ namespace ValteTra.Forms.VehicleZones
         /// </summary>
         protected override void xAdd()
         {
+            if (m_isSaving)
+                return;
+
             base.xAdd();
 
             try
             {
                 if (xIsValidForm())
                 {
+                    m_isSaving = true;
                     xSetStatus( StandardMessages.Saving);
                     // The comments are trimmed here just as in validation, so the stored text
                     // matches what was checked.
@@ -281,6 +286,10 @@ namespace ValteTra.Forms.VehicleZones
                 xSetStatus( StandardMessages.FailedToSaveShortMsg);
                 MessageBox.Show(StandardMessages.FailedToSaveShortMsg + " " + ex.Message, TFControlsLibrary.Util.Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write(String.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), StandardMessages.FailedToSaveShortMsg, ex.StackTrace));
+            }
+            finally
+            {
+                m_isSaving = false;
             }
         }
 
