@@ -270,7 +270,7 @@ namespace ValteTra.Forms.Vehicles
                 }
                 finally
                 {
-                    ((System.ServiceModel.Channels.IChannel)m_VehicleBrands).Close();
+                    if (m_VehicleBrands != null) { ((System.ServiceModel.Channels.IChannel)m_VehicleBrands).Close(); }
                     m_VehicleBrands = null;
                 }
                 try
@@ -295,7 +295,7 @@ namespace ValteTra.Forms.Vehicles
                 }
                 finally
                 {
-                    ((System.ServiceModel.Channels.IChannel)m_Colors).Close();
+                    if (m_Colors != null) { ((System.ServiceModel.Channels.IChannel)m_Colors).Close(); }
                     m_Colors = null;
                 }
                 //groups
@@ -479,8 +479,11 @@ namespace ValteTra.Forms.Vehicles
                 }
                 finally
                 {
-                    ((System.ServiceModel.Channels.IChannel)m_GsmSerialGateways).Faulted -= new EventHandler(m_GsmSerialGateways_Faulted);
-                    ((System.ServiceModel.Channels.IChannel)m_GsmSerialGateways).Abort();
+                    if (m_GsmSerialGateways != null)
+                    {
+                        ((System.ServiceModel.Channels.IChannel)m_GsmSerialGateways).Faulted -= new EventHandler(m_GsmSerialGateways_Faulted);
+                        ((System.ServiceModel.Channels.IChannel)m_GsmSerialGateways).Abort();
+                    }
                     m_GsmSerialGateways = null;
                 }
 
