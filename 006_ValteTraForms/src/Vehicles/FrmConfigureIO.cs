@@ -280,9 +280,12 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)m_DigitalInputsProxy).Faulted -= m_DigitalInputsProxy_Faulted;
-                ((ICommunicationObject)m_DigitalInputsProxy).Close();
-                m_DigitalInputsProxy = null;
+                if (m_DigitalInputsProxy != null)
+                {
+                    ((ICommunicationObject)m_DigitalInputsProxy).Faulted -= m_DigitalInputsProxy_Faulted;
+                    ((ICommunicationObject)m_DigitalInputsProxy).Close();
+                    m_DigitalInputsProxy = null;
+                }
             }
 
             try
