@@ -322,7 +322,8 @@ namespace ValteTra.Forms.Vehicles
                 }
                 finally
                 {
-                    ((ICommunicationObject)m_VehicleBrands).Close();
+                    if(m_VehicleBrands != null)
+                        ((ICommunicationObject)m_VehicleBrands).Close();
                     m_VehicleBrands = null;
                 }
                 try
@@ -348,7 +349,8 @@ namespace ValteTra.Forms.Vehicles
                 }
                 finally
                 {
-                    ((ICommunicationObject)m_Colors).Close();
+                    if(m_Colors != null)
+                        ((ICommunicationObject)m_Colors).Close();
                     m_Colors = null;
                 }
                 try
@@ -771,8 +773,11 @@ namespace ValteTra.Forms.Vehicles
                     }
                     finally
                     {
-                        ((ICommunicationObject)m_GsmSerialGateways).Faulted -= m_GsmSerialGateways_Faulted;
-                        ((ICommunicationObject)m_GsmSerialGateways).Abort();
+                        if(m_GsmSerialGateways != null)
+                        {
+                            ((ICommunicationObject)m_GsmSerialGateways).Faulted -= m_GsmSerialGateways_Faulted;
+                            ((ICommunicationObject)m_GsmSerialGateways).Abort();
+                        }
                         m_GsmSerialGateways = null;
                     }
 
@@ -933,7 +938,7 @@ namespace ValteTra.Forms.Vehicles
                             textBoxAccountID.Text.Trim(), Convert.ToString(comboBoxGroups.SelectedValue).Trim(), Convert.ToString(comboBoxBranches.SelectedValue).Trim(),
                             Convert.ToString(comboBoxFinancers.SelectedValue).Trim(), Convert.ToString(comboBoxPackages.SelectedValue).Trim(), textBoxRegNo.Text.Trim(),
                             textBoxEngineNo.Text.Trim(), textBoxChasisNo.Text.Trim(), Convert.ToString(comboBoxBrands.SelectedValue).Trim(),
-                            dateTimePickerModelYear.Value.Year, Convert.ToString(comboBoxColors.SelectedValue).Trim(), textBoxPincode.Text.Trim(), dateTimePickerDOI.Value,
+                            dateTimePickerModelYear.Value.Year, Convert.ToString(comboBoxColors.SelectedValue).Trim(), textBoxPincode.Text.Trim(), dateTimePickerDOI.Value.ToUniversalTime(),
                             dateTimePickerExD.Value.ToUniversalTime(), textBoxEmgCode.Text.Trim(), textBoxEmgPhone1.Text.Trim(), textBoxEmgPhone2.Text.Trim(), textBoxEmgCell1.Text.Trim(),
                             textBoxEmgCell2.Text.Trim(), textBoxEmail.Text.Trim(), Convert.ToString(comboBoxGateways.SelectedValue), "",textBoxDriver.Text.Trim(), textBoxComments.Text.Trim(), 
                             Convert.ToString(comboBoxServiceStatus.SelectedValue).Trim(), "",checkBoxAutoSMS.Checked, m_Alerts, checkBoxAutoEmail.Checked, m_EmailAlerts,
