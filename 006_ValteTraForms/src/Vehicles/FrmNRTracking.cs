@@ -18,6 +18,8 @@ namespace ValteTra.Forms.Vehicles
 {    
     public class FrmNRTracking: ParentForms.FrmLayout1, IHubsCallbackContract
     {
+        private bool m_LoadingVehicles;
+
         #region Methods...
 
             #region Constructor...
@@ -50,6 +52,9 @@ namespace ValteTra.Forms.Vehicles
                     return;
                 }
 
+                if (m_LoadingVehicles)
+                    return;
+
                 // Without a profile that has roles and rights, nothing is loaded and the tree is
                 // left as it was.
                 if ((Util.MemberProfile != null)
@@ -58,6 +63,7 @@ namespace ValteTra.Forms.Vehicles
                     &&
                     (Util.MemberProfile.Rights != null))
                 {
+                    m_LoadingVehicles = true;
                     try
                     {
                         xSetStatus("Loading vehicles...");
@@ -67,8 +73,8 @@ namespace ValteTra.Forms.Vehicles
                         xShowProcessing();
 
                         // Waits for the service call while pumping messages, so the form stays
-                        // responsive without blocking the UI thread. Re-entrant events (including
-                        // another load) can run inside this loop.
+                        // responsive without blocking the UI thread. Re-entrant events can run
+                        // inside this loop; another load started there returns at once.
                         while (!iar.IsCompleted)
                         {
                             Application.DoEvents();
@@ -199,6 +205,7 @@ namespace ValteTra.Forms.Vehicles
                         // nulled after every load. The next load therefore needs a new proxy from
                         // xVehiclesProxy.
                         xHideProcessing();
+                        m_LoadingVehicles = false;
                         m_VehiclesProxy.Faulted -= new EventHandler(m_VehiclesProxy_Faulted);
                         m_VehiclesProxy.Close();
                         m_VehiclesProxy = null;
