@@ -396,7 +396,7 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)m_VehicleBrands).Close();
+                ((ICommunicationObject)xVehicleBrands).Close();
                 m_VehicleBrands = null;
             }
 
@@ -423,7 +423,7 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)m_Colors).Close();
+                ((ICommunicationObject)xColors).Close();
                 m_Colors = null;
             }
 
