@@ -46,6 +46,11 @@ namespace TFCommunicatorSignalr
         /// </summary>
         public async void InitializeSignalR()
         {
+            await this.InitializeSignalRAsync();
+        }
+
+        private async Task InitializeSignalRAsync()
+        {
             try
             {
                 String credential = Convert.ToBase64String(Encoding.UTF8.GetBytes($"{this.WebID}:{this.Password}"));
@@ -104,11 +109,18 @@ namespace TFCommunicatorSignalr
         {
             if (this.HubConnection != null && this.HubConnection.State == HubConnectionState.Disconnected)
             {
-                this.InitializeSignalR();
+                await this.InitializeSignalRAsync();
             }
 
-            await this.HubConnection.InvokeAsync("CommunicateUserAlert", recieverWebid, alert);
-            this.FireStatusEventMessage($"AlertsHub Alert Ok.");
+            try
+            {
+                await this.HubConnection.InvokeAsync("CommunicateUserAlert", recieverWebid, alert);
+                this.FireStatusEventMessage($"AlertsHub Alert Ok.");
+            }
+            catch
+            {
+                this.FireStatusEventMessage($"AlertsHub Alert Failed.");
+            }
         }
 
         /// <summary>
@@ -137,22 +149,36 @@ namespace TFCommunicatorSignalr
         {
             if (this.HubConnection != null && this.HubConnection.State == HubConnectionState.Disconnected)
             {
-                this.InitializeSignalR();
+                await this.InitializeSignalRAsync();
             }
 
-            await this.HubConnection.InvokeAsync("CommunicateUserMessage", recieverWebid, message);
-            this.FireStatusEventMessage($"AlertsHub App user message Ok.");
+            try
+            {
+                await this.HubConnection.InvokeAsync("CommunicateUserMessage", recieverWebid, message);
+                this.FireStatusEventMessage($"AlertsHub App user message Ok.");
+            }
+            catch
+            {
+                this.FireStatusEventMessage($"AlertsHub App user message Failed.");
+            }
         }
 
         public async void SendAppMessage(string message)
         {
             if (this.HubConnection != null && this.HubConnection.State == HubConnectionState.Disconnected)
             {
-                this.InitializeSignalR();
+                await this.InitializeSignalRAsync();
             }
 
-            await this.HubConnection.InvokeAsync("CommunicateMessage", message);
-            this.FireStatusEventMessage($"AlertsHub App message Ok.");
+            try
+            {
+                await this.HubConnection.InvokeAsync("CommunicateMessage", message);
+                this.FireStatusEventMessage($"AlertsHub App message Ok.");
+            }
+            catch
+            {
+                this.FireStatusEventMessage($"AlertsHub App message Failed.");
+            }
         }
     }
 }
