@@ -48,6 +48,11 @@ namespace TFCommunicatorSignalr
         /// </summary>
         public async void InitializeSignalR()
         {
+            await this.InitializeSignalRAsync();
+        }
+
+        private async Task InitializeSignalRAsync()
+        {
             try
             {
                 String credential = Convert.ToBase64String(Encoding.UTF8.GetBytes($"{this.WebID}:{this.Password}"));
@@ -101,11 +106,18 @@ namespace TFCommunicatorSignalr
         {
             if (this.HubConnection != null && this.HubConnection.State == HubConnectionState.Disconnected)
             {
-                this.InitializeSignalR();
+                await this.InitializeSignalRAsync();
             }
 
-            await this.HubConnection.InvokeAsync("SendCommand", recieverWebid, commandReply);
-            FireStatusEventMessage($"ControlHub Command Reply Ok.");
+            try
+            {
+                await this.HubConnection.InvokeAsync("SendCommand", recieverWebid, commandReply);
+                FireStatusEventMessage($"ControlHub Command Reply Ok.");
+            }
+            catch (Exception ex)
+            {
+                FireStatusEventMessage($"ControlHub Command Reply Failed. {ex.Message}");
+            }
         }
 
         /// <summary>
