@@ -12,6 +12,7 @@ namespace TFCommunicatorSignalr
         private string WebID { get; set; }
         private string Password { get; set; }
         private string LocationHubAddress { get; set; }
+        private Task StartTask { get; set; }
 
         public event StatusMessageDelegate OnStatusMessage;
 
@@ -59,7 +60,8 @@ namespace TFCommunicatorSignalr
                 this.FireStatusEventMessage($"LocationHub Connecting...");
                 
                 this.HubConnection.Closed += HubConnection_Closed;
-                await this.HubConnection.StartAsync();
+                this.StartTask = this.HubConnection.StartAsync();
+                await this.StartTask;
                 this.FireHubConnectionStatus(true);
                 this.FireStatusEventMessage($"LocationHub Connected");
             }
@@ -96,13 +98,21 @@ namespace TFCommunicatorSignalr
 
         public async void SendLocation(string recieverWebid, string location)
         {
-            if (this.HubConnection != null && this.HubConnection.State == HubConnectionState.Disconnected)
+            try
             {
-                this.InitializeSignalR();
-            }
+                if (this.HubConnection != null && this.HubConnection.State == HubConnectionState.Disconnected)
+                {
+                    this.InitializeSignalR();
+                    await this.StartTask;
+                }
 
-            await this.HubConnection.InvokeAsync("CommunicateUserLocation", recieverWebid, location);
-            FireStatusEventMessage($"LocationHub Location Ok.");
+                await this.HubConnection.InvokeAsync("CommunicateUserLocation", recieverWebid, location);
+                FireStatusEventMessage($"LocationHub Location Ok.");
+            }
+            catch (Exception ex)
+            {
+                this.FireStatusEventMessage($"LocationHub Location Failed. {ex.Message}");
+            }
         }
 
         /// <summary>
@@ -111,13 +121,14 @@ namespace TFCommunicatorSignalr
         /// <param name="informationID">The information identifier.</param>
         public async void Information(string informationID)
         {
-            if (this.HubConnection != null && this.HubConnection.State == HubConnectionState.Disconnected)
-            {
-                this.InitializeSignalR();
-            }
-
             try
             {
+                if (this.HubConnection != null && this.HubConnection.State == HubConnectionState.Disconnected)
+                {
+                    this.InitializeSignalR();
+                    await this.StartTask;
+                }
+
                 await this.HubConnection.InvokeAsync("Information", informationID);
                 this.FireStatusEventMessage($"LocationHub Information Ok.");
             }
