@@ -2,9 +2,8 @@ namespace DaldaTra.FleetManagement.FleetGroups {
     using System.Runtime.Serialization;
 
     /// <summary>
-    /// No member of this class carries DataMemberAttribute, so DataContractSerializer writes and
-    /// reads none of these values. Only the type name goes on the wire, and received instances keep
-    /// default field values.
+    /// FleetAccountID carries no DataMemberAttribute, so DataContractSerializer neither writes nor
+    /// reads it, and received instances keep its default value. The other properties are data members.
     /// </summary>
     [System.Runtime.Serialization.DataContractAttribute()]
     public class FleetGroup {
@@ -25,6 +24,7 @@ namespace DaldaTra.FleetManagement.FleetGroups {
         /// Like every setter here, this compares before assigning. Nothing else happens on change,
         /// so the result matches a plain assignment.
         /// </summary>
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public long FleetGroupID {
             get {
                 return this.fleetGroupIDField;
@@ -49,6 +49,7 @@ namespace DaldaTra.FleetManagement.FleetGroups {
             }
         }
         
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public string Name {
             get {
                 return this.nameField;
@@ -60,6 +61,7 @@ namespace DaldaTra.FleetManagement.FleetGroups {
             }
         }
         
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public string Description {
             get {
                 return this.descriptionField;
@@ -71,6 +73,7 @@ namespace DaldaTra.FleetManagement.FleetGroups {
             }
         }
         
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public string UID {
             get {
                 return this.uidField;
@@ -82,6 +85,7 @@ namespace DaldaTra.FleetManagement.FleetGroups {
             }
         }
         
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public string TStamp {
             get {
                 return this.tStampField;
