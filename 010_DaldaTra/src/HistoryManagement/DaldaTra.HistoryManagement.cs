@@ -1157,13 +1157,13 @@ namespace DaldaTra.HistoryManagement
             // Longitude comes first, then latitude, joined by a single comma with no space, which
             // is the coordinate order KML expects. Swapping the two would put every point in the
             // wrong place on a map. Each value is fixed to six decimals, so 77.5946 and 12.9716
-            // become "77.594600,12.971600". The float is formatted with the current culture, so
-            // under a culture whose decimal separator is a comma the result holds three commas.
+            // become "77.594600,12.971600". The float is formatted with the invariant culture, so
+            // the decimal separator is always a point whatever the current culture is.
             // The sign of the stored float is used as it stands, and NS and EW are not consulted,
             // so a southern or western point is only negative here if the stored number already
             // carries the sign.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return string.Concat(this.m_Longitude.ToString("0.000000"), ',', this.m_Latitude.ToString("0.000000")); }
+            get { return string.Concat(this.m_Longitude.ToString("0.000000", System.Globalization.CultureInfo.InvariantCulture), ',', this.m_Latitude.ToString("0.000000", System.Globalization.CultureInfo.InvariantCulture)); }
         }
         /// <summary>
         /// DataContractSerializer does not call this when it rebuilds an object, so field values
