@@ -348,11 +348,11 @@ namespace BrariZa.AlarmsManagement {
                     if (DxUtil.HistoryDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase)) {
                         cmd = db.GetSqlStringCommand(string.Format(
                             "SELECT TOP 20 [UID], [AlarmTime], [GPSTime], [Latitude], [Longitude], [AlarmType], [AlarmDetail], [RefNMEA], [VehicleID], [RegNo], [GroupID], [PickingTime], [PickedBy], [ProcessedOn], [ProcessedBy], [LogUID], CAST(CAST([TStamp] AS Bigint) AS nvarchar(20)) AS TStamp " +
-                            "FROM [GPSAlerts] WHERE ProcessedOn IS NULL AND GroupID IN ({0}) AND [AlarmType] NOT IN (139,140);", vehicleGroups));
+                            "FROM [GPSAlerts] WHERE ProcessedOn IS NULL AND GroupID IN ({0}) AND [AlarmType] NOT IN (139,140) ORDER BY [AlarmTime] DESC;", vehicleGroups));
                     } else if (DxUtil.HistoryDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase)) {
                         cmd = db.GetSqlStringCommand(string.Format(
                             "SELECT UID, AlarmTime, GPSTime, Latitude, Longitude, AlarmType, AlarmDetail, RefNMEA, VehicleID, RegNo, GroupID, PickingTime, PickedBy, ProcessedOn, ProcessedBy, LogUID, UNIX_TIMESTAMP(TStamp) AS TStamp " +
-                            "FROM GPSAlerts WHERE ProcessedOn IS NULL AND GroupID IN ({0}) AND AlarmType NOT IN (139,140) LIMIT 20;", vehicleGroups));
+                            "FROM GPSAlerts WHERE ProcessedOn IS NULL AND GroupID IN ({0}) AND AlarmType NOT IN (139,140) ORDER BY AlarmTime DESC LIMIT 20;", vehicleGroups));
                     }
                     if (cmd != null) {
                         for (int i = 0; i < groups.Length; i++) {
@@ -2388,11 +2388,11 @@ namespace BrariZa.AlarmsManagement {
             try {
                 string querySql = string.Empty;
                 if (DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase)) {
-                    // Closes every alarm that has no complete claim (PickingTime or PickedBy is
+                    // Closes every unprocessed alarm that has no complete claim (PickingTime or PickedBy is
                     // NULL) and is older than the cutoff. It fills all four claim and processing
                     // columns with "Auto", so these rows no longer appear in the unprocessed
                     // queries.
-                    querySql = "UPDATE [GPSAlerts] SET PickingTime=@PickingTime, PickedBy=@PickedBy, [ProcessedOn]=@ProcessedOn, [ProcessedBy]=@ProcessedBy WHERE ([PickingTime] IS NULL OR [PickedBy] IS NULL) AND AlarmTime < @AlarmTime;";
+                    querySql = "UPDATE [GPSAlerts] SET PickingTime=@PickingTime, PickedBy=@PickedBy, [ProcessedOn]=@ProcessedOn, [ProcessedBy]=@ProcessedBy WHERE ([PickingTime] IS NULL OR [PickedBy] IS NULL) AND [ProcessedOn] IS NULL AND AlarmTime < @AlarmTime;";
                 } else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase)) {
                     querySql = "";
                 }
