@@ -1245,6 +1245,8 @@ namespace BrariZa.CustomersManagement.Customers
 
 				object obj = db.ExecuteScalar(cmd);
 
+				if (obj == DBNull.Value) { return null; }
+
 				return (string)obj;
 			}
 			catch(Exception ex){ throw ex; }
