@@ -462,10 +462,14 @@ namespace BrariZa.CustomersManagement.WebGroups
                 List<DaldaTra.CustomersManagement.WebVehicles.WebVehicle> _items = new List<DaldaTra.CustomersManagement.WebVehicles.WebVehicle>(); 
                 while (_dr.Read())
                 {
+                    if (_dr["VehicleID"] == DBNull.Value)
+                    {
+                        continue;
+                    }
                     DaldaTra.CustomersManagement.WebVehicles.WebVehicle _item =
                             new DaldaTra.CustomersManagement.WebVehicles.WebVehicle(
                                 Convert.ToString(_dr["WebID"]),
-                                Convert.ToInt64(_dr["CustomerID"]),
+                                _dr["CustomerID"] == DBNull.Value ? 0L : Convert.ToInt64(_dr["CustomerID"]),
                                 Convert.ToString(_dr["CustomerName"]),
                                 Convert.ToInt64(_dr["VehicleID"]),
                                 Convert.ToString(_dr["VehicleRegNo"]),
