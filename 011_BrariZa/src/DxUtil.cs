@@ -49,7 +49,14 @@ namespace BrariZa
             // The format takes server as {0}, catalog as {1}, user as {2} and password as {3}. For
             // example, "Server={0};Database={1};User Id={2};Password={3};" with server "db1" gives
             // "Server=db1;Database=...".
-            get { return string.Format(DxUtil.CoreDBConnectionFormat, DxUtil.CoreServer, DxUtil.CoreCatalog, DxUtil.CoreUser, DxUtil.CorePassword); }
+            get { return string.Format(DxUtil.CoreDBConnectionFormat, DxUtil.CoreServer, DxUtil.CoreCatalog, QuoteConnectionValue(DxUtil.CoreUser), QuoteConnectionValue(DxUtil.CorePassword)); }
+        }
+
+        private static string QuoteConnectionValue(string value)
+        {
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            System.Data.Common.DbConnectionStringBuilder.AppendKeyValuePair(builder, "k", value);
+            return builder.ToString().Substring(2);
         }
 
         public static string GetHistoryConnectionString
@@ -58,7 +65,7 @@ namespace BrariZa
             {
                 // HistoryServer must not be null, because Trim is called on it.
                 if (DxUtil.HistoryServer.Trim().Length == 0)
-                    return string.Format(DxUtil.CoreDBConnectionFormat, DxUtil.CoreServer, DxUtil.CoreCatalog, DxUtil.CoreUser, DxUtil.CorePassword);
+                    return string.Format(DxUtil.CoreDBConnectionFormat, DxUtil.CoreServer, DxUtil.CoreCatalog, QuoteConnectionValue(DxUtil.CoreUser), QuoteConnectionValue(DxUtil.CorePassword));
                 else
                     return string.Format(DxUtil.HistoryDBConnectionFormat, DxUtil.HistoryServer, DxUtil.HistoryCatalog, DxUtil.HistoryUser, DxUtil.HistoryPassword);
             }
@@ -73,7 +80,7 @@ namespace BrariZa
                 // and password are ignored too.
                 if (DxUtil.ArchiveServer.Trim().Length == 0)
                     if (DxUtil.HistoryServer.Trim().Length == 0)
-                        return string.Format(DxUtil.CoreDBConnectionFormat, DxUtil.CoreServer, DxUtil.CoreCatalog, DxUtil.CoreUser, DxUtil.CorePassword);
+                        return string.Format(DxUtil.CoreDBConnectionFormat, DxUtil.CoreServer, DxUtil.CoreCatalog, QuoteConnectionValue(DxUtil.CoreUser), QuoteConnectionValue(DxUtil.CorePassword));
                     else
                         return string.Format(DxUtil.HistoryDBConnectionFormat, DxUtil.HistoryServer, DxUtil.HistoryCatalog, DxUtil.HistoryUser, DxUtil.HistoryPassword);
                 else
