@@ -113,12 +113,12 @@ namespace BrariZa.EventManagement
             try
             {
                 string aQRY = string.Empty;
-                if(DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                if(DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
                     aQRY = "INSERT INTO EventNotes(UID,EventUID,NoteTime,Note,NotedBy) " +
                         "VALUES (@UID,@EventUID,@NoteTime,@Note,@NotedBy);";
                 }
-                else if(DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if(DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
                     aQRY = "";
                 }
@@ -258,12 +258,12 @@ namespace BrariZa.EventManagement
             try
             {
                 string aQRY = string.Empty;
-                if(DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                if(DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
                     // The stamp is compared as decimal text, as in the event type queries.
                     aQRY = "DELETE FROM EventNotes WHERE UID=@NoteUID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20))=@TStamp;";
                 }
-                else if(DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if(DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
                     aQRY = "";
                 }
