@@ -313,7 +313,7 @@ namespace BrariZa.EventManagement
                 {
                     // Latitude, Longitude, vehicle and start time are not in the SET list, so an
                     // update never moves the event or changes its target.
-                    query = "UPDATE Events SET RadialArea=@RadialArea, Location=@Location, Road=@Road, Area=@Area, City=@City, State=@State, Country=@Country, Title=@Title, OpeningNote=@OpeningNote, EventTypeID=@EventType, EventSourceID=@EventSource, Status=@Status, ModifiedBy=@ModifiedBy, ModifiedTime=@ModifiedTime  WHERE UID=@UID;";
+                    query = "UPDATE Events SET RadialArea=@RadialArea, Location=@Location, Road=@Road, Area=@Area, City=@City, State=@State, Country=@Country, Title=@Title, OpeningNote=@OpeningNote, EventTypeID=@EventType, EventSourceID=@EventSource, Status=@Status, ModifiedBy=@ModifiedBy, ModifiedTime=@ModifiedTime  WHERE UID=@UID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20))=@TStamp;";
                 }
                 else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
@@ -344,6 +344,7 @@ namespace BrariZa.EventManagement
                 // carry the same instant.
                 DateTime modifiedTime = DateTime.UtcNow;
                 adb.AddInParameter(cmd, "@ModifiedTime", DbType.DateTime, modifiedTime);
+                adb.AddInParameter(cmd, "@TStamp", DbType.String, TStamp);
                 adb.AddInParameter(cmd, "@UID", DbType.Guid, UID);
 
                 int result = adb.ExecuteNonQuery(cmd);
@@ -474,7 +475,7 @@ namespace BrariZa.EventManagement
                     // Once closed, the event drops out of GetOngoingEventsList and
                     // xSyncEventandTarget. Its vehicles also become eligible again in
                     // xScanEventVehicles.
-                    query = "UPDATE Events SET Status='closed', EventStopTime=@EventStopTime, ModifiedBy=@ModifiedBy, ModifiedTime=@ModifiedTime  WHERE UID=@UID;";
+                    query = "UPDATE Events SET Status='closed', EventStopTime=@EventStopTime, ModifiedBy=@ModifiedBy, ModifiedTime=@ModifiedTime  WHERE UID=@UID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20))=@TStamp;";
                 }
                 else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
@@ -490,6 +491,7 @@ namespace BrariZa.EventManagement
                 DateTime modifiedTime = DateTime.UtcNow;
 
                 adb.AddInParameter(cmd, "@EventStopTime", DbType.DateTime, modifiedTime);
+                adb.AddInParameter(cmd, "@TStamp", DbType.String, TStamp);
                 adb.AddInParameter(cmd, "@ModifiedBy", DbType.String, ModifiedBy);
                 adb.AddInParameter(cmd, "@ModifiedTime", DbType.DateTime, modifiedTime);
                 adb.AddInParameter(cmd, "@UID", DbType.Guid, UID);
@@ -616,7 +618,7 @@ namespace BrariZa.EventManagement
                 string query = string.Empty;
                 if (DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
-                    query = "DELETE FROM Events WHERE UID=@UID;";
+                    query = "DELETE FROM Events WHERE UID=@UID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20))=@TStamp;";
                 }
                 else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
@@ -631,6 +633,7 @@ namespace BrariZa.EventManagement
                 // delete runs.
                 DateTime modifiedTime = DateTime.UtcNow;
                 adb.AddInParameter(cmd, "@UID", DbType.Guid, UID);
+                adb.AddInParameter(cmd, "@TStamp", DbType.String, TStamp);
 
 
                 int result = adb.ExecuteNonQuery(cmd);
@@ -1819,9 +1822,9 @@ namespace BrariZa.EventManagement
                     while (dr.Read())
                     {
                         // The search coordinates are carried on each result, followed by the
-                        // vehicle fields. The fields are read by the column names "Latitude" and
-                        // "Longitude" from the reader.
-                        svx.Add(new DaldaTra.EventManagement.ScannedVehicle(Latitude, Longitude, Convert.ToInt64(dr["VehicleID"]), Convert.ToString(dr["RegNo"]), Convert.ToString(dr["Icon"]), Convert.ToDouble(dr["Latitude"]), Convert.ToDouble(dr["Longitude"]), Convert.ToDouble(dr["Distance"]), Convert.ToString(dr["LocationStatus"]), Convert.ToDateTime(dr["GPSTime"])));
+                        // vehicle fields. The vehicle latitude and longitude are read from the
+                        // columns "Y" and "X" of the reader.
+                        svx.Add(new DaldaTra.EventManagement.ScannedVehicle(Latitude, Longitude, Convert.ToInt64(dr["VehicleID"]), Convert.ToString(dr["RegNo"]), Convert.ToString(dr["Icon"]), Convert.ToDouble(dr["Y"]), Convert.ToDouble(dr["X"]), Convert.ToDouble(dr["Distance"]), Convert.ToString(dr["LocationStatus"]), Convert.ToDateTime(dr["GPSTime"])));
                     }
                     return svx.ToArray();
                 }
@@ -1950,7 +1953,7 @@ namespace BrariZa.EventManagement
                     // Only rows with a target vehicle, IsMovingTarget = 1 and status 'ongoing' are
                     // touched. Closed or fixed-location events keep the position they already
                     // have.
-                    query = "UPDATE Events SET Latitude = RecentValidLocation.Y ,Longitude = RecentValidLocation.X FROM Events LEFT OUTER JOIN RecentValidLocation ON (Events.TargetVehicleID = RecentValidLocation.VehicleID) WHERE Events.TargetVehicleID IS NOT NULL AND Events.IsMovingTarget IS NOT NULL AND Events.IsMovingTarget = 1 AND Events.Status = 'ongoing';";
+                    query = "UPDATE Events SET Latitude = RecentValidLocation.Y ,Longitude = RecentValidLocation.X FROM Events INNER JOIN RecentValidLocation ON (Events.TargetVehicleID = RecentValidLocation.VehicleID) WHERE Events.TargetVehicleID IS NOT NULL AND Events.IsMovingTarget IS NOT NULL AND Events.IsMovingTarget = 1 AND Events.Status = 'ongoing';";
                 }
                 else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
