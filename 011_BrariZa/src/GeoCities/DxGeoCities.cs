@@ -634,28 +634,27 @@ namespace BrariZa.GeoCities {
             // Spherical law of cosines, with X taken as longitude and Y as latitude in degrees,
             // each divided by the degrees-per-radian constant to get radians. Two identical points
             // give an Acos argument of 1 and a distance of 0. Floating rounding can push the
-            // argument just past 1 for very close points, and Math.Acos then returns NaN.
+            // argument just past 1 for very close points, so it is clamped to 1 first.
             P1x = P1x / DxGeoCities.xDegreesInOneRadian;
             P1y = P1y / DxGeoCities.xDegreesInOneRadian;
             P2y = P2y / DxGeoCities.xDegreesInOneRadian;
             P2x = P2x / DxGeoCities.xDegreesInOneRadian;
-            return DxGeoCities.xRadiusOfEarthInKm * Math.Acos(
+            return DxGeoCities.xRadiusOfEarthInKm * Math.Acos(Math.Min(1.0,
             Math.Sin(P1y) * Math.Sin(P2y) +
-            Math.Cos(P1y) * Math.Cos(P2y) * Math.Cos(P2x - P1x));
+            Math.Cos(P1y) * Math.Cos(P2y) * Math.Cos(P2x - P1x)));
         }
 
         /// <summary>
-        /// Same formula as the kilometre version scaled by the mile radius, and it has the same NaN
-        /// risk for near-identical points.
+        /// Same formula as the kilometre version scaled by the mile radius, with the same clamp.
         /// </summary>
         public double xFindDistanceInMilesBetween(double P1x, double P1y, double P2x, double P2y){
             P1x = P1x / DxGeoCities.xDegreesInOneRadian;
             P1y = P1y / DxGeoCities.xDegreesInOneRadian;
             P2y = P2y / DxGeoCities.xDegreesInOneRadian;
             P2x = P2x / DxGeoCities.xDegreesInOneRadian;
-            return DxGeoCities.xRadiusOfEarthInMiles * Math.Acos(
+            return DxGeoCities.xRadiusOfEarthInMiles * Math.Acos(Math.Min(1.0,
             Math.Sin(P1y) * Math.Sin(P2y) +
-            Math.Cos(P1y) * Math.Cos(P2y) * Math.Cos(P2x - P1x));
+            Math.Cos(P1y) * Math.Cos(P2y) * Math.Cos(P2x - P1x)));
 
          }
 
@@ -741,8 +740,6 @@ namespace BrariZa.GeoCities {
                                  // A strict less-than keeps the first row met when two places are
                                  // equally distant, so ties go to the earlier row in the table's
                                  // order. For a table loaded by xGetCities that order is X then Y.
-                                 // A NaN distance never compares as smaller, so a NaN row can only
-                                 // win if it is the first row.
                                  if(co_dist<distance){ 
                                     ax = x;
                                     ay = y;
