@@ -865,7 +865,7 @@ namespace BrariZa.GeoLocations
                     // Square search box of ±range degrees on both axes. For example, px = 10 and
                     // range 0.05 give X between 9.95 and 10.05. Rows outside the box are never
                     // considered, even when no row lies inside it.
-                    string sRows = string.Format("X >= {0} AND X <= {1} AND Y >= {2} AND Y <= {3}", st_x, end_x, st_y, end_y);
+                    string sRows = string.Format(System.Globalization.CultureInfo.InvariantCulture, "X >= {0} AND X <= {1} AND Y >= {2} AND Y <= {3}", st_x, end_x, st_y, end_y);
                     DataRow[] rShpDtls = xLocationsStore.Select(sRows);
                     if (rShpDtls != null)
                     {
