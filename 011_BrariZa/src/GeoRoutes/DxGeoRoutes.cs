@@ -831,12 +831,34 @@ namespace BrariZa.GeoRoutes
         {
             try
             {
-                IAsyncResult iResult = xBeginGetGeoRoutesByVehicleID(VehicleID, null);
-                while (!iResult.IsCompleted)
+                //authentication:      
+                bool securtyOk = false;
+                if (DxUtil.EnableSecurity)
                 {
-                    System.Threading.Thread.Sleep(5);
+                    if (Thread.CurrentPrincipal.IsInRole("geo-routes"))
+                    {
+                        securtyOk = true;
+                    }
                 }
-                return xEndGetGeoRoutesByVehicleID(iResult);
+                else
+                {
+                    securtyOk = true;
+                }
+
+                if (securtyOk)
+                {
+                    IAsyncResult iResult = xBeginGetGeoRoutesByVehicleID(VehicleID, null);
+                    while (!iResult.IsCompleted)
+                    {
+                        System.Threading.Thread.Sleep(5);
+                    }
+                    return xEndGetGeoRoutesByVehicleID(iResult);
+                }
+                else
+                {
+                    // Throw a security exception.
+                    throw (new Exception("Access is denied."));
+                }
             }
             catch (Exception ex)
             {
@@ -876,7 +898,7 @@ namespace BrariZa.GeoRoutes
                 {
                     oRecs.Add(new GeoRoute(
                         Convert.ToString(rdr["RouteID"])
-                        , 0
+                        , Convert.ToInt32(rdr["RouteNumber"])
                         , Convert.ToString(rdr["Name"])
                         , Convert.ToString(rdr["RoutePath"])
                         , Convert.ToDouble(rdr["RouteLength"])
