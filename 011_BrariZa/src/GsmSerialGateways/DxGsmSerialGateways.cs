@@ -100,7 +100,7 @@ namespace BrariZa.GsmSerialGateways
                 db.AddInParameter(dbCmd, "@Title", DbType.String, Title);
                 db.AddInParameter(dbCmd, "@SimNo", DbType.String, SimNo);
                 db.AddInParameter(dbCmd, "@InterfaceType", DbType.String, InterfaceType);
-                db.AddInParameter(dbCmd, "@Port", DbType.Int32, Port);
+                db.AddInParameter(dbCmd, "@Port", DbType.String, Port);
                 db.AddInParameter(dbCmd, "@Baudrate", DbType.Int32, Baudrate);
                 db.AddInParameter(dbCmd, "@Databits", DbType.Int16, Databits);
                 db.AddInParameter(dbCmd, "@Paritybits", DbType.String, Paritybits);
@@ -207,7 +207,7 @@ namespace BrariZa.GsmSerialGateways
                 db.AddInParameter(dbCmd, "@Title", DbType.String, Title);
                 db.AddInParameter(dbCmd, "@SimNo", DbType.String, SimNo);
                 db.AddInParameter(dbCmd, "@InterfaceType", DbType.String, InterfaceType);
-                db.AddInParameter(dbCmd, "@Port", DbType.Int32, Port);
+                db.AddInParameter(dbCmd, "@Port", DbType.String, Port);
                 db.AddInParameter(dbCmd, "@Baudrate", DbType.Int32, Baudrate);
                 db.AddInParameter(dbCmd, "@Databits", DbType.Int16, Databits);
                 db.AddInParameter(dbCmd, "@Paritybits", DbType.String, Paritybits);
