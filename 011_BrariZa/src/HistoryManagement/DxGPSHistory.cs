@@ -579,12 +579,20 @@ namespace BrariZa.HistoryManagement
         }
 
         /// <summary>
-        /// Unlike the other reads, group history does no role check.
+        /// Like the other reads, group history requires the "gps-history" role when security is enabled.
         /// </summary>
         public GPSHistory[] GetGroupHistory(string groupID, DateTime startDate, DateTime endDate)
         {
             try
             {
+                bool canProceed = false;
+                if (DxUtil.EnableSecurity)
+                {
+                    if (System.Threading.Thread.CurrentPrincipal.IsInRole("gps-history")) { canProceed = true; }
+                }
+                else { canProceed = true; }
+                if (!canProceed) { throw new Exception("Access is denied."); }
+
                 IAsyncResult iAsr = xBeginGetGroupHistory(groupID, startDate, endDate, null);
                 while (!iAsr.IsCompleted) { System.Threading.Thread.Sleep(5); }
                 return xEndGetGroupHistory(iAsr);
@@ -2686,7 +2694,7 @@ namespace BrariZa.HistoryManagement
             try
             {
                 dlg_GetVisitLocations dlg = xGetVisitLocations;
-                return dlg.BeginInvoke(startDate, endDate, Cx, Cy, radius, groups, cb, dlg);
+                return dlg.BeginInvoke(startDate, endDate, Cy, Cx, radius, groups, cb, dlg);
             }
             catch (Exception ex) { throw (ex); }
         }
