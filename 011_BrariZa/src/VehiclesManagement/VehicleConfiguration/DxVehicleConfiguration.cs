@@ -1421,12 +1421,40 @@ namespace BrariZa.VehiclesManagement.VehicleConfiguration
         {
             try
             {
-                IAsyncResult iResult = this.xBeginGetSimNo(vehicleID, null);
-                while (iResult.IsCompleted == false)
+                bool blnAllow = false;
+                if (DxUtil.EnableSecurity == true)
                 {
-                    System.Threading.Thread.Sleep(5);
+                    if (System.Threading.Thread.CurrentPrincipal.IsInRole("device-settings"))
+                    {
+                        blnAllow = true;
+                    }
+                    else if (System.Threading.Thread.CurrentPrincipal.IsInRole("track-vehicles"))
+                    {
+                        blnAllow = true;
+                    }
+                    else if (System.Threading.Thread.CurrentPrincipal.IsInRole("maintenance"))
+                    {
+                        blnAllow = true;
+                    }
                 }
-                return this.xEndGetGetSimNo(iResult);
+                else
+                {
+                    blnAllow = true;
+                }
+
+                if (blnAllow == true)
+                {
+                    IAsyncResult iResult = this.xBeginGetSimNo(vehicleID, null);
+                    while (iResult.IsCompleted == false)
+                    {
+                        System.Threading.Thread.Sleep(5);
+                    }
+                    return this.xEndGetGetSimNo(iResult);
+                }
+                else
+                {
+                    throw new Exception("Access is denied.");
+                }
             }
             catch (Exception X)
             {
