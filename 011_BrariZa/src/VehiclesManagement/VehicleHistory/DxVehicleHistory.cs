@@ -916,7 +916,7 @@ namespace BrariZa.VehiclesManagement.VehicleHistory
         #region " Get InActive History By MemberID"
 
         /// <summary>
-        /// "Inactive" here means SOS is clear, and either DINP1 is clear or Speed is zero.
+        /// "Inactive" here means SOS is clear, DINP1 is clear and Speed is zero.
         /// </summary>
         public History[] GetInActiveRecentLocationsByMemberID(string memberid)
         {
@@ -987,10 +987,9 @@ namespace BrariZa.VehiclesManagement.VehicleHistory
 
                 if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
-                    // The condition is not the exact negation of the active filter. Example:
-                    // DINP1=1, Speed=0, SOS=0 satisfies both filters, so that vehicle appears in
-                    // the active list and in the inactive list.
-                    query = "SELECT VehicleID, HistoryTime, GPSTime, GroupID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Direction, Odometer, Height, Geofence, ArmDoorOpened, ArmIgnitioned, Towing, OverSpeed, Idle, SOS, Jammer, LowBattery, PowerRemoved, SimChanged, UnauthorizedSMS, DINP1, DINP1Tag, DINP2, DINP2Tag, DINP3, DINP3Tag, DINP4, DINP4Tag, DOUT1, DOUT1Tag, DOUT2, DOUT2Tag, DOUT3, DOUT3Tag, DOUT4, DOUT4Tag, AINP1Tag, AINP1VAL, AINP1Unit, AINP2Tag, AINP2VAL, AINP2Unit, AINP3Tag, AINP3VAL, AINP3Unit, AINP4Tag, AINP4VAL, AINP4Unit, SettingsTag, SRC FROM VehicleHistory WHERE GroupID IN (SELECT GroupID FROM MemberGroups WHERE MemberID=@MemberID) AND (DINP1=0 OR Speed=0) AND SOS=0 ORDER BY GPSTime DESC, RegNo;";
+                    // The condition is the negation of the active filter. Example: DINP1=1,
+                    // Speed=0, SOS=0 is active only, so no vehicle appears in both lists.
+                    query = "SELECT VehicleID, HistoryTime, GPSTime, GroupID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Direction, Odometer, Height, Geofence, ArmDoorOpened, ArmIgnitioned, Towing, OverSpeed, Idle, SOS, Jammer, LowBattery, PowerRemoved, SimChanged, UnauthorizedSMS, DINP1, DINP1Tag, DINP2, DINP2Tag, DINP3, DINP3Tag, DINP4, DINP4Tag, DOUT1, DOUT1Tag, DOUT2, DOUT2Tag, DOUT3, DOUT3Tag, DOUT4, DOUT4Tag, AINP1Tag, AINP1VAL, AINP1Unit, AINP2Tag, AINP2VAL, AINP2Unit, AINP3Tag, AINP3VAL, AINP3Unit, AINP4Tag, AINP4VAL, AINP4Unit, SettingsTag, SRC FROM VehicleHistory WHERE GroupID IN (SELECT GroupID FROM MemberGroups WHERE MemberID=@MemberID) AND (DINP1=0 AND Speed=0) AND SOS=0 ORDER BY GPSTime DESC, RegNo;";
                 }
                 else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
@@ -1086,9 +1085,9 @@ namespace BrariZa.VehiclesManagement.VehicleHistory
 
                 if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
-                    // Same inactive condition as the member-wide query: (DINP1=0 OR Speed=0) AND
+                    // Same inactive condition as the member-wide query: (DINP1=0 AND Speed=0) AND
                     // SOS=0.
-                    query = "SELECT VehicleID, HistoryTime, GPSTime, GroupID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Direction, Odometer, Height, Geofence, ArmDoorOpened, ArmIgnitioned, Towing, OverSpeed, Idle, SOS, Jammer, LowBattery, PowerRemoved, SimChanged, UnauthorizedSMS, DINP1, DINP1Tag, DINP2, DINP2Tag, DINP3, DINP3Tag, DINP4, DINP4Tag, DOUT1, DOUT1Tag, DOUT2, DOUT2Tag, DOUT3, DOUT3Tag, DOUT4, DOUT4Tag, AINP1Tag, AINP1VAL, AINP1Unit, AINP2Tag, AINP2VAL, AINP2Unit, AINP3Tag, AINP3VAL, AINP3Unit, AINP4Tag, AINP4VAL, AINP4Unit, SettingsTag, SRC FROM VehicleHistory WHERE GroupID IN (SELECT GroupID FROM MemberGroups WHERE MemberID=@MemberID AND GroupID=@GroupID) AND (DINP1=0 OR Speed=0) AND SOS=0 ORDER BY GPSTime DESC, RegNo;";
+                    query = "SELECT VehicleID, HistoryTime, GPSTime, GroupID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Direction, Odometer, Height, Geofence, ArmDoorOpened, ArmIgnitioned, Towing, OverSpeed, Idle, SOS, Jammer, LowBattery, PowerRemoved, SimChanged, UnauthorizedSMS, DINP1, DINP1Tag, DINP2, DINP2Tag, DINP3, DINP3Tag, DINP4, DINP4Tag, DOUT1, DOUT1Tag, DOUT2, DOUT2Tag, DOUT3, DOUT3Tag, DOUT4, DOUT4Tag, AINP1Tag, AINP1VAL, AINP1Unit, AINP2Tag, AINP2VAL, AINP2Unit, AINP3Tag, AINP3VAL, AINP3Unit, AINP4Tag, AINP4VAL, AINP4Unit, SettingsTag, SRC FROM VehicleHistory WHERE GroupID IN (SELECT GroupID FROM MemberGroups WHERE MemberID=@MemberID AND GroupID=@GroupID) AND (DINP1=0 AND Speed=0) AND SOS=0 ORDER BY GPSTime DESC, RegNo;";
                 }
                 else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
