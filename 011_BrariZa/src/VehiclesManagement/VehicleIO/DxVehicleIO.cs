@@ -335,9 +335,10 @@ namespace BrariZa.VehiclesManagement.VehicleIO
                         "INSERT INTO VehicleIO(" +
                         "VehicleID, DINP1, DINP2, DINP3, DINP4, DOUT1, DOUT2, DOUT3, DOUT4, AINP1, AINP1V2R, AINP1Unit, AINP2, AINP2V2R, AINP2Unit, " +
                         "AINP3, AINP3V2R, AINP3Unit, AINP4, AINP4V2R, AINP4Unit, ConfiguredOn, ConfiguredBy, UID) " +
-                        "VALUES(" +
+                        "SELECT " +
                         "@VehicleID, @DINP1, @DINP2, @DINP3, @DINP4, @DOUT1, @DOUT2, @DOUT3, @DOUT4, @AINP1, @AINP1V2R, @AINP1Unit, @AINP2, @AINP2V2R, @AINP2Unit, " +
-                        "@AINP3, @AINP3V2R, @AINP3Unit, @AINP4, @AINP4V2R, @AINP4Unit, @ConfiguredOn, @ConfiguredBy, NEWID());";
+                        "@AINP3, @AINP3V2R, @AINP3Unit, @AINP4, @AINP4V2R, @AINP4Unit, @ConfiguredOn, @ConfiguredBy, NEWID() " +
+                        "WHERE NOT EXISTS (SELECT 1 FROM VehicleIO WHERE VehicleID=@VehicleID);";
                 }
                 else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
