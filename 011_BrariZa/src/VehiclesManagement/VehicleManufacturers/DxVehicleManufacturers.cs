@@ -650,7 +650,7 @@ namespace BrariZa.VehiclesManagement.VehicleManufacturers
                 #endregion
 
                 //############ Execution
-                int retVal = db.UpdateDataSet(ds, "VehicleManufacturers", dbComandInsert, dbCommandUpdate, dbCommandDelete, UpdateBehavior.Standard);
+                int retVal = db.UpdateDataSet(ds, "VehicleManufacturers", dbComandInsert, dbCommandUpdate, dbCommandDelete, UpdateBehavior.Transactional);
 
                 #region Drop a record in Data Actions History
                 // With no changes, UpdateDataSet writes nothing and returns 0, so this guard also

@@ -122,7 +122,23 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
                 adapter.InsertCommand = insertCommand;
                 adapter.UpdateCommand = updateCommand;
                 adapter.DeleteCommand = deleteCommand;
-                return adapter.Update(dataSet.Tables[tableName]);
+                if (updateBehavior != UpdateBehavior.Transactional)
+                    return adapter.Update(dataSet.Tables[tableName]);
+                using (DbConnection connection = CreateConnection())
+                {
+                    connection.Open();
+                    using (DbTransaction transaction = connection.BeginTransaction())
+                    {
+                        foreach (DbCommand command in new[] { insertCommand, updateCommand, deleteCommand })
+                        {
+                            command.Connection = connection;
+                            command.Transaction = transaction;
+                        }
+                        int rows = adapter.Update(dataSet.Tables[tableName]);
+                        transaction.Commit();
+                        return rows;
+                    }
+                }
             }
         }
 

@@ -4,6 +4,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
     public enum UpdateBehavior
     {
         // The update stops at the first row that fails and throws.
-        Standard
+        Standard,
+        // All rows in one transaction: a failing row rolls back the rows before it.
+        Transactional
     }
 }
