@@ -172,8 +172,15 @@ namespace TFAdmin.Forms.DataEntry.AnalogInputs
                             // Mark the found variable as true when matching rows found.
                             found = true;
 
-                            // Jump to the row
-                            xGridView.Rows[index].Selected = true;
+                            // Jump to the grid row bound to the matched data row
+                            foreach (DataGridViewRow gridRow in xGridView.Rows)
+                            {
+                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                                if (rowView != null && rowView.Row == ds.AnalogInputs.Rows[index])
+                                {
+                                    gridRow.Selected = true;
+                                }
+                            }
 
                             // Get out of the loop once set.
                             break;
@@ -220,6 +227,11 @@ namespace TFAdmin.Forms.DataEntry.AnalogInputs
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
