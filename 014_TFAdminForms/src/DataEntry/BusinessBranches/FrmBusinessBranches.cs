@@ -162,7 +162,7 @@ namespace TFAdmin.Forms.DataEntry.BusinessBranches
                 // match was on it; it is then reset to 0 so the next search wraps to the top. A
                 // match on the last row ends the run without the no-match message because mFound
                 // is true.
-                if (m_searchIndex == ds.BusinessBranches.Rows.Count)
+                if (m_searchIndex >= ds.BusinessBranches.Rows.Count)
                 {
                     if (mFound == false)
                     {
