@@ -135,8 +135,7 @@ namespace TFAdmin.Forms.DataEntry.BusinessTypes
         {
             try
             {
-                // Search indexes the data rows directly and assumes they line up with grid rows,
-                // so pending edits must be saved first.
+                // Search indexes the data rows directly, so pending edits must be saved first.
                 if (ds.HasChanges())
                 {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -155,9 +154,17 @@ namespace TFAdmin.Forms.DataEntry.BusinessTypes
                     if (rg.IsMatch(Convert.ToString(ds.BusinessTypes.Rows[i]["BusinessTypeID"])) || rg.IsMatch(Convert.ToString(ds.BusinessTypes.Rows[i]["Title"])) || rg.IsMatch(Convert.ToString(ds.BusinessTypes.Rows[i]["Comments"])))
                     {
                         isfound = true;
-                        // Grid row i is assumed to show data row i, which holds only while the
-                        // grid is unsorted and has no deleted rows.
-                        xGridView.Rows[i].Selected = true;
+                        // The grid row bound to data row i is looked up, since sorting can change
+                        // the grid order.
+                        foreach (DataGridViewRow gridRow in xGridView.Rows)
+                        {
+                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                            if (rowView != null && rowView.Row == ds.BusinessTypes.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
