@@ -166,7 +166,7 @@ namespace TFAdmin.Forms.DataEntry.Colors
                     // Reaching the end wraps the next search back to row 0. If the last row
                     // matched, the search still wraps, without a message. A match earlier in the
                     // table leaves the index one past that row.
-                    if (m_searchIndex == ds.Colors.Rows.Count)
+                    if (m_searchIndex >= ds.Colors.Rows.Count)
                     {
                         if (xRegexMatch == false)
                         {
@@ -192,6 +192,10 @@ namespace TFAdmin.Forms.DataEntry.Colors
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
         
         /// <summary>
