@@ -109,7 +109,7 @@ namespace TFAdmin.Forms.DataEntry.ComActionTypes
             try
             {
                 #region Check for empty rows
-                if (column == 0 || row == 1)   // only comActionTypeId(first) is mandatory field
+                if (column == 0)   // only comActionTypeId(first) is mandatory field
                 {   // comActionTypeId
                     string str = (string)formatedValueObject;
                     if (str == null)
