@@ -61,8 +61,8 @@ namespace TFAdmin.Forms.DataEntry.CommandTypes
         }
 
         /// <summary>
-        /// Only Command ID and Title are checked. A null or whitespace value shows a message, but
-        /// the edit is not cancelled because e.Cancel is never set.
+        /// Only Command ID and Title are checked. A null or whitespace value shows a message; the
+        /// CellValidating handler cancels the edit.
         /// </summary>
         private void xValidateCells(int column,int row,object formatedValueObject)
         {
@@ -107,8 +107,8 @@ namespace TFAdmin.Forms.DataEntry.CommandTypes
 
             try
             {
-                // Search runs against ds rows while selecting grid rows by the same index, so it
-                // is refused while there are unsaved edits.
+                // Search selects the grid row bound to the matching data row; it is refused while
+                // there are unsaved edits.
                 if (ds.HasChanges())
                 {
                     MessageBox.Show(TFControlsLibrary.Util.StandardMessages.SaveDataBeforeFinding, TFControlsLibrary.Util.Util.DefaultMsgBoxCaption,
@@ -132,7 +132,15 @@ namespace TFAdmin.Forms.DataEntry.CommandTypes
                         || regEx.IsMatch(Convert.ToString(ds.CommandTypes.Rows[i]["Comments"])))
                     {
                         noMatch = true;
-                        xGridView.Rows[i].Selected = true;
+                        foreach (DataGridViewRow gridRow in xGridView.Rows)
+                        {
+                            System.Data.DataRowView rowView = gridRow.DataBoundItem as System.Data.DataRowView;
+                            if (rowView != null && rowView.Row == ds.CommandTypes.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
@@ -169,6 +177,10 @@ namespace TFAdmin.Forms.DataEntry.CommandTypes
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == xGridView.Columns["commandIDDataGridViewTextBoxColumn"].Index ||
+                    e.ColumnIndex == xGridView.Columns["titleDataGridViewTextBoxColumn"].Index)
+                && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+                e.Cancel = true;
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
