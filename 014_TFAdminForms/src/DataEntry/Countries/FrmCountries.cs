@@ -131,11 +131,12 @@ namespace TFAdmin.Forms.DataEntry.Countries
                         }
                     }
 
-                    // The index only equals the row count when the loop ran to the end without a
-                    // match after the last resume point; it is then reset to 0 so the next search
+                    // The index reaches the row count when the loop ran to the end without a
+                    // match after the last resume point, or lies past it when the table was
+                    // reloaded with fewer rows; it is then reset to 0 so the next search
                     // wraps to the top. With 5 rows and a match at row 4, the index becomes 5 and
                     // also wraps.
-                    if (m_searchIndex == ds.Countries.Rows.Count)
+                    if (m_searchIndex >= ds.Countries.Rows.Count)
                     {
                         if (!found)
                         {
