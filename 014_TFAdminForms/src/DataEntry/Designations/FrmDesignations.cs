@@ -160,15 +160,23 @@ namespace TFAdmin.Forms.DataEntry.Designations
                     {
                         IsMatched = true;
 
-                        // The table index is used directly as the grid row index. This relies on
-                        // the grid being bound to this table with no new-row line.
-                        xGridView.Rows[i].Selected = true;
+                        // The grid row bound to this table row is selected, so the match is found
+                        // even when the grid has been sorted.
+                        foreach (DataGridViewRow gridRow in xGridView.Rows)
+                        {
+                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                            if (rowView != null && rowView.Row == Table.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
                 // The end of the table was reached, so the search wraps to the top. A match on the
                 // last row also lands here, but no message is shown for it.
-                if (m_searchIndex == Table.Rows.Count)
+                if (m_searchIndex >= Table.Rows.Count)
                 {
                     if (!IsMatched)
                     {
