@@ -228,13 +228,14 @@ namespace TFAdmin.Forms.DataEntry.Districts
         private void xCmbCountries_SelectionChangeCommitted(object sender, EventArgs e)
         {
             try {
-                // Districts of the previous country are cleared first, even when the new selection
-                // is "NA" or the province load fails.
+                // Districts and provinces of the previous country are cleared first, even when the
+                // new selection is "NA" or the province load fails.
                 ds.Districts.Clear();                
+                xCmbFilter.DataSource = null;
 
                 if (xCmbCountries.Items.Count > 0) {
                     // "NA" is treated as no country: the filter is cleared and the province list
-                    // is left unchanged.
+                    // stays empty.
                     if (!Convert.ToString(xCmbCountries.SelectedValue).Equals("NA")) {                       
 
                         // set Filter header for District and Provices
