@@ -96,16 +96,18 @@ namespace TFAdmin.Forms.DataEntry.Financers
                 if (column == 0 || column == 1 || column == 2)
                 {
                     string val = (string)formatedValueObject;
-                    // Unlike the phone check below, this branch only shows a message and leaves
-                    // e.Cancel unset, so an empty ID or name is still committed. Contact No 1
+                    // Like the phone check below, this branch shows a message and sets
+                    // e.Cancel, so an empty ID or name is not committed. Contact No 1
                     // (column 2) is also checked by the phone pattern below.
                     if (val == null)
                     {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        e.Cancel = true;
                     }
                     else if (val.Trim().Length == 0)
                     {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        e.Cancel = true;
                     }
                 }
 
@@ -175,9 +177,17 @@ namespace TFAdmin.Forms.DataEntry.Financers
                         m_rdFinder.IsMatch(Convert.ToString(ds.Financers.Rows[i]["Comments"])))
                     {
                         wasFound = true;
-                        // Grid rows are selected using the DataTable row index, which assumes the
-                        // grid shows rows unsorted, in table order.
-                        xGridView.Rows[i].Selected = true;
+                        // The grid row bound to the matching DataTable row is selected, so the
+                        // grid's sort order does not matter.
+                        foreach (DataGridViewRow gridRow in xGridView.Rows)
+                        {
+                            DataRowView view = gridRow.DataBoundItem as DataRowView;
+                            if (view != null && view.Row == ds.Financers.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
