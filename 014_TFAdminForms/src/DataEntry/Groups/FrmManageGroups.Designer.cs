@@ -109,10 +109,12 @@ namespace TFAdmin.Forms.DataEntry.Groups
                     if (formatedValueObject == null)
                     {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        e.Cancel = true;
                     }
                     else if (formatedValueObject.ToString().Trim().Length == 0)
                     {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        e.Cancel = true;
                     }
                 }
 
@@ -182,7 +184,15 @@ namespace TFAdmin.Forms.DataEntry.Groups
 
                     {
                         searchCondition = true;
-                        this.xGridView.Rows[ix].Selected = true;
+                        foreach (DataGridViewRow gridRow in this.xGridView.Rows)
+                        {
+                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                            if (rowView != null && rowView.Row == ds.Groups.Rows[ix])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
