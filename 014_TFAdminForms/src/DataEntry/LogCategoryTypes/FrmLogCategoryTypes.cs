@@ -139,9 +139,17 @@ namespace TFAdmin.Forms.DataEntry.LogCategoryTypes
                             (pattern.IsMatch(Convert.ToString((ds.LogCategoryType.Rows[c]["Comments"])))))
                         {
                             found = true;
-                            // The table row index is also used as the grid row index, so this
-                            // assumes the grid shows the rows in table order.
-                            xGridView.Rows[c].Selected = true;
+                            // The grid row bound to the matching table row is selected, whatever
+                            // order the grid currently shows.
+                            foreach (DataGridViewRow gridRow in xGridView.Rows)
+                            {
+                                DataRowView view = gridRow.DataBoundItem as DataRowView;
+                                if (view != null && view.Row == ds.LogCategoryType.Rows[c])
+                                {
+                                    gridRow.Selected = true;
+                                    break;
+                                }
+                            }
                             break;
                         }
                     }
