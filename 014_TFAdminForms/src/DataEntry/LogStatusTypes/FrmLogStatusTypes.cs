@@ -77,7 +77,7 @@ namespace TFAdmin.Forms.DataEntry.LogStatusTypes
         {
             try
             {
-                if (column == 0 || row == 1)
+                if (column == 0 || column == 1)
                 {
                     // A non-string formatted value makes this cast throw, which ends in the
                     // failed-to-validate message.
