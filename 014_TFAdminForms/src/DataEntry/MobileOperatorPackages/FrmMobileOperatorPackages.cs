@@ -117,8 +117,6 @@ namespace TFAdmin.Forms.DataEntry.MobileOperatorPackages
 					if (formatedValue == null)
 					{
 						MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-						// Only a message is shown; e.Cancel is not set, so the edit is still
-						// committed.
 						return;
 					}
 
@@ -144,6 +142,10 @@ namespace TFAdmin.Forms.DataEntry.MobileOperatorPackages
 		private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+			if ((e.ColumnIndex == 0 || e.ColumnIndex == 2) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+			{
+				e.Cancel = true;
+			}
 		}
 
 		private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
