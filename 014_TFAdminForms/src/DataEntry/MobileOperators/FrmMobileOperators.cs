@@ -142,9 +142,17 @@ namespace TFAdmin.Forms.DataEntry.MobileOperators
                         reg.IsMatch(Convert.ToString(ds.MobileOperators.Rows[i]["Description"])))
                     {
                         isMatched = true;
-                        // Assumes grid row i shows table row i, so the grid and the table must
-                        // stay in the same order.
-                        xGridView.Rows[i].Selected = true;
+                        // Selects the grid row bound to table row i, whatever order the grid
+                        // is sorted in.
+                        foreach (DataGridViewRow lGridRow in xGridView.Rows)
+                        {
+                            DataRowView lRowView = lGridRow.DataBoundItem as DataRowView;
+                            if (lRowView != null && lRowView.Row == ds.MobileOperators.Rows[i])
+                            {
+                                lGridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
