@@ -180,7 +180,13 @@ namespace TFAdmin.Forms.DataEntry.ReasonTypes {
                             msgAlert = true;
                             // MultiSelect is off on this grid, so selecting this row replaces any
                             // earlier selection.
-                            xGridView.Rows[i].Selected = true;
+                            foreach (DataGridViewRow gridRow in xGridView.Rows) {
+                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                                if (rowView != null && rowView.Row == ds.ReasonTypes.Rows[i]) {
+                                    gridRow.Selected = true;
+                                    break;
+                                }
+                            }
                             break;
                         }
                     }
@@ -189,7 +195,7 @@ namespace TFAdmin.Forms.DataEntry.ReasonTypes {
                     // then wraps to 0 so the next search starts over from the first row. A match
                     // on the last row also lands here, so no "not found" message is shown for it,
                     // but the index still resets.
-                    if (m_searchIndex == ds.ReasonTypes.Rows.Count) {
+                    if (m_searchIndex >= ds.ReasonTypes.Rows.Count) {
                         // Display the message that the value was not found.
                         if (!msgAlert) {
                             MessageBox.Show(StandardMessages.NoMatchFound, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
