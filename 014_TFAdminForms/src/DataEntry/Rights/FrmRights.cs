@@ -83,8 +83,8 @@ namespace TFAdmin.Forms.DataEntry.Rights
                         // The cast expects a string formatted value. Anything else throws and is
                         // reported through the catch below.
                         string strVal = (string)formatedValueObject;
-                        // Null and whitespace-only values only produce a warning. The event is
-                        // never cancelled, so the edit is still committed.
+                        // Null and whitespace-only values produce a warning. The validating
+                        // handler cancels the event for them.
                         if (strVal == null)
                         {
                             MessageBox.Show(StandardMessages.EnterValidData,
@@ -146,9 +146,15 @@ namespace TFAdmin.Forms.DataEntry.Rights
                         (regEx.IsMatch(Convert.ToString(ds.Rights.Rows[i]["Comments"]))))
                     {
                         found = true;
-                        // Row i of the grid is taken to be row i of the table. This holds only
-                        // while the grid is unsorted and unfiltered.
-                        xGridView.Rows[i].Selected = true;
+                        // The grid row bound to table row i is selected, whatever the sort order.
+                        foreach (DataGridViewRow gridRow in xGridView.Rows)
+                        {
+                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                            if (rowView != null && rowView.Row == ds.Rights.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                            }
+                        }
                         break;
                     }
                 }
@@ -185,6 +191,10 @@ namespace TFAdmin.Forms.DataEntry.Rights
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
         /// <summary>
         /// Showing the error here replaces the grid's default error dialog. The rejected value
