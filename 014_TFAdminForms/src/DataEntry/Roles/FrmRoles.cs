@@ -114,8 +114,7 @@ namespace TFAdmin.Forms.DataEntry.Roles {
 
         /// <summary>
         /// Runs for every edited cell, but only columns 0 (RoleID) and 1 (Title) are checked. A
-        /// null or whitespace-only value shows an error box, yet the edit is never cancelled, so
-        /// the value still commits.
+        /// null or whitespace-only value shows an error box, and the caller cancels the edit.
         /// </summary>
         private void xValidateCells(int column, int row, object formatedValueObject) {
             try {
@@ -166,7 +165,7 @@ namespace TFAdmin.Forms.DataEntry.Roles {
                     // The cursor wraps to 0 once the last row is scanned. "No match" is reported
                     // only when a full pass from the current start ends without a hit, not
                     // necessarily over the whole table.
-                    if (m_searchIndex == ds.Roles.Rows.Count) {
+                    if (m_searchIndex >= ds.Roles.Rows.Count) {
                         if (!found) {
                             MessageBox.Show(StandardMessages.NoMatchFound, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -186,6 +185,9 @@ namespace TFAdmin.Forms.DataEntry.Roles {
 
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0) {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e) {
