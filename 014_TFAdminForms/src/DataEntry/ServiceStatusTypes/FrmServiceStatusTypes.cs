@@ -96,8 +96,8 @@ namespace TFAdmin.Forms.DataEntry.ServiceStatusTypes
                 if ((column == 0) || (column == 1))
                 {
                     String str = (String)formatedValueObject;
-                    // A blank or null ID or Name only shows a message; the edit is not cancelled,
-                    // so the value still reaches the row.
+                    // A blank or null ID or Name shows a message; the CellValidating handler
+                    // cancels the edit so the value does not reach the row.
                     if (str == null)
                     {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -147,14 +147,22 @@ namespace TFAdmin.Forms.DataEntry.ServiceStatusTypes
                             )
                         {
                             foundMatch = true;
-                            xGridView.Rows[i].Selected = true;
+                            foreach (DataGridViewRow gridRow in xGridView.Rows)
+                            {
+                                System.Data.DataRowView rowView = gridRow.DataBoundItem as System.Data.DataRowView;
+                                if (rowView != null && rowView.Row == ds.ServiceStatus.Rows[i])
+                                {
+                                    gridRow.Selected = true;
+                                    break;
+                                }
+                            }
                             break;
                         }
                     }
                     // The index only reaches the row count after a pass with no further match, or
                     // when the match was on the last row; either way the next search wraps to the
                     // first row. The message shows only when this pass found nothing.
-                    if (m_searchIndex == ds.ServiceStatus.Rows.Count)
+                    if (m_searchIndex >= ds.ServiceStatus.Rows.Count)
                     {
                         if (!foundMatch)
                         {
@@ -177,6 +185,10 @@ namespace TFAdmin.Forms.DataEntry.ServiceStatusTypes
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             this.xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if (((e.ColumnIndex == 0) || (e.ColumnIndex == 1)) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
