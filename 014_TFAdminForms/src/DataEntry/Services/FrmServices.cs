@@ -118,7 +118,7 @@ namespace TFAdmin.Forms.DataEntry.Services
         {
             try
             {
-                // Row indexes in the DataSet are used directly as grid row indexes. Searching is
+                // DataSet rows are matched to grid rows through their bound items. Searching is
                 // refused while edits are pending, so the two collections are compared in the same
                 // state.
                 if (ds.HasChanges())
@@ -147,14 +147,22 @@ namespace TFAdmin.Forms.DataEntry.Services
                         r.IsMatch(Convert.ToString(ds.Services.Rows[i]["Description"])))
                     {
                         found = true;
-                        xGridView.Rows[i].Selected = true;
+                        foreach (DataGridViewRow gridRow in xGridView.Rows)
+                        {
+                            System.Data.DataRowView rowView = gridRow.DataBoundItem as System.Data.DataRowView;
+                            if (rowView != null && rowView.Row == ds.Services.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
                 // The index reaches the row count when the scan hits the end, or when the last row
                 // itself matched. Either way it wraps to 0, so the following search starts from
                 // the top again.
-                if (m_searchIndex == ds.Services.Rows.Count)
+                if (m_searchIndex >= ds.Services.Rows.Count)
                 {
                     if (!found)
                     {
