@@ -443,12 +443,14 @@ namespace TFAdmin.Forms.DataEntry.TrackerCommands
                     if (type_title == null)
                     {
                         System.Windows.Forms.MessageBox.Show(TFControlsLibrary.Util.StandardMessages.EnterValidData, TFControlsLibrary.Util.Util.DefaultMsgBoxCaption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                        e.Cancel = true;
                     }
                     else
                     {
                         if (type_title.Trim().Length == 0)
                         {
                             System.Windows.Forms.MessageBox.Show(TFControlsLibrary.Util.StandardMessages.EnterValidData, TFControlsLibrary.Util.Util.DefaultMsgBoxCaption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                            e.Cancel = true;
                         }
                     }
                 }
