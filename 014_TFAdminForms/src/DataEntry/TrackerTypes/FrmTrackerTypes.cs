@@ -72,9 +72,8 @@ namespace TFAdmin.Forms.DataEntry.TrackerTypes {
         #region ======================= Protected Methods ======================
         protected override void xSearchText() {
             try {
-                // Rows are searched in the DataSet but selected in the grid by the same index,
-                // which assumes the grid rows line up with the table rows; pending edits could
-                // break that pairing, so searching is refused until they are saved.
+                // Rows are searched in the DataSet and the grid row bound to the match is then
+                // selected; searching is refused until pending edits are saved.
                 if (ds.HasChanges() == true) {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -94,7 +93,13 @@ namespace TFAdmin.Forms.DataEntry.TrackerTypes {
                         r.IsMatch(Convert.ToString(ds.TrackerTypes.Rows[idx]["Title"])) ||
                         r.IsMatch(Convert.ToString(ds.TrackerTypes.Rows[idx]["Comments"]))) {
                         found = true;
-                        xGridView.Rows[idx].Selected = true;
+                        foreach (DataGridViewRow gridRow in xGridView.Rows) {
+                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                            if (rowView != null && rowView.Row == ds.TrackerTypes.Rows[idx]) {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
@@ -119,6 +124,9 @@ namespace TFAdmin.Forms.DataEntry.TrackerTypes {
         #region ==== (Grid) ====
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0) {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e) {
