@@ -92,8 +92,8 @@ namespace TFAdmin.Forms.DataEntry.VehicleManufacturers
                 if (column == 0 || column == 1)
                 {                    
                     string returningValue = (string)formatedValueObject;
-                    // The message is only shown; the edit is not cancelled, so an empty value can
-                    // still be committed.
+                    // The message is shown here; the caller cancels the edit so an empty value is
+                    // not committed.
                     if (returningValue == null)
                     {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -115,8 +115,7 @@ namespace TFAdmin.Forms.DataEntry.VehicleManufacturers
         {
             try
             {
-                // Row indexes in the DataSet are used directly as grid row indexes, so searching
-                // is refused while there are unsaved edits that could make the two disagree.
+                // Searching is refused while there are unsaved edits.
                 if (ds.HasChanges())
                 {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -138,7 +137,15 @@ namespace TFAdmin.Forms.DataEntry.VehicleManufacturers
                     if ((rx.IsMatch(Convert.ToString(ds.VehicleManufacturers.Rows[i]["ManufacturerID"])) || rx.IsMatch(Convert.ToString(ds.VehicleManufacturers.Rows[i]["Title"])) || rx.IsMatch(Convert.ToString(ds.VehicleManufacturers.Rows[i]["Comments"]))))
                     {
                         foundValue = true;
-                        xGridView.Rows[i].Selected = true;
+                        foreach (DataGridViewRow gridRow in xGridView.Rows)
+                        {
+                            DataRowView view = gridRow.DataBoundItem as DataRowView;
+                            if (view != null && view.Row == ds.VehicleManufacturers.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
@@ -167,6 +174,10 @@ namespace TFAdmin.Forms.DataEntry.VehicleManufacturers
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
