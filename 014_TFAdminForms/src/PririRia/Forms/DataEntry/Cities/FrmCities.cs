@@ -153,8 +153,8 @@ namespace PririRia.Forms.DataEntry.Cities {
                     // The cast throws if the formatted value is not a string. That exception ends
                     // up in the catch below, which shows a validation failure message.
                     String v = (string)formatedValueObject;
-                    // A null value and an all-blank value get the same message. Both return
-                    // without changing the event arguments.
+                    // A null value and an all-blank value get the same message; the validating
+                    // handler cancels the edit for both.
                     if (v == null) {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -177,6 +177,9 @@ namespace PririRia.Forms.DataEntry.Cities {
         /// <param name="e">The <see cref="System.Windows.Forms.DataGridViewCellValidatingEventArgs"/> instance containing the event data.</param>
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 2) && Convert.ToString(e.FormattedValue).Trim().Length == 0) {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
@@ -304,6 +307,7 @@ namespace PririRia.Forms.DataEntry.Cities {
                 // The towns are cleared before the provinces reload. Otherwise the grid would
                 // still show towns from the previously selected country.
                 ds.Cities.Clear();
+                xCmbFilter.DataSource = null;
                 // "NA" is the key of the placeholder entry. Selecting it, or an empty list, leaves
                 // the provinces list unchanged and the grid empty.
                 if (xCmbCountries.Items.Count > 0 && !Convert.ToString(xCmbCountries.SelectedValue).Equals("NA")) {
