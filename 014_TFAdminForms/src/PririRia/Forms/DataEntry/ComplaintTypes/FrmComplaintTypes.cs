@@ -99,7 +99,7 @@ namespace PririRia.Forms.DataEntry.ComplaintTypes
             {
                 // Checks a blank or whitespace-only value and shows a message. The edit is not
                 // cancelled here.
-                if (column == 0 || row == 1)
+                if (column == 0 || column == 1)
                 {
                     String xValue = (string) formatedValueObject;
 
@@ -156,9 +156,17 @@ namespace PririRia.Forms.DataEntry.ComplaintTypes
                             regex.IsMatch(Convert.ToString(ds.ComplaintTypes.Rows[_i]["Comments"])))
                         {
                             found = true;
-                            // The grid row shares the DataTable row's index, so it is selected by
-                            // the same position.
-                            xGridView.Rows[_i].Selected = true;
+                            // The grid row bound to the matching DataTable row is selected, since
+                            // sorting can change grid positions.
+                            foreach (DataGridViewRow gridRow in xGridView.Rows)
+                            {
+                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                                if (rowView != null && rowView.Row == ds.ComplaintTypes.Rows[_i])
+                                {
+                                    gridRow.Selected = true;
+                                    break;
+                                }
+                            }
                             break;
                         }
                     }
