@@ -87,8 +87,8 @@ namespace PririRia.Forms.DataEntry.DigitalOutputs
             try
             {
                 // Column 0 is the output ID and column 1 is the title, the two fields that must
-                // not be blank. A blank value only shows a message: the edit is not cancelled, so
-                // the value can still be committed.
+                // not be blank. A blank value shows a message, and xGridView_CellValidating cancels
+                // the edit so it is not committed.
                 if (column == 0 || column == 1)
                 {
                     //All columns which need validation right now are string
@@ -118,9 +118,8 @@ namespace PririRia.Forms.DataEntry.DigitalOutputs
         {
             try
             {
-                // Searching by row index assumes grid rows and table rows line up one to one,
-                // which unsaved edits could upset, so the search refuses to run until changes are
-                // saved.
+                // Searching walks the table rows by index, so the search refuses to run until
+                // changes are saved.
                 if (ds.HasChanges())
                 {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -144,9 +143,14 @@ namespace PririRia.Forms.DataEntry.DigitalOutputs
                             regex.IsMatch(Convert.ToString(ds.DigitalOutputs.Rows[i]["Comments"])))
                         {
                             found = true;
-                            // Row i of the table is taken to be row i of the grid, which holds
-                            // only while the grid is unsorted and unfiltered.
-                            this.xGridView.Rows[i].Selected = true;
+                            // The grid row bound to table row i is selected, wherever sorting
+                            // has placed it.
+                            foreach (DataGridViewRow gridRow in this.xGridView.Rows)
+                            {
+                                DataRowView view = gridRow.DataBoundItem as DataRowView;
+                                if (view != null && view.Row == ds.DigitalOutputs.Rows[i])
+                                    gridRow.Selected = true;
+                            }
                             break;
                         }
                     }
@@ -154,7 +158,7 @@ namespace PririRia.Forms.DataEntry.DigitalOutputs
                     // Reaching the row count means the scan ran off the end, so the index goes
                     // back to 0 and the next Find starts from the top. If the last row matched, no
                     // message is shown but the index still wraps.
-                    if(m_searchIndex == ds.DigitalOutputs.Rows.Count)
+                    if(m_searchIndex >= ds.DigitalOutputs.Rows.Count)
                     {
                         if (!found)
                         {
@@ -175,6 +179,8 @@ namespace PririRia.Forms.DataEntry.DigitalOutputs
         {
             //Validations are performed in this function.Out of range errors popups up caught in xGridView_DataError
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+                e.Cancel = true;
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
