@@ -44,8 +44,8 @@ namespace TFServiceHost
             // the start.
             EventLog.WriteEntry("STARTING DRATEREL ENTERPRISE SERVER", EventLogEntryType.Information);
 
-            // Each step catches its own exception, so a failed step is logged and the later steps
-            // still run; OnStart then returns normally and the service is reported as running.
+            // Each step catches and logs its own exception. A core services failure is rethrown so
+            // the start aborts; a later failed step is logged and OnStart still returns normally.
             try
             {
                 EventLog.WriteEntry("STARTING CORE SERVICES", EventLogEntryType.Information);
@@ -55,9 +55,10 @@ namespace TFServiceHost
             catch (Exception e)
             {
                 EventLog.WriteEntry("STARTING CORE SERVICES - FAILED\n" + e.Message, EventLogEntryType.Error);
+                throw;
             }
 
-            // Runs after the core services, even if they failed to start.
+            // Runs only after the core services have started.
             try
             {
                 EventLog.WriteEntry("STARTING INDIGO SERVICES", EventLogEntryType.Information);
