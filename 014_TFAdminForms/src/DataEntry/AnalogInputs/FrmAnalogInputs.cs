@@ -189,7 +189,7 @@ namespace TFAdmin.Forms.DataEntry.AnalogInputs
 
                     // Set the search index back to 0 and inform the user when no more match found.
                     // Show a information messagebox.
-                    if (m_searchIndex == ds.AnalogInputs.Rows.Count)
+                    if (m_searchIndex >= ds.AnalogInputs.Rows.Count)
                     {
                         // The counter reaches the row count both when the last row matches and
                         // when nothing is left; "no match" is shown only in the second case. With
