@@ -93,8 +93,8 @@ namespace TFAdmin.Forms.DataEntry.BusinessBranches
                     //0 - Branch ID, 1 - Name
                     string strValue = (string)formatedValueObject;
                     // An empty cell gives a null formatted value, and a value of spaces only
-                    // counts as empty too. The message is shown but the edit is not cancelled, so
-                    // the user can still leave the cell.
+                    // counts as empty too. The message is shown and the validating handler cancels
+                    // the edit.
                     if (strValue == null)
                     {
                         MessageBox.Show(StandardMessages.EnterValidData,
@@ -127,8 +127,7 @@ namespace TFAdmin.Forms.DataEntry.BusinessBranches
             try
             {
                 // Searching is refused while there are unsaved edits, because rows are addressed
-                // by position and the search position assumes the grid and the table list rows in
-                // the same order.
+                // by position in the table.
                 if (this.ds.HasChanges() == true)
                 {
                     //An entry has changed then show a message.
@@ -152,9 +151,16 @@ namespace TFAdmin.Forms.DataEntry.BusinessBranches
                         re.IsMatch(Convert.ToString(ds.BusinessBranches.Rows[i]["Description"])))
                     {
                         mFound = true;
-                        // Grid row i is selected on the assumption that it shows table row i;
-                        // sorting the grid would break this link.
-                        xGridView.Rows[i].Selected = true;
+                        // The grid row bound to the matching table row is selected, whatever the sort order.
+                        foreach (DataGridViewRow gridRow in xGridView.Rows)
+                        {
+                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                            if (rowView != null && rowView.Row == ds.BusinessBranches.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
@@ -194,6 +200,10 @@ namespace TFAdmin.Forms.DataEntry.BusinessBranches
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
