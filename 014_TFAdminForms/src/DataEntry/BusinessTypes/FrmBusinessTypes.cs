@@ -112,8 +112,7 @@ namespace TFAdmin.Forms.DataEntry.BusinessTypes
                 if (column == 0 || column == 1)// Column Order 
                 {
                     String value = (String)formatedValueObject;
-                    // The message warns the user but does not set e.Cancel, so the blank value is
-                    // still accepted by the grid.
+                    // The message warns the user; the validating handler cancels the edit.
                     if (value == null)
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     else if (value.Trim().Length == 0)
@@ -169,7 +168,7 @@ namespace TFAdmin.Forms.DataEntry.BusinessTypes
                     }
                 }
                 //Handle Position
-                if (m_searchIndex == (ds.BusinessTypes.Rows.Count))
+                if (m_searchIndex >= (ds.BusinessTypes.Rows.Count))
                 {
                     if (!isfound) MessageBox.Show(StandardMessages.NoMatchFound, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     m_searchIndex = 0;
@@ -189,6 +188,10 @@ namespace TFAdmin.Forms.DataEntry.BusinessTypes
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
