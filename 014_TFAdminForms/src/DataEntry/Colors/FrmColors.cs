@@ -130,8 +130,7 @@ namespace TFAdmin.Forms.DataEntry.Colors
         {
             try
             {
-                // Searching is refused while edits are pending, so the row indexes used here line
-                // up with the grid rows that get selected.
+                // Searching is refused while edits are pending.
                 if (ds.HasChanges())
                 {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -156,9 +155,16 @@ namespace TFAdmin.Forms.DataEntry.Colors
                             (xRegex.IsMatch(Convert.ToString(ds.Colors.Rows[xCounter]["Name"]) + "")))
                         {
                             xRegexMatch = true;
-                            // Selection relies on grid row N showing dataset row N, which holds
-                            // while the grid is unsorted and bound to ds.Colors.
-                            xGridView.Rows[xCounter].Selected = true;
+                            // The grid row bound to the matching table row is selected, whatever the sort order.
+                            foreach (DataGridViewRow gridRow in xGridView.Rows)
+                            {
+                                System.Data.DataRowView rowView = gridRow.DataBoundItem as System.Data.DataRowView;
+                                if (rowView != null && rowView.Row == ds.Colors.Rows[xCounter])
+                                {
+                                    gridRow.Selected = true;
+                                    break;
+                                }
+                            }
                             break;
                         }
                     }
