@@ -134,8 +134,7 @@ namespace TFAdmin.Forms.DataEntry.ComActionTypes
         {
             try
             {
-                // Searching is refused while the dataset has unsaved changes. This is because a
-                // match at dataset row i is shown by selecting grid row i.
+                // Searching is refused while the dataset has unsaved changes.
                 if (ds.HasChanges())
                 {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -158,14 +157,22 @@ namespace TFAdmin.Forms.DataEntry.ComActionTypes
                         searchPattern.IsMatch(Convert.ToString(this.ds.ComActionTypes.Rows[i]["Comments"])))
                     {
                         IsRecordFound = true;
-                        this.xGridView.Rows[i].Selected = true;
+                        foreach (DataGridViewRow gridRow in this.xGridView.Rows)
+                        {
+                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                            if (rowView != null && rowView.Row == this.ds.ComActionTypes.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
                     
                 // Reaching the end of the table resets the search to the first row. "No match" is
                 // shown only when this pass found nothing, so the next Find wraps around.
-                if (m_searchIndex == ds.ComActionTypes.Rows.Count)
+                if (m_searchIndex >= ds.ComActionTypes.Rows.Count)
                 {
                     if (IsRecordFound == false)
                         MessageBox.Show(StandardMessages.NoMatchFound, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -192,6 +199,10 @@ namespace TFAdmin.Forms.DataEntry.ComActionTypes
         {
             // cell - validation event
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if (e.ColumnIndex == 0 && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
