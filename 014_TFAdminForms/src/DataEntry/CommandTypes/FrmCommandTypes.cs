@@ -147,7 +147,7 @@ namespace TFAdmin.Forms.DataEntry.CommandTypes
 
                 // The cursor is reset only after the last row has been scanned; a hit on the last
                 // row also resets it, so the next Find restarts from row 0.
-                if (m_searchIndex == ds.CommandTypes.Rows.Count)
+                if (m_searchIndex >= ds.CommandTypes.Rows.Count)
                 {
                     if (!noMatch)
                     {
