@@ -133,8 +133,6 @@ namespace TFAdmin.Forms.DataEntry.ComplaintStatus
                     // Checking if the cell value is null or empty.
                     if (cellValue == null)
                     {
-                        // The message only warns the user. e.Cancel is never set, so the empty
-                        // value is still committed and focus leaves the cell.
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else if (cellValue.Trim().Length == 0)
@@ -157,8 +155,7 @@ namespace TFAdmin.Forms.DataEntry.ComplaintStatus
         {
             try
             {
-                // Searching is refused while edits are pending, so row positions in the DataSet
-                // and the grid stay aligned during the scan.
+                // Searching is refused while edits are pending.
                 if (ds.HasChanges() == true)
                 {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -186,10 +183,16 @@ namespace TFAdmin.Forms.DataEntry.ComplaintStatus
                         regExp.IsMatch(Convert.ToString(ds.ComplaintStatus.Rows[i]["Comments"])))
                     {
                         found = true;
-                        // Grid rows are addressed with the same index as DataTable rows, which
-                        // only holds while the grid shows the table in its stored order with no
-                        // sorting or filtering applied.
-                        xGridView.Rows[i].Selected = true;
+                        // The grid row bound to the matching table row is selected, whatever the sort order.
+                        foreach (DataGridViewRow gridRow in xGridView.Rows)
+                        {
+                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                            if (rowView != null && rowView.Row == ds.ComplaintStatus.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
@@ -198,7 +201,7 @@ namespace TFAdmin.Forms.DataEntry.ComplaintStatus
                 // itself matches, the reset happens together with the selection and no message is
                 // shown; otherwise the user sees NoMatchFound and the next search starts again
                 // from the top.
-                if (m_searchIndex == ds.ComplaintStatus.Rows.Count)
+                if (m_searchIndex >= ds.ComplaintStatus.Rows.Count)
                 {
                     if (found == false)
                         MessageBox.Show(StandardMessages.NoMatchFound, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -227,6 +230,10 @@ namespace TFAdmin.Forms.DataEntry.ComplaintStatus
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
