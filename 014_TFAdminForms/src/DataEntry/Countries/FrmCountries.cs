@@ -71,9 +71,8 @@ namespace TFAdmin.Forms.DataEntry.Countries
                     case 1:
                         {
                             String value = (String)formatedValueObject;
-                            // Columns 0 and 1 are Code and Name. An empty value only shows a
-                            // message; the edit is not cancelled, so the cell can still be left
-                            // blank.
+                            // Columns 0 and 1 are Code and Name. An empty value shows a message;
+                            // the validating handler cancels the edit.
                             if (value == null)
                             {
                                 MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -124,9 +123,16 @@ namespace TFAdmin.Forms.DataEntry.Countries
                         if (regex.IsMatch(Convert.ToString(ds.Countries.Rows[i]["Code"])) || regex.IsMatch(Convert.ToString(ds.Countries.Rows[i]["Name"])))
                         {
                             found = true;
-                            // Row i of the grid is assumed to be row i of ds.Countries, which
-                            // holds while the grid is unsorted and unfiltered.
-                            xGridView.Rows[i].Selected = true;
+                            // The grid row bound to the matching table row is selected, whatever the sort order.
+                            foreach (DataGridViewRow gridRow in xGridView.Rows)
+                            {
+                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                                if (rowView != null && rowView.Row == ds.Countries.Rows[i])
+                                {
+                                    gridRow.Selected = true;
+                                    break;
+                                }
+                            }
                             break;
                         }
                     }
@@ -158,6 +164,10 @@ namespace TFAdmin.Forms.DataEntry.Countries
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
