@@ -161,16 +161,23 @@ namespace TFAdmin.Forms.DataEntry.Departments
                         pattern.IsMatch(Convert.ToString(ds.Departments.Rows[i]["Comments"])))
                     {
                         patternFound = true;
-                        // The same index i addresses both the table row and the grid row, so this
-                        // relies on both being in the same order.
-                        this.xGridView.Rows[i].Selected = true;
+                        // The grid row bound to the matching table row is selected, whatever the sort order.
+                        foreach (DataGridViewRow gridRow in this.xGridView.Rows)
+                        {
+                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                            if (rowView != null && rowView.Row == ds.Departments.Rows[i])
+                            {
+                                gridRow.Selected = true;
+                                break;
+                            }
+                        }
                         break;
                     }
                 }
                 // Reaching the end resets the index to 0, so the following search wraps to the
                 // first row. This also happens when the match is on the last row. The no-match
                 // message appears only when this pass found nothing.
-                if (m_searchIndex == ds.Departments.Rows.Count)
+                if (m_searchIndex >= ds.Departments.Rows.Count)
                 {
                     if (!patternFound)
                         MessageBox.Show(StandardMessages.NoMatchFound, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
