@@ -104,8 +104,8 @@ namespace TFAdmin.Forms.DataEntry.Districts
 
         /// <summary>
         /// Only columns 0 and 2 are checked, by grid column position, so reordering the designer
-        /// columns changes which fields are validated. An empty or blank value shows a message but
-        /// does not cancel the edit.
+        /// columns changes which fields are validated. An empty or blank value shows a message; the
+        /// validating handler cancels the edit.
         /// </summary>
         private void xValidateCells(int column, int row, object formatedValueObject)
         {
@@ -131,6 +131,10 @@ namespace TFAdmin.Forms.DataEntry.Districts
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 2) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
