@@ -148,8 +148,7 @@ namespace TFAdmin.Forms.DataEntry.Financers
         {
             try
             {
-                // Unsaved edits block searching, since the rows being scanned and the grid rows
-                // selected by index could otherwise differ.
+                // Unsaved edits block searching.
                 if (ds.HasChanges())
                 {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -195,7 +194,7 @@ namespace TFAdmin.Forms.DataEntry.Financers
                 // The index reaches the row count only when the scan ends without a match. It is
                 // then reset so the next search wraps to the first row, and "no match" is shown
                 // only on this pass.
-                if (m_searchIndex == ds.Financers.Rows.Count)
+                if (m_searchIndex >= ds.Financers.Rows.Count)
                 {
                     if (!wasFound)
                     {
