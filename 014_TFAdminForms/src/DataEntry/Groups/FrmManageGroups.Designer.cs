@@ -196,7 +196,7 @@ namespace TFAdmin.Forms.DataEntry.Groups
                         break;
                     }
                 }
-                if (m_searchIndex == ds.Groups.Rows.Count)
+                if (m_searchIndex >= ds.Groups.Rows.Count)
                 {
                     if (!searchCondition)
                     {
