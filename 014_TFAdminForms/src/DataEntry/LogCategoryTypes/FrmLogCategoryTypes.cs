@@ -87,7 +87,7 @@ namespace TFAdmin.Forms.DataEntry.LogCategoryTypes
             try
             {
                 // Columns 0 and 1 are Type ID and Title, the required fields. A blank value only
-                // shows a warning. The edit is not cancelled.
+                // shows a warning; the validating handler cancels the edit.
                 if (column == 0 || column == 1)
                 {
                     string cellContent = (string)formatedValueObject;
@@ -156,7 +156,7 @@ namespace TFAdmin.Forms.DataEntry.LogCategoryTypes
                     // The position returns to 0 only after the last row has been examined. A match
                     // on the last row also resets it, without a message, so the next Find wraps to
                     // the top.
-                    if (m_searchIndex == ds.LogCategoryType.Rows.Count)
+                    if (m_searchIndex >= ds.LogCategoryType.Rows.Count)
                     {
                         if (!found)
                         {
@@ -180,6 +180,10 @@ namespace TFAdmin.Forms.DataEntry.LogCategoryTypes
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
 
