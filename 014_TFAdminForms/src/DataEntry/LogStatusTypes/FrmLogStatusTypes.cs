@@ -71,7 +71,7 @@ namespace TFAdmin.Forms.DataEntry.LogStatusTypes
         #region Methods
 
         /// <summary>
-        /// This only warns about an empty or whitespace value. The edit is not cancelled.
+        /// This warns about an empty or whitespace value; the validating handler cancels the edit.
         /// </summary>
         private void xValidateCells(int column, int row, object formatedValueObject)
         {
@@ -107,8 +107,7 @@ namespace TFAdmin.Forms.DataEntry.LogStatusTypes
         {
             try
             {
-                // Searching is blocked while edits are unsaved, as row positions in the table and
-                // the grid are assumed to line up.
+                // Searching is blocked while edits are unsaved.
                 if (ds.HasChanges())
                 {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption
@@ -131,14 +130,22 @@ namespace TFAdmin.Forms.DataEntry.LogStatusTypes
                                 || regex.IsMatch(Convert.ToString(ds.LogStatusTypes.Rows[idx]["Comments"])))
                         {
                             bFound = true;
-                            this.xGridView.Rows[idx].Selected = true;
+                            foreach (DataGridViewRow gridRow in this.xGridView.Rows)
+                            {
+                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                                if (rowView != null && rowView.Row == ds.LogStatusTypes.Rows[idx])
+                                {
+                                    gridRow.Selected = true;
+                                    break;
+                                }
+                            }
                             break;
                         }
                     }
 
                     // Reaching the end wraps the next search back to the first row. A match on the
                     // last row also lands here, but bFound suppresses the no-match message.
-                    if (m_searchIndex == ds.LogStatusTypes.Rows.Count)
+                    if (m_searchIndex >= ds.LogStatusTypes.Rows.Count)
                     {
                         // Display message if search text is not found.
                         if (!bFound)
@@ -166,6 +173,10 @@ namespace TFAdmin.Forms.DataEntry.LogStatusTypes
             DataGridViewCellValidatingEventArgs e)
         {
             this.xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender,
