@@ -94,8 +94,6 @@ namespace TFAdmin.Forms.DataEntry.MobileOperators
                 if (column == 0 || column == 2)
                 {
                     string lformatedValue = (string)formatedValueObject;
-                    // This only warns. e.Cancel is never set, so an empty value is still committed
-                    // to the cell.
                     if (lformatedValue == null)
                     {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -159,7 +157,7 @@ namespace TFAdmin.Forms.DataEntry.MobileOperators
 
                 // Reached when the last row was scanned, whether or not it matched. A match on the
                 // final row wraps silently, with no "no match" message.
-                if (m_searchIndex == ds.MobileOperators.Rows.Count)
+                if (m_searchIndex >= ds.MobileOperators.Rows.Count)
                 {
                     if (!isMatched)
                     {
@@ -181,6 +179,10 @@ namespace TFAdmin.Forms.DataEntry.MobileOperators
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 2) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
