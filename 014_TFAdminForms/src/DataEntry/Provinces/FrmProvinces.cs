@@ -123,8 +123,7 @@ namespace TFAdmin.Forms.DataEntry.Provinces
                     // The cast throws if a formatted value is not a string, which is reported as a
                     // validation failure below.
                     string valueString = (string)formatedValueObject;
-                    // A blank value only shows a message; the edit is not cancelled, so the user
-                    // can still leave the cell.
+                    // A blank value shows a message; the validating handler cancels the edit.
                     if (valueString == null)
                     {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -149,6 +148,10 @@ namespace TFAdmin.Forms.DataEntry.Provinces
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 2) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
