@@ -132,7 +132,7 @@ namespace TFAdmin.Forms.DataEntry.ReasonTypes {
                 // Validate the type ID and title columns.
                 if (column == 0 || column == 1) {
                     // Only the type ID and title columns are checked. An empty or blank value
-                    // shows a warning, but e.Cancel is not set, so the edit is still committed.
+                    // shows a warning, and the validating handler cancels the edit.
                     String val = (String)formatedValueObject;
                     if (val == null) {
                         MessageBox.Show(StandardMessages.EnterValidData, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -154,8 +154,7 @@ namespace TFAdmin.Forms.DataEntry.ReasonTypes {
         protected override void xSearchText() {
             try {
                 // Searching is refused while there are unsaved changes, because the loop walks the
-                // dataset rows by index and selects the grid row with that same index; the two
-                // only line up while the dataset holds no pending edits.
+                // dataset rows by index.
                 if (ds.HasChanges()) {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 } else {
@@ -217,6 +216,9 @@ namespace TFAdmin.Forms.DataEntry.ReasonTypes {
         /// <param name="e">Event arguments.</param>
         private void xGridView_CellValidating(Object sender, DataGridViewCellValidatingEventArgs e) {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0) {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
