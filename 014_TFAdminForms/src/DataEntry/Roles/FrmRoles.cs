@@ -136,8 +136,7 @@ namespace TFAdmin.Forms.DataEntry.Roles {
 
         protected override void xSearchText() {
             try {
-                // Searching walks ds.Roles rows by index. Pending edits, adds or deletes could
-                // shift rows against the grid, so the user must save first.
+                // Searching walks ds.Roles rows by index, so the user must save first.
                 if (ds.HasChanges()) {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 } else {
@@ -156,9 +155,14 @@ namespace TFAdmin.Forms.DataEntry.Roles {
                             r.IsMatch(Convert.ToString(ds.Roles.Rows[counter]["Title"])) ||
                             r.IsMatch(Convert.ToString(ds.Roles.Rows[counter]["Comments"]))) {
                             found = true;
-                            // Selects by the same index as the DataTable row. This assumes the
-                            // grid shows rows in table order, with no sorting.
-                            xGridView.Rows[counter].Selected = true;
+                            // The grid row bound to the matching table row is selected, whatever the sort order.
+                            foreach (DataGridViewRow gridRow in xGridView.Rows) {
+                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                                if (rowView != null && rowView.Row == ds.Roles.Rows[counter]) {
+                                    gridRow.Selected = true;
+                                    break;
+                                }
+                            }
                             break;
                         }
                     }
