@@ -86,8 +86,8 @@ namespace TFAdmin.Forms.DataEntry.Services
         {
             try
             {                     
-                // Only the Service ID and Name columns (0 and 1) are checked. The handler shows a
-                // message but does not set e.Cancel, so the edit is not rejected here.
+                // Only the Service ID and Name columns (0 and 1) are checked. A message is shown
+                // here; the validating handler cancels the edit.
                 if (column == 0 || column == 1)
                 {
                     string cellContents = (String)formatedValueObject;
@@ -181,6 +181,10 @@ namespace TFAdmin.Forms.DataEntry.Services
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         private void xGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
