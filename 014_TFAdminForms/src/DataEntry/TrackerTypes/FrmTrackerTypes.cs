@@ -106,7 +106,7 @@ namespace TFAdmin.Forms.DataEntry.TrackerTypes {
                 // The index only reaches the row count when the scan ran off the end; it then
                 // wraps to zero for the next press. A match in the last row also lands here and
                 // wraps without the no-match message.
-                if (m_searchIndex == ds.TrackerTypes.Rows.Count) {
+                if (m_searchIndex >= ds.TrackerTypes.Rows.Count) {
                     if (found == false) {
                         MessageBox.Show(StandardMessages.NoMatchFound, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
