@@ -92,8 +92,7 @@ namespace TFAdmin.Forms.DataEntry.VehicleActionTypes
             try
             {
                 // Searching is refused while edits are unsaved. The match is found by its index in
-                // the table and then selected at the same index in the grid, so this relies on
-                // both holding the rows in the same order.
+                // the table and the grid row bound to it is selected.
                 if (ds.HasChanges())
                 {
                     MessageBox.Show(StandardMessages.SaveDataBeforeFinding, Util.DefaultMsgBoxCaption, MessageBoxButtons.OK
@@ -116,7 +115,15 @@ namespace TFAdmin.Forms.DataEntry.VehicleActionTypes
                             || reg_no.IsMatch(Convert.ToString(ds.VehicleActionTypes.Rows[i]["Comments"])))
                         {
                             matchFound = true;
-                            xGridView.Rows[i].Selected = true;
+                            foreach (DataGridViewRow gridRow in xGridView.Rows)
+                            {
+                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                                if (rowView != null && rowView.Row == ds.VehicleActionTypes.Rows[i])
+                                {
+                                    gridRow.Selected = true;
+                                    break;
+                                }
+                            }
                             break;
                         }
                     }
@@ -124,7 +131,7 @@ namespace TFAdmin.Forms.DataEntry.VehicleActionTypes
                     // Reaching the end wraps the next search to row 0. The "no match" message
                     // appears only when this pass found nothing; a match on the last row also
                     // wraps, but silently.
-                    if (m_searchIndex == ds.VehicleActionTypes.Rows.Count)
+                    if (m_searchIndex >= ds.VehicleActionTypes.Rows.Count)
                     {
                         if (!matchFound)
                         {
