@@ -152,7 +152,7 @@ namespace TFAdmin.Forms.DataEntry.VehicleManufacturers
                 // Reaching the last row resets the position to 0, so the next Find wraps to the
                 // top. The "no match" message appears only when this pass found nothing, even if
                 // earlier passes did.
-                if (m_searchIndex == ds.VehicleManufacturers.Rows.Count)
+                if (m_searchIndex >= ds.VehicleManufacturers.Rows.Count)
                 {
                     if (!foundValue)
                     {
