@@ -173,7 +173,7 @@ namespace PririRia.Forms.DataEntry.ComplaintTypes
 
                     // Reaching the end wraps the next search back to row 0. A match on the last
                     // row also wraps, but shows no notice because found is true.
-                    if (m_searchIndex == ds.ComplaintTypes.Rows.Count)
+                    if (m_searchIndex >= ds.ComplaintTypes.Rows.Count)
                     {
                         if (!found)
                         {
@@ -202,6 +202,10 @@ namespace PririRia.Forms.DataEntry.ComplaintTypes
         private void xGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             xValidateCells(e.ColumnIndex, e.RowIndex, e.FormattedValue);
+            if ((e.ColumnIndex == 0 || e.ColumnIndex == 1) && Convert.ToString(e.FormattedValue).Trim().Length == 0)
+            {
+                e.Cancel = true;
+            }
         }
 
         /// <summary>
