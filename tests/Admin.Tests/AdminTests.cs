@@ -179,5 +179,59 @@ namespace Admin.Tests
             Assert.Contains("NOT NULL constraint failed: Colors.ColorID", File.ReadAllText(LogFile));
             Assert.True(formsClosed);
         }
+
+        // A blank name typed over a saved colour is refused by the grid (the edit stays open until
+        // Escape), so Save finds nothing to send and the stored name stays.
+        [Fact]
+        public void ColorsGridRefusesABlankNameSoItIsNeverSaved()
+        {
+            List<string> shown = new List<string>();
+            object saved = null;
+            FrmColors colors = new FrmColors();
+            DataGridView grid = Field<DataGridView>(colors, "xGridView");
+            DataSet ds = Field<DataSet>(colors, "ds");
+            Stopwatch watch = Stopwatch.StartNew();
+            int step = 0;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                if (AnswerBox("Yes", shown)) return;
+                if (watch.Elapsed.TotalSeconds > 60) { colors.Close(); return; }
+                if (!Loaded(colors)) return;
+                switch (step)
+                {
+                    case 0:
+                        TypeNewRow(colors, "TL", "Teal");
+                        colors.BeginInvoke(new Action(Field<Button>(colors, "xBtnSave").PerformClick));
+                        break;
+                    case 1:
+                        if (ds.HasChanges()) return;
+                        colors.BeginInvoke(new Action(() =>
+                        {
+                            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => "TL".Equals(r.Cells[0].Value)).Cells[1];
+                            grid.BeginEdit(true);
+                            grid.EditingControl.Text = "";
+                            grid.EndEdit();
+                            grid.CancelEdit();
+                            Field<Button>(colors, "xBtnSave").PerformClick();
+                        }));
+                        break;
+                    case 2:
+                        if (shown.Count < 3 || ds.HasChanges()) return;
+                        saved = Sql("SELECT Name FROM Colors WHERE ColorID='TL';");
+                        colors.Close();
+                        break;
+                    default:
+                        return;
+                }
+                step++;
+            };
+            timer.Start();
+            Application.Run(colors);
+            timer.Stop();
+
+            Assert.Equal(new[] { StandardMessages.AreYouSureToSaveChanges, StandardMessages.EnterValidData, StandardMessages.NoChangesDetectedToSave }, shown);
+            Assert.Equal("Teal", saved);
+        }
     }
 }
