@@ -128,7 +128,7 @@ namespace TFCommunicatorSignalr
         {
             if (this.HubConnection != null && this.HubConnection.State == HubConnectionState.Disconnected)
             {
-                this.InitializeSignalR();
+                await this.InitializeSignalRAsync();
             }
             try
             {
