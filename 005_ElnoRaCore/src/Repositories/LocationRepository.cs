@@ -24,7 +24,7 @@ namespace ElnoRa.Core.Repositories
         {
             var webAccount = ((Data.AppServiceCoreEntitiesContext)context).WebAccounts.Where(l => l.WebId.Equals(searchQuery.keyword) && l.Enabled == true).SingleOrDefault();
 
-            long[] vehicles = null;
+            long[] vehicles = new long[0];
 
             if (webAccount != null)
             {
