@@ -19,8 +19,9 @@ using Xunit;
 namespace Web.Tests
 {
     /// <summary>
-    /// The web app on a free port of 127.0.0.1, over fresh core and history catalogs holding two web
-    /// accounts: "alice" (Express, vehicle 1) and "relay" (Express, no vehicles); vehicle 2 belongs to nobody.
+    /// The web app on a free port of 127.0.0.1, over fresh core and history catalogs holding three web
+    /// accounts: "alice" (Express, vehicle 1), "relay" (Express, no vehicles) and "carol" (of no known
+    /// type); vehicle 2 belongs to nobody.
     /// </summary>
     public class WebAppFixture : IDisposable
     {
@@ -44,6 +45,7 @@ namespace Web.Tests
                 core.Customers.Add(new Customer { CustomerId = 1, BranchId = "B", Nic = "N", FirstName = "Al", LastName = "Ice", RegisteredBy = "t", Tstamp = stamp });
                 foreach (var web in new[] { "alice", "relay" })
                     core.WebAccounts.Add(new WebAccount { WebId = web, WebPassword = "secret", CustomerId = 1, WebAccType = "Express", Enabled = true, CreatedBy = "t", Tstamp = stamp });
+                core.WebAccounts.Add(new WebAccount { WebId = "carol", WebPassword = "secret", CustomerId = 1, WebAccType = "Standard", Enabled = true, CreatedBy = "t", Tstamp = stamp });
                 foreach (long id in new long[] { 1, 2 })
                 {
                     core.Vehicles.Add(new Vehicle { VehicleId = id, CustomerId = 1, GroupId = "G", BranchId = "B", PackageId = "P", RegNo = "REG" + id, ServiceStatusId = "Active", LocationStatus = "Normal", RegisteredBy = "t", Tstamp = stamp });
@@ -117,6 +119,17 @@ namespace Web.Tests
             Assert.Single(rows);
             Assert.Equal(1, (long)rows[0]["VehicleId"]);
             Assert.Equal(1, (long)result["total"]);
+        }
+
+        [Theory]
+        [InlineData("/Location/GetLocations")]
+        [InlineData("/History/GetLocations")]
+        [InlineData("/Alert/GetAlerts")]
+        public async Task AccountOfNoKnownTypeGetsNoRows(string path)
+        {
+            var result = await Post(Client("carol", "secret"), path, new { keyword = "carol" });
+
+            Assert.Empty((JArray)result["contents"]);
         }
 
         [Fact]
