@@ -122,6 +122,16 @@ namespace Web.Tests
         }
 
         [Theory]
+        [InlineData("/History/GetLocations")]
+        [InlineData("/Alert/GetAlerts")]
+        public async Task DataRoutesSendAnAnonymousCallerToSignIn(string path)
+        {
+            var response = await Client(null, null).PostAsync(path, new StringContent("{\"keyword\":\"alice\"}", Encoding.UTF8, "application/json"));
+
+            Assert.Equal("/Home/Index", response.RequestMessage.RequestUri.AbsolutePath);
+        }
+
+        [Theory]
         [InlineData("/Location/GetLocations")]
         [InlineData("/History/GetLocations")]
         [InlineData("/Alert/GetAlerts")]
