@@ -189,5 +189,24 @@ namespace Communicator.Tests
                     communicator.Kill();
             }
         }
+
+        [Fact]
+        public void AMessageWhileTheHubIsDownIsReportedAndTheCommunicatorGoesOn()
+        {
+            Process communicator = StartCommunicator("bad");
+            try
+            {
+                WaitFor("AlertsHub Disconnected (Initialize Exception)");
+                communicator.StandardInput.WriteLine("am;hello");
+                WaitFor("AlertsHub App message Failed");
+                communicator.StandardInput.WriteLine("shutdown");
+                WaitFor("COMMUNICATOR SHUT DOWN SUCCESSFULLY");
+            }
+            finally
+            {
+                if (!communicator.WaitForExit(10000))
+                    communicator.Kill();
+            }
+        }
     }
 }
