@@ -375,9 +375,8 @@ namespace DaldaTra.HistoryManagement
         {
             get {
                 // KML coordinates are written longitude first, then latitude. ToString uses the
-                // current culture, so a culture with a comma decimal separator would produce extra
-                // commas in the output.
-                return m_Longitude.ToString() + "," + m_Latitude.ToString();
+                // invariant culture, so the decimal separator is always a point.
+                return m_Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + m_Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
     
