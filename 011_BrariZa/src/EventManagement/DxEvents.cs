@@ -110,13 +110,13 @@ namespace BrariZa.EventManagement
             try
             {
                 string query = string.Empty;
-                // The SQL dialect is chosen by ArchiveDBServerType. The command itself still runs
-                // against DxUtil.GetCoreDatabase().
-                if (DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                // The SQL dialect is chosen by CoreDBServerType, as the command runs against
+                // DxUtil.GetCoreDatabase().
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
                     query = "INSERT INTO Events(UID,RefEventUID,EventStartTime,IsMovingTarget,TargetVehicleID,Latitude,Longitude,RadialArea,Location,Area,City,Road,State,Country,Title,OpeningNote,EventTypeID,EventSourceID,Status,CreatedBy) VALUES(@UID,@RefEventUID,@EventStartTime,@IsMovingTarget,@TargetVehicleID,@Latitude,@Longitude,@RadialArea,@Location,@Area,@City,@Road,@State,@Country,@Title,@OpeningNote,@EventType,@EventSource,'ongoing',@CreatedBy)";
                 }
-                else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
                     query = "";
                 }
@@ -309,13 +309,13 @@ namespace BrariZa.EventManagement
             try
             {
                 string query = string.Empty;
-                if (DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
                     // Latitude, Longitude, vehicle and start time are not in the SET list, so an
                     // update never moves the event or changes its target.
                     query = "UPDATE Events SET RadialArea=@RadialArea, Location=@Location, Road=@Road, Area=@Area, City=@City, State=@State, Country=@Country, Title=@Title, OpeningNote=@OpeningNote, EventTypeID=@EventType, EventSourceID=@EventSource, Status=@Status, ModifiedBy=@ModifiedBy, ModifiedTime=@ModifiedTime  WHERE UID=@UID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20))=@TStamp;";
                 }
-                else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
                     query = "";
                 }
@@ -470,14 +470,14 @@ namespace BrariZa.EventManagement
             try
             {
                 string query = string.Empty;
-                if (DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
                     // Once closed, the event drops out of GetOngoingEventsList and
                     // xSyncEventandTarget. Its vehicles also become eligible again in
                     // xScanEventVehicles.
                     query = "UPDATE Events SET Status='closed', EventStopTime=@EventStopTime, ModifiedBy=@ModifiedBy, ModifiedTime=@ModifiedTime  WHERE UID=@UID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20))=@TStamp;";
                 }
-                else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
                     query = "";
                 }
@@ -616,11 +616,11 @@ namespace BrariZa.EventManagement
             try
             {
                 string query = string.Empty;
-                if (DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
                     query = "DELETE FROM Events WHERE UID=@UID AND CAST(CAST(TStamp AS BIGINT) AS nvarchar(20))=@TStamp;";
                 }
-                else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
                     query = "";
                 }
@@ -760,8 +760,6 @@ namespace BrariZa.EventManagement
                 try
                 {
                     string query = string.Empty;
-                    // Reads use CoreDBServerType, while the write methods choose their dialect by
-                    // ArchiveDBServerType.
                     if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                     {
                         // The LEFT JOIN keeps events that have no vehicle, and their RegNo comes
@@ -1948,14 +1946,14 @@ namespace BrariZa.EventManagement
             try
             {
                 string query = string.Empty;
-                if (DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
                     // Only rows with a target vehicle, IsMovingTarget = 1 and status 'ongoing' are
                     // touched. Closed or fixed-location events keep the position they already
                     // have.
                     query = "UPDATE Events SET Latitude = RecentValidLocation.Y ,Longitude = RecentValidLocation.X FROM Events INNER JOIN RecentValidLocation ON (Events.TargetVehicleID = RecentValidLocation.VehicleID) WHERE Events.TargetVehicleID IS NOT NULL AND Events.IsMovingTarget IS NOT NULL AND Events.IsMovingTarget = 1 AND Events.Status = 'ongoing';";
                 }
-                else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
                     query = "";
                 }
@@ -2070,11 +2068,11 @@ namespace BrariZa.EventManagement
             try
             {
                 string query = string.Empty;
-                if (DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
                     query = "UPDATE Events SET Latitude = @Latitude, Longitude = @Longitude FROM Events WHERE Events.TargetVehicleID = @TargetVehicleID AND Events.IsMovingTarget = 1 AND Events.Status = 'ongoing';";
                 }
-                else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
                     query = "";
                 }
