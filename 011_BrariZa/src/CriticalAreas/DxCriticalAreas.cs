@@ -476,11 +476,9 @@ namespace BrariZa.CriticalAreas
             try
             {
                 string sql = String.Empty;
-                // The SQL text is chosen by HistoryDBServerType, but the query runs against the
-                // core database.
-                if (DxUtil.HistoryDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                     sql = "SELECT UID,Latitude,Longitude,Radius,Name,GroupID FROM CriticalAreas WHERE UID=@UID;";
-                else if (DxUtil.HistoryDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                     sql = "";
 
                 Database db = null;
@@ -598,11 +596,9 @@ namespace BrariZa.CriticalAreas
             try
             {
                 string sql = String.Empty;
-                // The SQL text is chosen by ArchiveDBServerType, but the query runs against the
-                // core database.
-                if (DxUtil.ArchiveDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
+                if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                     sql = "SELECT UID,Latitude,Longitude,Radius,Name,GroupID FROM CriticalAreas WHERE GroupID IN (SELECT GroupID FROM MemberGroups WHERE MemberID=@MemberID) ORDER BY Name;";
-                else if (DxUtil.ArchiveDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
+                else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                     sql = "";
 
                 List<CriticalArea> cals = new List<CriticalArea>();
