@@ -725,7 +725,7 @@ namespace BrariZa.GeoLocations
             // Spherical law of cosines. X is used as longitude and Y as latitude, both already in
             // radians. For example, (0,0) to (1,0) in degrees gives acos(cos 0.017453) = 0.017453
             // rad, and 0.017453 × 6378.8 ≈ 111.3 km.
-            return (xRadiusOfEarthInKm * System.Math.Acos(System.Math.Sin(P1y) * System.Math.Sin(P2y) + System.Math.Cos(P1y) * System.Math.Cos(P2y) * System.Math.Cos(P2x - P1x)));
+            return (xRadiusOfEarthInKm * System.Math.Acos(System.Math.Min(1.0, System.Math.Sin(P1y) * System.Math.Sin(P2y) + System.Math.Cos(P1y) * System.Math.Cos(P2y) * System.Math.Cos(P2x - P1x))));
         }
 
         public double xFindDistanceInMilesBetween(double P1x, double P1y, double P2x, double P2y)
