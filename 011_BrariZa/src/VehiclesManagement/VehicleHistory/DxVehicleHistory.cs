@@ -2039,7 +2039,7 @@ namespace BrariZa.VehiclesManagement.VehicleHistory
         #region " Get InActive Recent Tag Locations By MemberID"
 
         /// <summary>
-        /// Inactive tags require LocationStatus 'Normal' and either DINP1=0 or Speed=0.
+        /// Inactive tags require LocationStatus 'Normal', DINP1=0, Speed=0 and SOS=0.
         /// </summary>
         public VehicleGPSTag[] GetInActiveRecentTagLocationsByMemberID(string memberid)
         {
@@ -2107,10 +2107,9 @@ namespace BrariZa.VehiclesManagement.VehicleHistory
 
                 if (DxUtil.CoreDBServerType.Equals("mssql", StringComparison.OrdinalIgnoreCase))
                 {
-                    // Unlike the inactive History query, SOS is not tested here. Example: DINP1=0,
-                    // Speed=0, SOS=1 is listed as inactive, and its Alert column is 1 unless
-                    // another flag is NULL.
-                    query = "SELECT Vehicles.VehicleID, Vehicles.RegNo, CustomerID, Vehicles.GroupID, BranchID, PackageID, ServiceStatusID, VehicleHistory.GpsTime, VehicleHistory.Latitude, VehicleHistory.Longitude, Vehicles.LocationStatus, ISNULL(VehicleHistory.DINP1,0) AS Ignition, ISNULL(VehicleHistory.Speed,0.0) AS Speed, VehicleHistory.Direction, VehicleHistory.Odometer, ISNULL(Geofence | LowBattery | PowerRemoved | OverSpeed | SOS | Jammer,0) AS Alert FROM VehicleHistory LEFT OUTER JOIN Vehicles ON (VehicleHistory.VehicleID = Vehicles.VehicleID) WHERE Vehicles.GroupID IN (SELECT GroupID FROM MemberGroups WHERE MemberID=@MemberID AND Vehicles.LocationStatus='Normal') AND (DINP1=0 OR Speed=0) ORDER BY Vehicles.GroupID,Vehicles.RegNo;";
+                    // Same inactive condition as the inactive History query, the negation of the
+                    // active tag filter.
+                    query = "SELECT Vehicles.VehicleID, Vehicles.RegNo, CustomerID, Vehicles.GroupID, BranchID, PackageID, ServiceStatusID, VehicleHistory.GpsTime, VehicleHistory.Latitude, VehicleHistory.Longitude, Vehicles.LocationStatus, ISNULL(VehicleHistory.DINP1,0) AS Ignition, ISNULL(VehicleHistory.Speed,0.0) AS Speed, VehicleHistory.Direction, VehicleHistory.Odometer, ISNULL(Geofence | LowBattery | PowerRemoved | OverSpeed | SOS | Jammer,0) AS Alert FROM VehicleHistory LEFT OUTER JOIN Vehicles ON (VehicleHistory.VehicleID = Vehicles.VehicleID) WHERE Vehicles.GroupID IN (SELECT GroupID FROM MemberGroups WHERE MemberID=@MemberID AND Vehicles.LocationStatus='Normal') AND (DINP1=0 AND Speed=0) AND SOS=0 ORDER BY Vehicles.GroupID,Vehicles.RegNo;";
                 }
                 else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
@@ -2208,7 +2207,7 @@ namespace BrariZa.VehiclesManagement.VehicleHistory
                 {
                     // Same conditions as the member-wide inactive tag query, with GroupID added to
                     // the membership subquery.
-                    query = "SELECT Vehicles.VehicleID, Vehicles.RegNo, CustomerID, Vehicles.GroupID, BranchID, PackageID, ServiceStatusID, VehicleHistory.GpsTime, VehicleHistory.Latitude, VehicleHistory.Longitude, Vehicles.LocationStatus, ISNULL(VehicleHistory.DINP1,0) AS Ignition, ISNULL(VehicleHistory.Speed,0.0) AS Speed, VehicleHistory.Direction, VehicleHistory.Odometer, ISNULL(Geofence | LowBattery | PowerRemoved | OverSpeed | SOS | Jammer,0) AS Alert FROM VehicleHistory LEFT OUTER JOIN Vehicles ON (VehicleHistory.VehicleID = Vehicles.VehicleID) WHERE Vehicles.GroupID IN (SELECT GroupID FROM MemberGroups WHERE MemberID=@MemberID AND GroupID=@GroupID AND Vehicles.LocationStatus='Normal') AND (DINP1=0 OR Speed=0) ORDER BY Vehicles.GroupID,Vehicles.RegNo;";
+                    query = "SELECT Vehicles.VehicleID, Vehicles.RegNo, CustomerID, Vehicles.GroupID, BranchID, PackageID, ServiceStatusID, VehicleHistory.GpsTime, VehicleHistory.Latitude, VehicleHistory.Longitude, Vehicles.LocationStatus, ISNULL(VehicleHistory.DINP1,0) AS Ignition, ISNULL(VehicleHistory.Speed,0.0) AS Speed, VehicleHistory.Direction, VehicleHistory.Odometer, ISNULL(Geofence | LowBattery | PowerRemoved | OverSpeed | SOS | Jammer,0) AS Alert FROM VehicleHistory LEFT OUTER JOIN Vehicles ON (VehicleHistory.VehicleID = Vehicles.VehicleID) WHERE Vehicles.GroupID IN (SELECT GroupID FROM MemberGroups WHERE MemberID=@MemberID AND GroupID=@GroupID AND Vehicles.LocationStatus='Normal') AND (DINP1=0 AND Speed=0) AND SOS=0 ORDER BY Vehicles.GroupID,Vehicles.RegNo;";
                 }
                 else if (DxUtil.CoreDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
                 {
