@@ -492,7 +492,7 @@ namespace BrariZa.VehiclesManagement.Devices.TrackerCommands
                 db.AddInParameter(cmd, "@CommandID", DbType.String, CommandID);
                 // ExecuteScalar returns the first column of the first row, or null when no command
                 // matches, and the cast then returns null.
-                return (string)db.ExecuteScalar(cmd);
+                return db.ExecuteScalar(cmd) as string;
             }
             catch (Exception ex)
             {
@@ -574,7 +574,7 @@ namespace BrariZa.VehiclesManagement.Devices.TrackerCommands
                 db.AddInParameter(cmd, "@CommandID", DbType.String, CommandID);
                 // Returns null when nothing matches. If several rows match, the first one the
                 // server returns is used, because the query has no ORDER BY.
-                return (string)db.ExecuteScalar(cmd);
+                return db.ExecuteScalar(cmd) as string;
             }
             catch (Exception ex)
             {
