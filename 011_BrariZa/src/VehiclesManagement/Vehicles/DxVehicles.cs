@@ -2944,7 +2944,7 @@ namespace BrariZa.VehiclesManagement.Vehicles
                 Database vDb = DxUtil.GetCoreDatabase();
                 vCmd = vDb.GetSqlStringCommand(Query);
                 vDb.AddInParameter(vCmd, "@VehicleID", DbType.Int64, VehicleID);
-                return (string)vDb.ExecuteScalar(vCmd);
+                return vDb.ExecuteScalar(vCmd) as string;
             }
             catch (Exception ex)
             {
