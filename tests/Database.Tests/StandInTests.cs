@@ -127,6 +127,7 @@ namespace Database.Tests
             BrariZa.DxUtil.CoreCatalog = catalog;
             Assert.True(BrariZa.DxUtil.Login("tfadmin", "TfAdmin#2026"));
             Assert.False(BrariZa.DxUtil.Login("tfadmin", "tfadmin#2026"));
+            Assert.False(BrariZa.DxUtil.Login("tfadmin", "TfAdmin#2026;"));
         }
 
         [Theory]
