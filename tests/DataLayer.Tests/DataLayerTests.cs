@@ -315,5 +315,17 @@ namespace DataLayer.Tests
             Assert.Equal(new[] { 1, 1, 0 }, new[] { new DxVehicleAlarms().GetAlarmsByVehicleCount(1), new DxVehicleAlarms().GetVehicleAlarmsCount(1, from, to, -1), new DxVehicleAlarms().GetVehicleAlarmsCount(1, from, to, 4) });
             Assert.Equal(new[] { 1, 1 }, new[] { new DxCustomerComplaints().GetComplaintsCount(7, "%"), new DxCustomerComplaints().GetComplaintsByVehicleCount(1, "open%") });
         }
+
+        [Fact]
+        public void EventScanFindsTheNearestVehicleAtItsPosition()
+        {
+            Sql("INSERT INTO VehicleBrands (BrandID, IconType, UID) VALUES ('B1', 'car', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('op', 'G1', NEWID());");
+            long id = AddVehicle("E-5", "Normal", 1);
+            Sql("UPDATE Vehicles SET BrandID = 'B1' WHERE VehicleID = " + id + "; UPDATE RecentValidLocation SET X = 3.0 WHERE VehicleID = " + id + ";");
+
+            DaldaTra.EventManagement.ScannedVehicle found = new DxEvents().xScanVehiclesByCoordinates("op", 2.0, 3.0, 5).Single();
+            Assert.Equal(new[] { 1.0, 3.0 }, new[] { found.Latitude, found.Longitude });
+        }
+
     }
 }
