@@ -327,5 +327,13 @@ namespace DataLayer.Tests
             Assert.Equal(new[] { 1.0, 3.0 }, new[] { found.Latitude, found.Longitude });
         }
 
+        [Fact]
+        public void AutoProcessingKeepsAnAlarmAlreadyProcessed()
+        {
+            Sql("INSERT INTO GPSAlerts (UID, AlarmTime, VehicleID, GroupID, AlarmType, ProcessedOn, ProcessedBy) VALUES (NEWID(), DATEADD(MI, -120, GETUTCDATE()), 1, 'G1', 3, GETUTCDATE(), 'op');");
+            Assert.Equal(0, new DxVehicleAlarms().xAutoProcessAlarm());
+            Assert.Equal("op", Sql("SELECT ProcessedBy FROM GPSAlerts;"));
+        }
+
     }
 }
