@@ -335,5 +335,19 @@ namespace DataLayer.Tests
             Assert.Equal("op", Sql("SELECT ProcessedBy FROM GPSAlerts;"));
         }
 
+        [Fact]
+        public void NearestCityOfACityPointIsTheCityItself()
+        {
+            DaldaTra.GeoCities.DsGeoCities.GeoCitiesDataTable store = new DaldaTra.GeoCities.DsGeoCities().GeoCities;
+            store.Rows.Add("67", "20.29", "Nagpur", "MH", "IN");
+            BrariZa.GeoCities.DxGeoCities.xGeoCitiesLocalStore = store;
+            try
+            {
+                string[] nearest = new BrariZa.GeoCities.DxGeoCities().xFindNearestGeoCity(67.0, 20.29);
+                Assert.Equal(new[] { "0.00", "m ", "Nagpur" }, new[] { nearest[2], nearest[3], nearest[7] });
+            }
+            finally { BrariZa.GeoCities.DxGeoCities.xGeoCitiesLocalStore = null; }
+        }
+
     }
 }
