@@ -349,5 +349,11 @@ namespace DataLayer.Tests
             finally { BrariZa.GeoCities.DxGeoCities.xGeoCitiesLocalStore = null; }
         }
 
+        [Fact]
+        public void GsmGatewayIsDefinedWithItsSerialPort()
+        {
+            Assert.True(new BrariZa.GsmSerialGateways.DxGsmSerialGateways().xDefineNewGsmSerialGateway("GW1", "Gateway 1", "0300", "Serial", "COM3", 9600, "8", "None", "One", "", 10, 10, ""));
+            Assert.Equal("COM3", Sql("SELECT Port FROM GSMSerialGateways WHERE GatewayID = 'GW1';"));
+        }
     }
 }
