@@ -607,8 +607,7 @@ namespace ValteTra.Forms.EventManagement
                     }
                     finally
                     {
-                        ((ICommunicationObject)m_RecentInvalidLocationProxy).Faulted -= new EventHandler(m_RecentInvalidLocationProxy_Faulted);
-                        ((ICommunicationObject)m_RecentInvalidLocationProxy).Close();
+                        xReleaseChannel((ICommunicationObject)m_RecentInvalidLocationProxy, new EventHandler(m_RecentInvalidLocationProxy_Faulted));
                         m_RecentInvalidLocationProxy = null;
                     }
                 }
@@ -702,8 +701,7 @@ namespace ValteTra.Forms.EventManagement
                     }
                     finally
                     {
-                        ((ICommunicationObject)m_RecentGPRSLocationProxy).Faulted -= new EventHandler(m_RecentGPRSLocationProxy_Faulted);
-                        ((ICommunicationObject)m_RecentGPRSLocationProxy).Close();
+                        xReleaseChannel((ICommunicationObject)m_RecentGPRSLocationProxy, new EventHandler(m_RecentGPRSLocationProxy_Faulted));
                         m_RecentGPRSLocationProxy = null;
                     }
                 }
