@@ -721,8 +721,15 @@ namespace ValteTra.Forms.EventManagement
                                     }
                                     finally
                                     {
-                                        m_VehicleAlertsProxy.Faulted -= this.m_VehicleAlertsProxy_Faulted;
-                                        m_VehicleAlertsProxy.Close();
+                                        try
+                                        {
+                                            m_VehicleAlertsProxy.Faulted -= this.m_VehicleAlertsProxy_Faulted;
+                                            m_VehicleAlertsProxy.Close();
+                                        }
+                                        catch
+                                        {
+                                            if (m_VehicleAlertsProxy != null) m_VehicleAlertsProxy.Abort();
+                                        }
                                         m_VehicleAlertsProxy = null;
                                     }
                                 }
