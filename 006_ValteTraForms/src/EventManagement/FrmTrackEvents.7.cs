@@ -432,10 +432,12 @@ namespace ValteTra.Forms.EventManagement
                 if (webViewStreetMap.Source != null)
                 {
                     // This is the same rule as the map server view: no auto sign-in on
-                    // "autologin=no" pages or on pages other than login.aspx.
+                    // "autologin=no" pages, on pages other than login.aspx or on pages from
+                    // another server than the configured map server.
                     if (!webViewStreetMap.Source.Query.EndsWith("autologin=no", StringComparison.OrdinalIgnoreCase))
                     {
-                        if (webViewStreetMap.Source.AbsolutePath.EndsWith("login.aspx", StringComparison.OrdinalIgnoreCase))
+                        if (webViewStreetMap.Source.AbsolutePath.EndsWith("login.aspx", StringComparison.OrdinalIgnoreCase)
+                            && Uri.Compare(webViewStreetMap.Source, new Uri(Util.ClientSettings.MapsURL), UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) == 0)
                         {
                             if (webViewStreetMap.CoreWebView2.Settings.IsWebMessageEnabled)
                             {
