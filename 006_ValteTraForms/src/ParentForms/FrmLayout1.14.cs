@@ -326,14 +326,15 @@ namespace ValteTra.Forms.ParentForms
         }
 
         /// <summary>
-        /// Posts the member's credentials to the maps login page, unless the page was opened with
-        /// "autologin=no" (see FrmTrackEvents).
+        /// Posts the member's credentials to the maps login page of the configured map server,
+        /// unless the page was opened with "autologin=no" (see FrmTrackEvents).
         /// </summary>
         private void xPostMapsLogin(Microsoft.Web.WebView2.WinForms.WebView2 webView)
         {
             if (webView.Source != null
                 && !webView.Source.Query.EndsWith("autologin=no", StringComparison.OrdinalIgnoreCase)
                 && webView.Source.AbsolutePath.EndsWith("login.aspx", StringComparison.OrdinalIgnoreCase)
+                && Uri.Compare(webView.Source, new Uri(Util.ClientSettings.MapsURL), UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) == 0
                 && webView.CoreWebView2.Settings.IsWebMessageEnabled)
             {
                 string xp = "{"
