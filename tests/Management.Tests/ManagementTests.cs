@@ -154,8 +154,13 @@ namespace Management.Tests
                 Pump(() => Find<ComboBox>(add, "comboBoxCmpDesignation").DataSource != null);
                 Type(add, "textBoxNIC", "42101-1234567-1", "textBoxFirstName", "Sana");
                 Find<DateTimePicker>(add, "dateTimePickerDOB").Value = new DateTime(1990, 5, 17);
+                // The gender placeholder is refused.
+                Click(add, "xBtnAdd");
+                Assert.Equal(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM Customers;")));
+                Find<ComboBox>(add, "comboBoxGender").SelectedValue = "f";
                 Click(add, "xBtnAdd");
             }
+            Assert.Equal("f", Sql("SELECT Sex FROM Customers;"));
             // The add dialog aborts its customers channel once saved; the search takes the next one.
             using (FrmManageCustomers manage = new FrmManageCustomers("en", false))
             {
