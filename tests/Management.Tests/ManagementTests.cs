@@ -145,6 +145,25 @@ namespace Management.Tests
         }
 
         [Fact]
+        public void ComplaintAddClickedAgainWhileSavingIsStoredOnce()
+        {
+            Sql("INSERT INTO ComplaintTypes (ComplaintTypeID, Title, UID) VALUES ('TRK', 'Tracker', NEWID()); INSERT INTO ComplaintStatus (ComplaintStatusID, Title, UID) VALUES ('OPEN', 'Open', NEWID());");
+            using (FrmNewComplaint add = new FrmNewComplaint("en", "1", null))
+            {
+                add.Show();
+                Pump(() => Find<ComboBox>(add, "comboBoxStatuses").Items.Count > 1);
+                Find<ComboBox>(add, "comboBoxComplaintType").SelectedValue = "TRK";
+                Find<ComboBox>(add, "comboBoxStatuses").SelectedValue = "OPEN";
+                Type(add, "textBoxSubject", "Tracker offline", "textBoxDetail", "No signal since noon", "textBoxContactNo", "0300 1234567");
+                // The second click comes while the first save waits for its reply.
+                add.BeginInvoke(new Action(() => Find<Button>(add, "xBtnAdd").PerformClick()));
+                Click(add, "xBtnAdd");
+            }
+            Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM CustomerComplaints;")));
+            Assert.Equal(new[] { "Saved Successfully." }, messages);
+        }
+
+        [Fact]
         public void CustomerAddedIsFoundByTheCustomersSearchAndEditedWithItsBirthDate()
         {
             Sql("INSERT INTO BusinessBranches (BranchID, Name, UID) VALUES ('1', 'Head office', NEWID());");
