@@ -25,6 +25,8 @@ namespace Client.Tests
         {
             public ClsMemberProfile AuthenticateMember(string memberID, string password)
             {
+                if (memberID == "late")
+                    System.Threading.Thread.Sleep(1000);
                 return password == "secret" ? new ClsMemberProfile(memberID, password, "", "1", new string[0], new[] { "operator" }, new[] { "sims" }) : null;
             }
             public string[] GetMemberRights(string memberID) { return new string[0]; }
@@ -182,6 +184,25 @@ namespace Client.Tests
                 Assert.Equal("clerk", Util.MemberProfile.MemberID);
                 Assert.Equal("clerk", System.Threading.Thread.CurrentPrincipal.Identity.Name);
                 Assert.True(main.Visible);
+            }
+        }
+
+        /// <summary>
+        /// Closing the login while the answer is awaited cancels it: nobody is signed in.
+        /// </summary>
+        [Fact]
+        public void ClosingTheLoginWhileWaitingSignsNobodyIn()
+        {
+            bool logged = false;
+            using (FrmLogin form = new FrmLogin("en"))
+            {
+                form.OnLogged += (user, password) => logged = true;
+                Timer closer = new Timer { Interval = 300 };
+                closer.Tick += (s, e) => { closer.Stop(); form.Close(); };
+                closer.Start();
+                Login(form, "late", "secret");
+                Assert.False(logged);
+                Assert.Null(Util.MemberProfile);
             }
         }
 
