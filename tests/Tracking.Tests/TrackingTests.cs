@@ -24,6 +24,7 @@ namespace Tracking.Tests
         public Label Online => labelOnlineAppUsers;
         public List<HubUser> HubUsers => m_HubUsers;
         public void Synchronize() { m_AutoStatusSynchronizationCount = 0; SynchronizeStatus(); }
+        public void LoadVehicles() { xLoadVehicles(); }
     }
 
     public class TrackingTests
@@ -74,6 +75,33 @@ namespace Tracking.Tests
                 Assert.Equal(3, root.Nodes["u2"].ImageIndex);
                 Assert.Equal("Online = 1", form.Online.Text);
                 Assert.Empty(form.HubUsers);
+            }
+        }
+
+        /// <summary>
+        /// With the server unreachable the vehicles load reports the failure and ends there.
+        /// </summary>
+        [Fact]
+        public void VehiclesLoadWithServerDownReportsTheFailure()
+        {
+            ValteTra.Util.ClientSettings = new ValteTra.Settings { IP = "127.0.0.1", Port = 18769 };
+            string shown = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box != null)
+                {
+                    shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.Close();
+                }
+            };
+            using (var form = new AppUsersWindow())
+            {
+                timer.Start();
+                form.LoadVehicles();
+                timer.Stop();
+                Assert.StartsWith("Failed", shown);
             }
         }
 
