@@ -206,8 +206,11 @@ namespace ValteTra.Forms.Vehicles
                         // xVehiclesProxy.
                         xHideProcessing();
                         m_LoadingVehicles = false;
-                        m_VehiclesProxy.Faulted -= new EventHandler(m_VehiclesProxy_Faulted);
-                        m_VehiclesProxy.Close();
+                        if (m_VehiclesProxy != null)
+                        {
+                            m_VehiclesProxy.Faulted -= new EventHandler(m_VehiclesProxy_Faulted);
+                            m_VehiclesProxy.Close();
+                        }
                         m_VehiclesProxy = null;
                     }
                 }
