@@ -531,8 +531,11 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)m_GsmSerialGateways).Faulted -= m_GsmSerialGateways_Faulted;
-                ((ICommunicationObject)m_GsmSerialGateways).Abort();
+                if (m_GsmSerialGateways != null)
+                {
+                    ((ICommunicationObject)m_GsmSerialGateways).Faulted -= m_GsmSerialGateways_Faulted;
+                    ((ICommunicationObject)m_GsmSerialGateways).Abort();
+                }
                 m_GsmSerialGateways = null;
             }
 
@@ -563,8 +566,11 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)m_TrackerTypesProxy).Faulted -= m_TrackerTypesProxy_Faulted;
-                ((ICommunicationObject)m_TrackerTypesProxy).Close();
+                if (m_TrackerTypesProxy != null)
+                {
+                    ((ICommunicationObject)m_TrackerTypesProxy).Faulted -= m_TrackerTypesProxy_Faulted;
+                    ((ICommunicationObject)m_TrackerTypesProxy).Close();
+                }
                 m_TrackerTypesProxy = null;
             }
 
@@ -593,8 +599,11 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)m_SimsProxy).Faulted -= m_SimsProxy_Faulted;
-                ((ICommunicationObject)m_SimsProxy).Close();
+                if (m_SimsProxy != null)
+                {
+                    ((ICommunicationObject)m_SimsProxy).Faulted -= m_SimsProxy_Faulted;
+                    ((ICommunicationObject)m_SimsProxy).Close();
+                }
                 m_SimsProxy = null;
             }
 
@@ -627,8 +636,11 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)m_GsmSerialGateways).Faulted -= m_GsmSerialGateways_Faulted;
-                ((ICommunicationObject)m_GsmSerialGateways).Abort();
+                if (m_GsmSerialGateways != null)
+                {
+                    ((ICommunicationObject)m_GsmSerialGateways).Faulted -= m_GsmSerialGateways_Faulted;
+                    ((ICommunicationObject)m_GsmSerialGateways).Abort();
+                }
                 m_GsmSerialGateways = null;
             }
 
@@ -1145,8 +1157,11 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)m_SimsProxy).Faulted -= m_SimsProxy_Faulted;
-                ((ICommunicationObject)m_SimsProxy).Close();
+                if (m_SimsProxy != null)
+                {
+                    ((ICommunicationObject)m_SimsProxy).Faulted -= m_SimsProxy_Faulted;
+                    ((ICommunicationObject)m_SimsProxy).Close();
+                }
                 m_SimsProxy = null;
             }
         }
