@@ -122,6 +122,7 @@ namespace Web.Tests
         }
 
         [Theory]
+        [InlineData("/Location/GetLocations")]
         [InlineData("/History/GetLocations")]
         [InlineData("/Alert/GetAlerts")]
         public async Task DataRoutesSendAnAnonymousCallerToSignIn(string path)
@@ -145,7 +146,7 @@ namespace Web.Tests
         [Fact]
         public async Task UnknownAccountGetsNoRows()
         {
-            var result = await Post(Client(null, null), "/Location/GetLocations", new { keyword = "nobody" });
+            var result = await Post(Client("alice", "secret"), "/Location/GetLocations", new { keyword = "nobody" });
 
             Assert.Empty((JArray)result["contents"]);
         }
