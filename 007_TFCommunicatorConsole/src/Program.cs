@@ -54,23 +54,23 @@ namespace TFCommunicatorConsole
             Console.Out.Write("\nDRATEREL COMMUNICATOR");
             Console.Out.Write("\n--------------------------------------\n");
 
-            var tpmc = new Program();            
+            var program = new Program();            
             LogStatusMessage("STARTING UP COMMUNICATOR...");
 
             LogStatusMessage("INITIALIZING SIGNALR COMMUNICATION...");
             //INTIALIZE SINGALR            
-            tpmc.DrateRelCommunicator.CommunicationHandler.IntializeSignalrCommunication();
+            program.DrateRelCommunicator.CommunicationHandler.IntializeSignalrCommunication();
             LogStatusMessage("SIGNALR COMMUNICATION OK.");
 
             // These hook the hub clients after IntializeSignalrCommunication, so anything the hubs
             // report during initialisation is not logged here.
-            tpmc.DrateRelCommunicator.CommunicationHandler.AlertsHubClient.OnStatusMessage += AlertsHubClient_OnStatusMessage;
-            tpmc.DrateRelCommunicator.CommunicationHandler.ControlHubClient.OnStatusMessage += ControlHubClient_OnStatusMessage;
-            tpmc.DrateRelCommunicator.CommunicationHandler.LocationHubClient.OnStatusMessage += LocationHubClient_OnStatusMessage;
+            program.DrateRelCommunicator.CommunicationHandler.AlertsHubClient.OnStatusMessage += AlertsHubClient_OnStatusMessage;
+            program.DrateRelCommunicator.CommunicationHandler.ControlHubClient.OnStatusMessage += ControlHubClient_OnStatusMessage;
+            program.DrateRelCommunicator.CommunicationHandler.LocationHubClient.OnStatusMessage += LocationHubClient_OnStatusMessage;
            
             LogStatusMessage("INITIALIZING DRATEREL COMMUNICATION...");
             //OPEN COMMUNICATION DRATEREL
-            tpmc.DrateRelCommunicator.OpenDrateRelCommunication();
+            program.DrateRelCommunicator.OpenDrateRelCommunication();
             LogStatusMessage("DRATEREL COMMUNICATION OK.");
             
             //PING IF NECESSARY...
@@ -87,7 +87,7 @@ namespace TFCommunicatorConsole
             if (pingDrateRel)
             {
                 LogStatusMessage("STARTING PING TIMER ...");
-                tpmc.DrateRelCommunicator.StartPingTimer();
+                program.DrateRelCommunicator.StartPingTimer();
                 LogStatusMessage("STARTING PING TIMER OK.");
             }
 
@@ -109,10 +109,10 @@ namespace TFCommunicatorConsole
                     {
                         // The SignalR connection is stopped and restarted before the DrateRel
                         // side is closed and reopened, the same order used at startup.
-                        tpmc.DrateRelCommunicator.CommunicationHandler.StopSignalrCommunication();
-                        tpmc.DrateRelCommunicator.CommunicationHandler.IntializeSignalrCommunication();
-                        tpmc.DrateRelCommunicator.CloseDrateRelCommunication();
-                        tpmc.DrateRelCommunicator.OpenDrateRelCommunication();
+                        program.DrateRelCommunicator.CommunicationHandler.StopSignalrCommunication();
+                        program.DrateRelCommunicator.CommunicationHandler.IntializeSignalrCommunication();
+                        program.DrateRelCommunicator.CloseDrateRelCommunication();
+                        program.DrateRelCommunicator.OpenDrateRelCommunication();
                     }
                     else if (cmd.Equals("help", StringComparison.OrdinalIgnoreCase))
                     {
@@ -129,7 +129,7 @@ namespace TFCommunicatorConsole
                         var toks = cmd.Split(';');
                         if(toks.Length == 2 &&  (toks[0].Equals("appmessage", StringComparison.OrdinalIgnoreCase) || toks[0].Equals("am", StringComparison.OrdinalIgnoreCase)))
                         {
-                            tpmc.DrateRelCommunicator.CommunicationHandler.SendAppMessage(toks[1]);
+                            program.DrateRelCommunicator.CommunicationHandler.SendAppMessage(toks[1]);
                         }
                     }
                     else if (cmd.StartsWith("appusermessage", StringComparison.OrdinalIgnoreCase) || cmd.StartsWith("aum", StringComparison.OrdinalIgnoreCase))
@@ -142,7 +142,7 @@ namespace TFCommunicatorConsole
                         {
                             if (toks[0].Equals("appusermessage", StringComparison.OrdinalIgnoreCase) || toks[0].Equals("aum", StringComparison.OrdinalIgnoreCase))
                             {
-                                tpmc.DrateRelCommunicator.CommunicationHandler.SendAppUserMessage(toks[1], toks[2]);
+                                program.DrateRelCommunicator.CommunicationHandler.SendAppUserMessage(toks[1], toks[2]);
                             }
                         }
                     }
@@ -161,27 +161,27 @@ namespace TFCommunicatorConsole
             if (pingDrateRel)
             {
                 LogStatusMessage("STOPING PING TIMER ...");
-                tpmc.DrateRelCommunicator.StopPingTimer();
+                program.DrateRelCommunicator.StopPingTimer();
                 LogStatusMessage("STOPING PING TIMER OK.");
             }
 
             LogStatusMessage("CLOSING DRATEREL COMMUNICATION...");
             //CLOSE COMMUNICATION DRATEREL
-            tpmc.DrateRelCommunicator.CloseDrateRelCommunication();
+            program.DrateRelCommunicator.CloseDrateRelCommunication();
             LogStatusMessage("CLOSING DRATEREL COMMUNICATION OK.");
 
             LogStatusMessage("CLOSING SIGNALR COMMUNICATION...");
             //CLOSE COMMUNICATION SIGNALR SERVER
             // unregister handler
-            tpmc.DrateRelCommunicator.CommunicationHandler.AlertsHubClient.OnStatusMessage -= AlertsHubClient_OnStatusMessage;
-            tpmc.DrateRelCommunicator.CommunicationHandler.ControlHubClient.OnStatusMessage -= ControlHubClient_OnStatusMessage;
-            tpmc.DrateRelCommunicator.CommunicationHandler.LocationHubClient.OnStatusMessage -= LocationHubClient_OnStatusMessage;
+            program.DrateRelCommunicator.CommunicationHandler.AlertsHubClient.OnStatusMessage -= AlertsHubClient_OnStatusMessage;
+            program.DrateRelCommunicator.CommunicationHandler.ControlHubClient.OnStatusMessage -= ControlHubClient_OnStatusMessage;
+            program.DrateRelCommunicator.CommunicationHandler.LocationHubClient.OnStatusMessage -= LocationHubClient_OnStatusMessage;
 
-            tpmc.DrateRelCommunicator.CommunicationHandler.StopSignalrCommunication();
+            program.DrateRelCommunicator.CommunicationHandler.StopSignalrCommunication();
             LogStatusMessage("CLOSING SIGNALR COMMUNICATION OK.");
 
             // unregister handler
-            tpmc.DrateRelCommunicator.OnStatusMessage -= tpmc.M_DrateRelCommunicator_OnStatusMessage;
+            program.DrateRelCommunicator.OnStatusMessage -= program.M_DrateRelCommunicator_OnStatusMessage;
             LogStatusMessage("COMMUNICATOR SHUT DOWN SUCCESSFULLY.\n\n");
         }
 
