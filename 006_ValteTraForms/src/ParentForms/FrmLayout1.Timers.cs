@@ -543,7 +543,7 @@ namespace ValteTra.Forms.ParentForms
             {
                 // VehicleID.Value throws if the alarm has no vehicle, and the exception is raised
                 // on the UI thread from the posted call.
-                Alarms.FrmProcessAlarms frm = new Alarms.FrmProcessAlarms(m_LanguageCode, (long)alert.VehicleID.Value, alert.RegNo, this, alert);
+                Alarms.FrmProcessAlarms frm = new Alarms.FrmProcessAlarms(m_LanguageCode, alert.VehicleID.Value, alert.RegNo, this, alert);
                 // The processing window is opened 285 pixels shorter than its designed height.
                 frm.Height -= 285;
                 frm.StartPosition = FormStartPosition.CenterScreen;

@@ -45,7 +45,7 @@ namespace TFServiceClient.Forms
             xBtnRefresh.Enabled = false;
             try
             {
-                IAsyncResult xReportCookie = ServerProxy.BeginGetTCPConnections((AsyncCallback)null, (object)null);
+                IAsyncResult xReportCookie = ServerProxy.BeginGetTCPConnections(null, null);
                 xShowProcessing(true);
 
                 // No callback is passed, so completion is polled here. DoEvents keeps the dialog
