@@ -55,7 +55,7 @@ namespace Communicator.Tests
             Directory.CreateDirectory(Folder);
             File.WriteAllText(Path.Combine(Folder, "appsettings.json"), "{ \"sqlServerStandIn\": { \"dataFolder\": " + Json(Path.GetDirectoryName(Path.GetDirectoryName(SqlServerConnection.CatalogFile(Server, "DrateRel"))))
                 + " }, \"DataRepoBaseFactory\": { \"ServerPath\": " + Json(Server) + ", \"ServerCatalog\": \"DrateRel\", \"ServerCatalogHistory\": \"DrateRelHistory\", \"ServerUserID\": \"tfadmin\", \"ServerPassword\": \"TfAdmin#2026\" } }");
-            web = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(Root, "005_ElnoRaCore/bin/Debug/ElnoRaCore.dll") + "\" --urls http://127.0.0.1:" + Port) { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardOutput = true });
+            web = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(Root, "ElnoRaCore/bin/Debug/ElnoRaCore.dll") + "\" --urls http://127.0.0.1:" + Port) { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardOutput = true });
             web.BeginOutputReadLine();
             for (int i = 0; i < 300; i++)
             {
@@ -102,7 +102,7 @@ namespace Communicator.Tests
         {
             string folder = Path.Combine(app.Folder, "communicator-" + password);
             Directory.CreateDirectory(folder);
-            foreach (string file in Directory.GetFiles(Path.Combine(WebAppFixture.Root, "007_TFCommunicatorConsole/bin/Debug")))
+            foreach (string file in Directory.GetFiles(Path.Combine(WebAppFixture.Root, "TFCommunicatorConsole/bin/Debug")))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             string config = Path.Combine(folder, "TFCommunicatorConsole.exe.config");
             XmlDocument xml = new XmlDocument();

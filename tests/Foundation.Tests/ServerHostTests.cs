@@ -10,7 +10,7 @@ namespace Foundation.Tests
     public class ServerHostTests
     {
         private static readonly string HostDir = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-            "..", "..", "..", "..", "015_TFServiceHost", "bin", "Debug"));
+            "..", "..", "..", "..", "TFServiceHost", "bin", "Debug"));
 
         private static string[] EventLogMessages(string dir)
         {

@@ -1,5 +1,5 @@
 // Stands in for Enterprise Library's Data Access Application Block (Microsoft.Practices.EnterpriseLibrary.Data):
-// only the members 011_BrariZa calls, doing the real ADO.NET work through the provider factory it is given.
+// only the members BrariZa calls, doing the real ADO.NET work through the provider factory it is given.
 using System;
 using System.Data;
 using System.Data.Common;
