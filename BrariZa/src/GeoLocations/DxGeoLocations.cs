@@ -409,10 +409,10 @@ namespace BrariZa.GeoLocations
                 {
                     if (locs.GeoLocations.Rows.Count > 0)
                     {
-                        List<GeoLocation> huis = new List<GeoLocation>();
+                        List<GeoLocation> geoLocations = new List<GeoLocation>();
                         foreach (DataRow row in locs.GeoLocations.Rows)
                         {
-                            GeoLocation hui = new GeoLocation(Convert.ToString(row["X"]),
+                            GeoLocation geoLocation = new GeoLocation(Convert.ToString(row["X"]),
                                                                 Convert.ToString(row["Y"]),
                                                                 Convert.ToString(row["Location"]),
                                                                 Convert.ToString(row["Road"]),
@@ -424,9 +424,9 @@ namespace BrariZa.GeoLocations
                                                                 Convert.ToString(row["ZipCode"]),
                                                                 (Guid)row["UID"],
                                                                 Convert.ToString(row["TStamp"]));
-                            huis.Add(hui);
+                            geoLocations.Add(geoLocation);
                         }
-                        return huis.ToArray();
+                        return geoLocations.ToArray();
                     }
                 }
                 return null;
@@ -1292,7 +1292,7 @@ namespace BrariZa.GeoLocations
                 {
                     if (locs.GeoLocations.Rows.Count > 0)
                     {
-                        List<GeoLocation> huis = new List<GeoLocation>();
+                        List<GeoLocation> geoLocations = new List<GeoLocation>();
                         foreach (DataRow row in locs.GeoLocations.Rows)
                         {
                             double x = Convert.ToDouble(row["X"]);
@@ -1303,7 +1303,7 @@ namespace BrariZa.GeoLocations
                             // not change the result.
                             double dst = xFindDistanceInKilometersBetween(x, y, px, py);
 
-                            GeoLocation hui = new GeoLocation(Convert.ToString(row["X"]),
+                            GeoLocation geoLocation = new GeoLocation(Convert.ToString(row["X"]),
                                                                 Convert.ToString(row["Y"]),
                                                                 Convert.ToString(row["Rx"]),
                                                                 Convert.ToString(row["Ry"]),
@@ -1318,9 +1318,9 @@ namespace BrariZa.GeoLocations
                                                                 Convert.ToString(row["ZipCode"]),
                                                                 (Guid)row["UID"],
                                                                 Convert.ToString(row["TStamp"]));
-                            huis.Add(hui);
+                            geoLocations.Add(geoLocation);
                         }
-                        return huis.ToArray();
+                        return geoLocations.ToArray();
                     }
                 }
                 // Returns null when the vehicle has no RecentValidLocation row or the table is
