@@ -8,6 +8,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BrariZa;
+using BrariZa.VehiclesManagement.VehicleIO;
+using BrariZa.VehiclesManagement.VehicleManufacturers;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using TFAdmin.Forms;
 using TFAdmin.Forms.DataEntry.Colors;
@@ -232,6 +234,35 @@ namespace Admin.Tests
 
             Assert.Equal(new[] { StandardMessages.AreYouSureToSaveChanges, StandardMessages.EnterValidData, StandardMessages.NoChangesDetectedToSave }, shown);
             Assert.Equal("Teal", saved);
+        }
+
+        private static bool SetDin1(DxVehicleIO io, string din1, string stamp)
+        {
+            return io.xSetVehicleIO(7, din1, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, "op", stamp);
+        }
+
+        [Fact]
+        public void VehicleIOSavedWithAStaleStampIsRefused()
+        {
+            DxVehicleIO io = new DxVehicleIO();
+            Assert.True(SetDin1(io, "IGN", null));
+            string stamp = io.xGetVehicleIO(7).TStamp;
+            Assert.True(SetDin1(io, "DOOR", stamp));
+
+            Assert.False(SetDin1(io, "AC", stamp));
+            Assert.Equal("DOOR", io.xGetVehicleIO(7).DIN1);
+        }
+
+        [Fact]
+        public void ManufacturersSaveStoresNoRowWhenOneOfThemFails()
+        {
+            DxVehicleManufacturers manufacturers = new DxVehicleManufacturers();
+            DataTable table = manufacturers.xGetAllRecords();
+            table.Rows.Add("TY", "Toyota", "");
+            table.Rows.Add(null, "Nameless", "");
+
+            Assert.ThrowsAny<Exception>(() => manufacturers.xSaveRecords(table.DataSet));
+            Assert.Equal(0, manufacturers.xGetAllRecords().Rows.Count);
         }
     }
 }
