@@ -179,7 +179,8 @@ namespace DataLayer.Tests
         {
             long silent = AddVehicle("A-1", "Normal", 30), candidate = AddVehicle("B-2", "NR-Candidate", 80), recent = AddVehicle("C-3", "Normal", 1);
             server.StartServerTimer();
-            for (int i = 0; i < 100 && Convert.ToString(Sql("SELECT LocationStatus FROM Vehicles WHERE VehicleID = " + silent)) != "NR-Candidate"; i++)
+            for (int i = 0; i < 100 && (Convert.ToString(Sql("SELECT LocationStatus FROM Vehicles WHERE VehicleID = " + silent)) != "NR-Candidate"
+                || Convert.ToString(Sql("SELECT LocationStatus FROM Vehicles WHERE VehicleID = " + candidate)) != "NR"); i++)
                 Thread.Sleep(100);
 
             Assert.Equal("NR-Candidate", Sql("SELECT LocationStatus FROM Vehicles WHERE VehicleID = " + silent));
