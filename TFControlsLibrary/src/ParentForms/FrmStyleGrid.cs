@@ -285,6 +285,23 @@ namespace TFControlsLibrary.ParentForms
         }
 
         /// <summary>
+        /// Selects the grid row bound to a table row, wherever the grid's sort order has placed it
+        /// (the forms' Find: a table index is no grid index once the grid is sorted).
+        /// </summary>
+        protected void xSelectGridRow(DataRow row)
+        {
+            foreach (DataGridViewRow gridRow in xDataGridView.Rows)
+            {
+                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
+                if (rowView != null && rowView.Row == row)
+                {
+                    gridRow.Selected = true;
+                    break;
+                }
+            }
+        }
+
+        /// <summary>
         /// Pumps messages until the worker call is done, as the forms do for their lists.
         /// </summary>
         protected static void xWait(IAsyncResult result)

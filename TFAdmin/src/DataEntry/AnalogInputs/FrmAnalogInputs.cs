@@ -172,15 +172,7 @@ namespace TFAdmin.Forms.DataEntry.AnalogInputs
                             // Mark the found variable as true when matching rows found.
                             found = true;
 
-                            // Jump to the grid row bound to the matched data row
-                            foreach (DataGridViewRow gridRow in xGridView.Rows)
-                            {
-                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                                if (rowView != null && rowView.Row == ds.AnalogInputs.Rows[index])
-                                {
-                                    gridRow.Selected = true;
-                                }
-                            }
+                            xSelectGridRow(ds.AnalogInputs.Rows[index]);
 
                             // Get out of the loop once set.
                             break;

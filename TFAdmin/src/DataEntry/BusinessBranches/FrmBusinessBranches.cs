@@ -151,16 +151,7 @@ namespace TFAdmin.Forms.DataEntry.BusinessBranches
                         re.IsMatch(Convert.ToString(ds.BusinessBranches.Rows[i]["Description"])))
                     {
                         mFound = true;
-                        // The grid row bound to the matching table row is selected, whatever the sort order.
-                        foreach (DataGridViewRow gridRow in xGridView.Rows)
-                        {
-                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                            if (rowView != null && rowView.Row == ds.BusinessBranches.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.BusinessBranches.Rows[i]);
                         break;
                     }
                 }

@@ -153,17 +153,7 @@ namespace TFAdmin.Forms.DataEntry.BusinessTypes
                     if (rg.IsMatch(Convert.ToString(ds.BusinessTypes.Rows[i]["BusinessTypeID"])) || rg.IsMatch(Convert.ToString(ds.BusinessTypes.Rows[i]["Title"])) || rg.IsMatch(Convert.ToString(ds.BusinessTypes.Rows[i]["Comments"])))
                     {
                         isfound = true;
-                        // The grid row bound to data row i is looked up, since sorting can change
-                        // the grid order.
-                        foreach (DataGridViewRow gridRow in xGridView.Rows)
-                        {
-                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                            if (rowView != null && rowView.Row == ds.BusinessTypes.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.BusinessTypes.Rows[i]);
                         break;
                     }
                 }

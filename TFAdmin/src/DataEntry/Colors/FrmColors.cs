@@ -155,16 +155,7 @@ namespace TFAdmin.Forms.DataEntry.Colors
                             (xRegex.IsMatch(Convert.ToString(ds.Colors.Rows[xCounter]["Name"]) + "")))
                         {
                             xRegexMatch = true;
-                            // The grid row bound to the matching table row is selected, whatever the sort order.
-                            foreach (DataGridViewRow gridRow in xGridView.Rows)
-                            {
-                                System.Data.DataRowView rowView = gridRow.DataBoundItem as System.Data.DataRowView;
-                                if (rowView != null && rowView.Row == ds.Colors.Rows[xCounter])
-                                {
-                                    gridRow.Selected = true;
-                                    break;
-                                }
-                            }
+                            xSelectGridRow(ds.Colors.Rows[xCounter]);
                             break;
                         }
                     }

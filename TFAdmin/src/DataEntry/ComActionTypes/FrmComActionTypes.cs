@@ -157,15 +157,7 @@ namespace TFAdmin.Forms.DataEntry.ComActionTypes
                         searchPattern.IsMatch(Convert.ToString(this.ds.ComActionTypes.Rows[i]["Comments"])))
                     {
                         IsRecordFound = true;
-                        foreach (DataGridViewRow gridRow in this.xGridView.Rows)
-                        {
-                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                            if (rowView != null && rowView.Row == this.ds.ComActionTypes.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(this.ds.ComActionTypes.Rows[i]);
                         break;
                     }
                 }

@@ -132,15 +132,7 @@ namespace TFAdmin.Forms.DataEntry.CommandTypes
                         || regEx.IsMatch(Convert.ToString(ds.CommandTypes.Rows[i]["Comments"])))
                     {
                         noMatch = true;
-                        foreach (DataGridViewRow gridRow in xGridView.Rows)
-                        {
-                            System.Data.DataRowView rowView = gridRow.DataBoundItem as System.Data.DataRowView;
-                            if (rowView != null && rowView.Row == ds.CommandTypes.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.CommandTypes.Rows[i]);
                         break;
                     }
                 }

@@ -183,16 +183,7 @@ namespace TFAdmin.Forms.DataEntry.ComplaintStatus
                         regExp.IsMatch(Convert.ToString(ds.ComplaintStatus.Rows[i]["Comments"])))
                     {
                         found = true;
-                        // The grid row bound to the matching table row is selected, whatever the sort order.
-                        foreach (DataGridViewRow gridRow in xGridView.Rows)
-                        {
-                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                            if (rowView != null && rowView.Row == ds.ComplaintStatus.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.ComplaintStatus.Rows[i]);
                         break;
                     }
                 }

@@ -123,16 +123,7 @@ namespace TFAdmin.Forms.DataEntry.Countries
                         if (regex.IsMatch(Convert.ToString(ds.Countries.Rows[i]["Code"])) || regex.IsMatch(Convert.ToString(ds.Countries.Rows[i]["Name"])))
                         {
                             found = true;
-                            // The grid row bound to the matching table row is selected, whatever the sort order.
-                            foreach (DataGridViewRow gridRow in xGridView.Rows)
-                            {
-                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                                if (rowView != null && rowView.Row == ds.Countries.Rows[i])
-                                {
-                                    gridRow.Selected = true;
-                                    break;
-                                }
-                            }
+                            xSelectGridRow(ds.Countries.Rows[i]);
                             break;
                         }
                     }

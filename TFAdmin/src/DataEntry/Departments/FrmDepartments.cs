@@ -161,16 +161,7 @@ namespace TFAdmin.Forms.DataEntry.Departments
                         pattern.IsMatch(Convert.ToString(ds.Departments.Rows[i]["Comments"])))
                     {
                         patternFound = true;
-                        // The grid row bound to the matching table row is selected, whatever the sort order.
-                        foreach (DataGridViewRow gridRow in this.xGridView.Rows)
-                        {
-                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                            if (rowView != null && rowView.Row == ds.Departments.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.Departments.Rows[i]);
                         break;
                     }
                 }

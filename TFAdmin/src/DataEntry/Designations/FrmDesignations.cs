@@ -160,17 +160,7 @@ namespace TFAdmin.Forms.DataEntry.Designations
                     {
                         IsMatched = true;
 
-                        // The grid row bound to this table row is selected, so the match is found
-                        // even when the grid has been sorted.
-                        foreach (DataGridViewRow gridRow in xGridView.Rows)
-                        {
-                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                            if (rowView != null && rowView.Row == Table.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(Table.Rows[i]);
                         break;
                     }
                 }

@@ -176,17 +176,7 @@ namespace TFAdmin.Forms.DataEntry.Financers
                         m_rdFinder.IsMatch(Convert.ToString(ds.Financers.Rows[i]["Comments"])))
                     {
                         wasFound = true;
-                        // The grid row bound to the matching DataTable row is selected, so the
-                        // grid's sort order does not matter.
-                        foreach (DataGridViewRow gridRow in xGridView.Rows)
-                        {
-                            DataRowView view = gridRow.DataBoundItem as DataRowView;
-                            if (view != null && view.Row == ds.Financers.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.Financers.Rows[i]);
                         break;
                     }
                 }

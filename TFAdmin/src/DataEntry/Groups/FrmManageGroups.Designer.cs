@@ -184,15 +184,7 @@ namespace TFAdmin.Forms.DataEntry.Groups
 
                     {
                         searchCondition = true;
-                        foreach (DataGridViewRow gridRow in this.xGridView.Rows)
-                        {
-                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                            if (rowView != null && rowView.Row == ds.Groups.Rows[ix])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.Groups.Rows[ix]);
                         break;
                     }
                 }

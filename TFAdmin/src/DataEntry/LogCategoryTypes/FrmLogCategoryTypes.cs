@@ -139,17 +139,7 @@ namespace TFAdmin.Forms.DataEntry.LogCategoryTypes
                             (pattern.IsMatch(Convert.ToString((ds.LogCategoryType.Rows[c]["Comments"])))))
                         {
                             found = true;
-                            // The grid row bound to the matching table row is selected, whatever
-                            // order the grid currently shows.
-                            foreach (DataGridViewRow gridRow in xGridView.Rows)
-                            {
-                                DataRowView view = gridRow.DataBoundItem as DataRowView;
-                                if (view != null && view.Row == ds.LogCategoryType.Rows[c])
-                                {
-                                    gridRow.Selected = true;
-                                    break;
-                                }
-                            }
+                            xSelectGridRow(ds.LogCategoryType.Rows[c]);
                             break;
                         }
                     }

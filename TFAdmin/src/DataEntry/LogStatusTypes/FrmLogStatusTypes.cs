@@ -130,15 +130,7 @@ namespace TFAdmin.Forms.DataEntry.LogStatusTypes
                                 || regex.IsMatch(Convert.ToString(ds.LogStatusTypes.Rows[idx]["Comments"])))
                         {
                             bFound = true;
-                            foreach (DataGridViewRow gridRow in this.xGridView.Rows)
-                            {
-                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                                if (rowView != null && rowView.Row == ds.LogStatusTypes.Rows[idx])
-                                {
-                                    gridRow.Selected = true;
-                                    break;
-                                }
-                            }
+                            xSelectGridRow(ds.LogStatusTypes.Rows[idx]);
                             break;
                         }
                     }

@@ -140,17 +140,7 @@ namespace TFAdmin.Forms.DataEntry.MobileOperators
                         reg.IsMatch(Convert.ToString(ds.MobileOperators.Rows[i]["Description"])))
                     {
                         isMatched = true;
-                        // Selects the grid row bound to table row i, whatever order the grid
-                        // is sorted in.
-                        foreach (DataGridViewRow lGridRow in xGridView.Rows)
-                        {
-                            DataRowView lRowView = lGridRow.DataBoundItem as DataRowView;
-                            if (lRowView != null && lRowView.Row == ds.MobileOperators.Rows[i])
-                            {
-                                lGridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.MobileOperators.Rows[i]);
                         break;
                     }
                 }

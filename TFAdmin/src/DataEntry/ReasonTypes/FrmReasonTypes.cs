@@ -177,15 +177,7 @@ namespace TFAdmin.Forms.DataEntry.ReasonTypes {
                             expression.IsMatch(Convert.ToString(ds.ReasonTypes.Rows[i]["Title"])) ||
                             expression.IsMatch(Convert.ToString(ds.ReasonTypes.Rows[i]["Comments"]))) {
                             msgAlert = true;
-                            // MultiSelect is off on this grid, so selecting this row replaces any
-                            // earlier selection.
-                            foreach (DataGridViewRow gridRow in xGridView.Rows) {
-                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                                if (rowView != null && rowView.Row == ds.ReasonTypes.Rows[i]) {
-                                    gridRow.Selected = true;
-                                    break;
-                                }
-                            }
+                            xSelectGridRow(ds.ReasonTypes.Rows[i]);
                             break;
                         }
                     }

@@ -146,15 +146,7 @@ namespace TFAdmin.Forms.DataEntry.Rights
                         (regEx.IsMatch(Convert.ToString(ds.Rights.Rows[i]["Comments"]))))
                     {
                         found = true;
-                        // The grid row bound to table row i is selected, whatever the sort order.
-                        foreach (DataGridViewRow gridRow in xGridView.Rows)
-                        {
-                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                            if (rowView != null && rowView.Row == ds.Rights.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                            }
-                        }
+                        xSelectGridRow(ds.Rights.Rows[i]);
                         break;
                     }
                 }

@@ -155,14 +155,7 @@ namespace TFAdmin.Forms.DataEntry.Roles {
                             r.IsMatch(Convert.ToString(ds.Roles.Rows[counter]["Title"])) ||
                             r.IsMatch(Convert.ToString(ds.Roles.Rows[counter]["Comments"]))) {
                             found = true;
-                            // The grid row bound to the matching table row is selected, whatever the sort order.
-                            foreach (DataGridViewRow gridRow in xGridView.Rows) {
-                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                                if (rowView != null && rowView.Row == ds.Roles.Rows[counter]) {
-                                    gridRow.Selected = true;
-                                    break;
-                                }
-                            }
+                            xSelectGridRow(ds.Roles.Rows[counter]);
                             break;
                         }
                     }

@@ -147,15 +147,7 @@ namespace TFAdmin.Forms.DataEntry.ServiceStatusTypes
                             )
                         {
                             foundMatch = true;
-                            foreach (DataGridViewRow gridRow in xGridView.Rows)
-                            {
-                                System.Data.DataRowView rowView = gridRow.DataBoundItem as System.Data.DataRowView;
-                                if (rowView != null && rowView.Row == ds.ServiceStatus.Rows[i])
-                                {
-                                    gridRow.Selected = true;
-                                    break;
-                                }
-                            }
+                            xSelectGridRow(ds.ServiceStatus.Rows[i]);
                             break;
                         }
                     }

@@ -147,15 +147,7 @@ namespace TFAdmin.Forms.DataEntry.Services
                         r.IsMatch(Convert.ToString(ds.Services.Rows[i]["Description"])))
                     {
                         found = true;
-                        foreach (DataGridViewRow gridRow in xGridView.Rows)
-                        {
-                            System.Data.DataRowView rowView = gridRow.DataBoundItem as System.Data.DataRowView;
-                            if (rowView != null && rowView.Row == ds.Services.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.Services.Rows[i]);
                         break;
                     }
                 }

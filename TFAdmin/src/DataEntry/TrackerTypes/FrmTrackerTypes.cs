@@ -93,13 +93,7 @@ namespace TFAdmin.Forms.DataEntry.TrackerTypes {
                         r.IsMatch(Convert.ToString(ds.TrackerTypes.Rows[idx]["Title"])) ||
                         r.IsMatch(Convert.ToString(ds.TrackerTypes.Rows[idx]["Comments"]))) {
                         found = true;
-                        foreach (DataGridViewRow gridRow in xGridView.Rows) {
-                            DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                            if (rowView != null && rowView.Row == ds.TrackerTypes.Rows[idx]) {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.TrackerTypes.Rows[idx]);
                         break;
                     }
                 }

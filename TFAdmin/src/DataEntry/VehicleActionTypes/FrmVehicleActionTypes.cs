@@ -115,15 +115,7 @@ namespace TFAdmin.Forms.DataEntry.VehicleActionTypes
                             || reg_no.IsMatch(Convert.ToString(ds.VehicleActionTypes.Rows[i]["Comments"])))
                         {
                             matchFound = true;
-                            foreach (DataGridViewRow gridRow in xGridView.Rows)
-                            {
-                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                                if (rowView != null && rowView.Row == ds.VehicleActionTypes.Rows[i])
-                                {
-                                    gridRow.Selected = true;
-                                    break;
-                                }
-                            }
+                            xSelectGridRow(ds.VehicleActionTypes.Rows[i]);
                             break;
                         }
                     }

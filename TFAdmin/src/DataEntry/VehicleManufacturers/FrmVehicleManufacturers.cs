@@ -137,15 +137,7 @@ namespace TFAdmin.Forms.DataEntry.VehicleManufacturers
                     if ((rx.IsMatch(Convert.ToString(ds.VehicleManufacturers.Rows[i]["ManufacturerID"])) || rx.IsMatch(Convert.ToString(ds.VehicleManufacturers.Rows[i]["Title"])) || rx.IsMatch(Convert.ToString(ds.VehicleManufacturers.Rows[i]["Comments"]))))
                     {
                         foundValue = true;
-                        foreach (DataGridViewRow gridRow in xGridView.Rows)
-                        {
-                            DataRowView view = gridRow.DataBoundItem as DataRowView;
-                            if (view != null && view.Row == ds.VehicleManufacturers.Rows[i])
-                            {
-                                gridRow.Selected = true;
-                                break;
-                            }
-                        }
+                        xSelectGridRow(ds.VehicleManufacturers.Rows[i]);
                         break;
                     }
                 }

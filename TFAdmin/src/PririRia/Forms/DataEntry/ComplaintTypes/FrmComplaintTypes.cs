@@ -156,17 +156,7 @@ namespace PririRia.Forms.DataEntry.ComplaintTypes
                             regex.IsMatch(Convert.ToString(ds.ComplaintTypes.Rows[_i]["Comments"])))
                         {
                             found = true;
-                            // The grid row bound to the matching DataTable row is selected, since
-                            // sorting can change grid positions.
-                            foreach (DataGridViewRow gridRow in xGridView.Rows)
-                            {
-                                DataRowView rowView = gridRow.DataBoundItem as DataRowView;
-                                if (rowView != null && rowView.Row == ds.ComplaintTypes.Rows[_i])
-                                {
-                                    gridRow.Selected = true;
-                                    break;
-                                }
-                            }
+                            xSelectGridRow(ds.ComplaintTypes.Rows[_i]);
                             break;
                         }
                     }

@@ -143,14 +143,7 @@ namespace PririRia.Forms.DataEntry.DigitalOutputs
                             regex.IsMatch(Convert.ToString(ds.DigitalOutputs.Rows[i]["Comments"])))
                         {
                             found = true;
-                            // The grid row bound to table row i is selected, wherever sorting
-                            // has placed it.
-                            foreach (DataGridViewRow gridRow in this.xGridView.Rows)
-                            {
-                                DataRowView view = gridRow.DataBoundItem as DataRowView;
-                                if (view != null && view.Row == ds.DigitalOutputs.Rows[i])
-                                    gridRow.Selected = true;
-                            }
+                            xSelectGridRow(ds.DigitalOutputs.Rows[i]);
                             break;
                         }
                     }
