@@ -676,15 +676,7 @@ namespace ValteTra.Forms.EventManagement
                                         // The alerts proxy is closed and released after every
                                         // fetch, including failed ones, so each history load uses
                                         // a fresh channel.
-                                        try
-                                        {
-                                            m_VehicleAlertsProxy.Faulted -= this.m_VehicleAlertsProxy_Faulted;
-                                            m_VehicleAlertsProxy.Close();
-                                        }
-                                        catch
-                                        {
-                                            if (m_VehicleAlertsProxy != null) m_VehicleAlertsProxy.Abort();
-                                        }
+                                        xReleaseChannel(m_VehicleAlertsProxy, this.m_VehicleAlertsProxy_Faulted);
                                         m_VehicleAlertsProxy = null;
                                     }
                                 }
@@ -721,15 +713,7 @@ namespace ValteTra.Forms.EventManagement
                                     }
                                     finally
                                     {
-                                        try
-                                        {
-                                            m_VehicleAlertsProxy.Faulted -= this.m_VehicleAlertsProxy_Faulted;
-                                            m_VehicleAlertsProxy.Close();
-                                        }
-                                        catch
-                                        {
-                                            if (m_VehicleAlertsProxy != null) m_VehicleAlertsProxy.Abort();
-                                        }
+                                        xReleaseChannel(m_VehicleAlertsProxy, this.m_VehicleAlertsProxy_Faulted);
                                         m_VehicleAlertsProxy = null;
                                     }
                                 }
@@ -779,15 +763,7 @@ namespace ValteTra.Forms.EventManagement
                     }
                     finally
                     {
-                        try
-                        {
-                            m_VehicleAlertsProxy.Faulted -= this.m_VehicleAlertsProxy_Faulted;
-                            m_VehicleAlertsProxy.Close();
-                        }
-                        catch
-                        {
-                            if (m_VehicleAlertsProxy != null) m_VehicleAlertsProxy.Abort();
-                        }
+                        xReleaseChannel(m_VehicleAlertsProxy, this.m_VehicleAlertsProxy_Faulted);
                         m_VehicleAlertsProxy = null;
                     }
                 }
