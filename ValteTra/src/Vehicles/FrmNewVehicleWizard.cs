@@ -396,7 +396,10 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)xVehicleBrands).Close();
+                if (m_VehicleBrands != null)
+                {
+                    ((ICommunicationObject)m_VehicleBrands).Close();
+                }
                 m_VehicleBrands = null;
             }
 
@@ -423,7 +426,10 @@ namespace ValteTra.Forms.Vehicles
             }
             finally
             {
-                ((ICommunicationObject)xColors).Close();
+                if (m_Colors != null)
+                {
+                    ((ICommunicationObject)m_Colors).Close();
+                }
                 m_Colors = null;
             }
 
