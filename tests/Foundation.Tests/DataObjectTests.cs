@@ -3,8 +3,10 @@ using System.IO;
 using System.Runtime.Serialization;
 using DaldaTra.CustomersManagement.CustomerComplaints;
 using DaldaTra.GeoCities;
+using DaldaTra.HistoryManagement;
 using DaldaTra.SmsLogs;
 using Xunit;
+using Booking = DaldaTra.Booking.Booking;
 
 namespace Foundation.Tests
 {
@@ -50,6 +52,17 @@ namespace Foundation.Tests
             Assert.Equal("Called back", note.Comments);
             Assert.Equal("admin", note.CommentedBy);
             Assert.Equal(utc.ToLocalTime(), note.CommentLocalTime);
+
+            // Times held in UTC come back in local time from every Local view.
+            Booking booking = OverWcf(new Booking { BookingTime = utc, CompleteTime = utc });
+            FuelHistory fuel = OverWcf(new FuelHistory { FuelTime = utc, HistoryTime = utc, GPSTime = utc });
+            GPSHistory gps = OverWcf(new GPSHistory { HistoryTime = utc, GPSTime = utc });
+            VehiclesWeeklyHistory weekly = OverWcf(new VehiclesWeeklyHistory { HistoryTime = utc, GPSTime = utc });
+            foreach (DateTime local in new[] { booking.BookingTimeLocal, booking.CompleteTimeLocal.Value, fuel.FuelTimeLocal, fuel.HistoryTimeLocal, fuel.GPSTimeLocal, gps.HistoryTimeLocal, gps.GPSTimeLocal, weekly.HistoryTimeLocal, weekly.GPSLocalTime })
+            {
+                Assert.Equal(DateTimeKind.Local, local.Kind);
+                Assert.Equal(utc.ToLocalTime(), local);
+            }
         }
     }
 }

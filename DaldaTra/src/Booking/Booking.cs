@@ -21,10 +21,9 @@ namespace DaldaTra.Booking
         public Guid UID { get { return m_UID; } set { m_UID = value; } }
         public DateTime BookingTime { get { return m_BookingTime; } set { m_BookingTime = value; } }
         /// <summary>
-        /// Returns BookingTime unchanged; no time zone conversion is applied here, so its Kind is
-        /// whatever the sender or caller set.
+        /// BookingTime is held in UTC; this returns it in the local time of the machine reading it.
         /// </summary>
-        public DateTime BookingTimeLocal => BookingTime;
+        public DateTime BookingTimeLocal => BookingTime.ToLocalTime();
         public string GroupID { get { return m_GroupID; } set { m_GroupID = value; } }
         public string GroupTitle { get { return m_GroupTitle; } set { m_GroupTitle = value; } }
         public long VehicleID { get { return m_VehicleID; } set { m_VehicleID = value; } }
@@ -74,9 +73,9 @@ namespace DaldaTra.Booking
         /// </summary>
         public DateTime? CompleteTime { get { return m_CompleteTime; } set { m_CompleteTime = value; } }
         /// <summary>
-        /// Same value as CompleteTime, passed through with no conversion; null stays null.
+        /// CompleteTime in local time, as BookingTimeLocal; null stays null.
         /// </summary>
-        public DateTime? CompleteTimeLocal => CompleteTime;
+        public DateTime? CompleteTimeLocal => CompleteTime?.ToLocalTime();
         public double? CompleteLatitude { get { return m_CompleteLatitude; } set { m_CompleteLatitude = value; } }
         public double? CompleteLongitude { get { return m_CompleteLongitude; } set { m_CompleteLongitude = value; } }
         public string CompleteLocation { get { return m_CompleteLocation; } set { m_CompleteLocation = value; } }

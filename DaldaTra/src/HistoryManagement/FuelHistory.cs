@@ -19,14 +19,13 @@ namespace DaldaTra.HistoryManagement
         public Guid UID { get { return m_UID; } set { m_UID = value; } }
         public DateTime FuelTime { get { return m_FuelTime; } set { m_FuelTime = value; } }
         /// <summary>
-        /// These Local properties return the stored time unchanged; no conversion to local time is
-        /// done here.
+        /// These Local properties return the stored UTC times in local time.
         /// </summary>
-        public DateTime FuelTimeLocal => FuelTime;
+        public DateTime FuelTimeLocal => FuelTime.ToLocalTime();
         public DateTime HistoryTime { get { return m_HistoryTime; } set { m_HistoryTime = value; } }
-        public DateTime HistoryTimeLocal => HistoryTime;
+        public DateTime HistoryTimeLocal => HistoryTime.ToLocalTime();
         public DateTime GPSTime { get { return m_GPSTime; } set { m_GPSTime = value; } }
-        public DateTime GPSTimeLocal => GPSTime;
+        public DateTime GPSTimeLocal => GPSTime.ToLocalTime();
         public string GroupID { get { return m_GroupID; } set { m_GroupID = value; } }
         public string GroupTitle { get { return m_GroupTitle; } set { m_GroupTitle = value; } }
         public long VehicleID { get { return m_VehicleID; } set { m_VehicleID = value; } }

@@ -148,12 +148,11 @@ namespace DaldaTra.HistoryManagement
         }
 
         /// <summary>
-        /// Despite its name, this returns the stored HistoryTime unchanged; no time-zone conversion
-        /// is applied here.
+        /// The stored HistoryTime, which is UTC, in local time.
         /// </summary>
         public DateTime HistoryTimeLocal
         {
-            get { return m_HistoryTime; }
+            get { return m_HistoryTime.ToLocalTime(); }
         }
 
         // GPS Time from the Tracker in GMT
@@ -164,12 +163,12 @@ namespace DaldaTra.HistoryManagement
         }
 
         /// <summary>
-        /// Like HistoryTimeLocal, this returns GPSTime as stored, which the constructor documents
-        /// as UTC. Callers must convert it themselves if they need local time.
+        /// Like HistoryTimeLocal, this returns GPSTime, which the constructor documents as UTC, in
+        /// local time.
         /// </summary>
         public DateTime GPSTimeLocal
         {
-            get { return m_GPSTime; }
+            get { return m_GPSTime.ToLocalTime(); }
         }
 
         public string GroupID

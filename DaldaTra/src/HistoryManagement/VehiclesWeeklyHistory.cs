@@ -36,12 +36,11 @@ namespace DaldaTra.HistoryManagement
             set { historyTime = value; }
         }
         /// <summary>
-        /// Returns historyTime exactly as stored, with no time zone conversion applied, so it
-        /// always equals HistoryTime.
+        /// Returns the stored UTC historyTime in local time, as VehiclesHistory does.
         /// </summary>
         public DateTime HistoryTimeLocal
         {
-            get { return historyTime; }
+            get { return ClientHelper.SetLocalTime(historyTime); }
         }
         [DataMember]
         private DateTime gpsTime;
@@ -51,12 +50,11 @@ namespace DaldaTra.HistoryManagement
             set { gpsTime = value; }
         }
         /// <summary>
-        /// Returns gpsTime unchanged, so it always equals GPSTime whatever the DateTime Kind of the
-        /// stored value.
+        /// Returns the stored UTC gpsTime in local time, as HistoryTimeLocal does.
         /// </summary>
         public DateTime GPSLocalTime
         {
-            get { return gpsTime; }
+            get { return ClientHelper.SetLocalTime(gpsTime); }
         }
         [DataMember]
         private long vehicleID;
