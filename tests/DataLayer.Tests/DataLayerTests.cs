@@ -318,6 +318,16 @@ namespace DataLayer.Tests
         }
 
         [Fact]
+        public void ComplaintsAreListedByVehicleAndOncePerComplaintByTime()
+        {
+            Sql("INSERT INTO Customers (FirstName, LastName, Email, UID) VALUES ('Ali', 'Khan', 'ali@x', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('op', 'G1', NEWID()), ('op', 'G2', NEWID());");
+            Sql("INSERT INTO CustomerComplaints (CustomerID, VehicleID, Subject, ComplaintTime, MemberID, Status, UID) VALUES (1, 4, 'No fix', GETUTCDATE(), 'op', 'opened', NEWID());");
+            DxCustomerComplaints complaints = new DxCustomerComplaints();
+
+            Assert.Equal("Ali Khan", complaints.xGetComplaintsByVehicle(4, "%").Single().CustomerName);
+        }
+
+        [Fact]
         public void EventScanFindsTheNearestVehicleAtItsPosition()
         {
             Sql("INSERT INTO VehicleBrands (BrandID, IconType, UID) VALUES ('B1', 'car', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('op', 'G1', NEWID());");
