@@ -325,6 +325,7 @@ namespace DataLayer.Tests
             DxCustomerComplaints complaints = new DxCustomerComplaints();
 
             Assert.Equal("Ali Khan", complaints.xGetComplaintsByVehicle(4, "%").Single().CustomerName);
+            Assert.Single(complaints.xGetComplaintsByTime(new[] { "G1", "G2" }, DateTime.UtcNow.AddHours(-1), DateTime.UtcNow.AddHours(1)));
         }
 
         [Fact]
