@@ -2,9 +2,11 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BrariZa.Booking;
 using DaldaTra;
 using Shared;
 using ValteTra;
+using ValteTra.Forms.Booking;
 using ValteTra.Forms.Customers;
 using ValteTra.Forms.Customers.Complaints;
 using ValteTra.Forms.GIS.GeoCities;
@@ -196,6 +198,25 @@ namespace Management.Tests
                 Pump(() => Find<TextBox>(edit, "textBoxFirstName").Text == "Sana");
                 Assert.Equal("17-May-1990", Find<DateTimePicker>(edit, "dateTimePickerDOB").Text);
             }
+        }
+
+        [Fact]
+        public void IncompleteBookingOfAVehicleWithoutHistoryIsSaved()
+        {
+            Sql("INSERT INTO Groups (GroupID, Name, UID) VALUES ('G1', 'North', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('operator', 'G1', NEWID());");
+            Sql("INSERT INTO Cities (CityID, Name, UID) VALUES ('KHI', 'Karachi', NEWID()); INSERT INTO Cities (CityID, Name, UID) VALUES ('LHE', 'Lahore', NEWID());");
+            Sql("INSERT INTO Booking (UID, BookingTime, VehicleID, GroupID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Odometer, Cost, PassengerName, PassengerID, PassengerCell, FromStation, ToStation, Distance, Stay, Driver, DriverCell, JournyStartOdometer, JournyEndOdometer, Confirmed) "
+                + "VALUES ('6f1c2a9e-0b7d-4c1e-9a55-3e2f1d0c4b21', GETUTCDATE(), 7, 'G1', 'KHI-1', 24.86, 'N', 67.01, 'E', 'Saddar', 'A', 0, 100, 500, 'Ann', '77', '0300', 'KHI', 'LHE', 1200, 0, 'Bob', '0301', 100, 100, 1);");
+            // Vehicle 7 has no location history, so the completion position stays empty.
+            using (FormEditBooking edit = new FormEditBooking("en", new DxBooking().GetBooking(new Guid("6f1c2a9e-0b7d-4c1e-9a55-3e2f1d0c4b21"))))
+            {
+                edit.Show();
+                Pump(() => Find<TextBox>(edit, "textBoxRegNumber").Text == "KHI-1");
+                Type(edit, "textBoxComments", "Late pick-up");
+                Click(edit, "xBtnUpdate");
+            }
+            Assert.Equal(new[] { "Saved Successfully." }, messages);
+            Assert.Equal("Late pick-up", Sql("SELECT Comment FROM Booking;"));
         }
     }
 }

@@ -691,7 +691,8 @@ namespace ValteTra.Forms.Booking
                     xSetStatus(TFControlsLibrary.Util.StandardMessages.Saving);
 
                     // Both pickers hold local time and are converted to UTC here. The service
-                    // receives UTC values, while the SMS text below stamps local time.
+                    // receives UTC values, while the SMS text below stamps local time. Empty
+                    // completion coordinates (a vehicle with no history) are sent as null.
                     IAsyncResult ar = xBookingProxy.BeginAddBooking(
                         dateTimePickerBookingTime.Value.ToUniversalTime(),
                         Convert.ToInt64(textBoxVehicleID.Text),
@@ -724,8 +725,8 @@ namespace ValteTra.Forms.Booking
                         checkBoxCancelled.Checked,
                         checkBoxComplete.Checked,
                         dateTimePickerCompletionTime.Value.ToUniversalTime(),
-                        Convert.ToDouble(textBoxCompletionLatitude.Text),
-                        Convert.ToDouble(textBoxCompletionLongitude.Text),
+                        textBoxCompletionLatitude.Text.Trim().Length == 0 ? (double?)null : Convert.ToDouble(textBoxCompletionLatitude.Text),
+                        textBoxCompletionLongitude.Text.Trim().Length == 0 ? (double?)null : Convert.ToDouble(textBoxCompletionLongitude.Text),
                         textBoxCompletionLocation.Text,
                         Util.MemberProfile.MemberID,
                         null,

@@ -658,7 +658,8 @@ namespace ValteTra.Forms.Booking
                     // Dates are stored in UTC and shown in local time, so they are converted back
                     // here. A status text of "Valid" (any case) is sent as "A"; anything else,
                     // including text loaded from a stored "A", is sent as "V". Stay is truncated,
-                    // not rounded: "12.7" is sent as 12. UID, TStamp and the member id come from
+                    // not rounded: "12.7" is sent as 12. Empty completion coordinates (a vehicle
+                    // with no history) are sent as null. UID, TStamp and the member id come from
                     // the loaded booking and profile, not from the form.
                     IAsyncResult result = xBookingProxy.BeginUpdateBooking(dateTimePickerBookingTime.Value.ToUniversalTime(),
                                                         Convert.ToInt64(textBoxVehicleID.Text), Convert.ToString(comboBoxBranchGroups.SelectedValue).Trim(),
@@ -671,7 +672,8 @@ namespace ValteTra.Forms.Booking
                                                         (int)Convert.ToDouble(textBoxStay.Text), textBoxDriver.Text, textBoxDriverCell.Text,
                                                         Convert.ToDouble(textBoxConfirmOdometer.Text), Convert.ToDouble(textBoxCompleteOdometer.Text),
                                                         textBoxComments.Text, checkBoxConfirmed.Checked, checkBoxCancelled.Checked, checkBoxComplete.Checked,
-                                                        dateTimePickerCompletionTime.Value.ToUniversalTime(), Convert.ToDouble(textBoxCompletionLatitude.Text), Convert.ToDouble(textBoxCompletionLongitude.Text),
+                                                        dateTimePickerCompletionTime.Value.ToUniversalTime(), textBoxCompletionLatitude.Text.Trim().Length == 0 ? (double?)null : Convert.ToDouble(textBoxCompletionLatitude.Text),
+                                                        textBoxCompletionLongitude.Text.Trim().Length == 0 ? (double?)null : Convert.ToDouble(textBoxCompletionLongitude.Text),
                                                         textBoxCompletionLocation.Text, m_Booking.UID, m_Booking.TStamp, Util.MemberProfile.MemberID, null, null);
 
                     //Waiting while thread is working...
