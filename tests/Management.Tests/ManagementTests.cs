@@ -4,11 +4,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using BrariZa.Booking;
 using DaldaTra;
+using DaldaTra.VehiclesManagement.Vehicles;
 using Shared;
 using ValteTra;
 using ValteTra.Forms.Booking;
 using ValteTra.Forms.Customers;
 using ValteTra.Forms.Customers.Complaints;
+using ValteTra.Forms.Fueling;
 using ValteTra.Forms.GIS.GeoCities;
 using ValteTra.Forms.Sims;
 using ValteTra.Forms.VehicleRoutes;
@@ -217,6 +219,28 @@ namespace Management.Tests
             }
             Assert.Equal(new[] { "Saved Successfully." }, messages);
             Assert.Equal("Late pick-up", Sql("SELECT Comment FROM Booking;"));
+        }
+
+        [Fact]
+        public void FuelEntryWhoseAlertFailsAfterTheSaveIsStoredOnceAndClosesTheForm()
+        {
+            Sql("INSERT INTO Groups (GroupID, Name, UID) VALUES ('G1', 'North', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('operator', 'G1', NEWID());");
+            // The vehicle asks for e-mail alerts but has no address to send them to.
+            long id = Convert.ToInt64(Sql("INSERT INTO Vehicles (CustomerID, GroupID, RegNo, ModelYear, InstallationDate, ServiceExpiryDate, DriverName, AutoEmail, Email, RegisteredOn, UID) "
+                + "VALUES (1, 'G1', 'KHI-1', 2020, GETUTCDATE(), GETUTCDATE(), 'Bob', 1, '', GETUTCDATE(), NEWID()); SELECT MAX(VehicleID) FROM Vehicles;"));
+            Sql("INSERT INTO GPSWeeklyHistory (UID, HistoryTime, GPSTime, GroupID, VehicleID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Direction, Odometer, Height, "
+                + "Geofence, ArmDoorOpened, ArmIgnitioned, Towing, OverSpeed, Idle, SOS, Jammer, LowBattery, PowerRemoved, SimChanged, UnauthorizedSMS, DINP1, DINP2, DINP3, DINP4, DOUT1, DOUT2, DOUT3, DOUT4, AINP1VAL, AINP2VAL, AINP3VAL, AINP4VAL) "
+                + "VALUES (NEWID(), GETUTCDATE(), GETUTCDATE(), 'G1', " + id + ", 'KHI-1', 24.86, 'N', 67.01, 'E', 'Saddar', 'Valid', 0, 0, 12345, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);");
+            using (FormAddFuel add = new FormAddFuel("en", new VehicleTag { VehicleID = id, GroupID = "G1" }))
+            {
+                add.Show();
+                Pump(() => Find<TextBox>(add, "textBoxDriver").Text == "Bob");
+                Type(add, "textBoxFuelLiters", "40", "textBoxCostPerLiter", "250");
+                Click(add, "xBtnAdd");
+                Assert.False(add.Visible);
+            }
+            Assert.Single(messages);
+            Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM FuelHistory;")));
         }
     }
 }

@@ -677,12 +677,13 @@ namespace ValteTra.Forms.Booking
 
         /// <summary>
         /// The base method runs first. Nothing is sent unless every field passes validation. On
-        /// success the proxies are closed and the form shuts; on failure the form stays open with
-        /// its contents intact.
+        /// success the proxies are closed and the form shuts, also when a notification then fails;
+        /// on a failed save the form stays open with its contents intact.
         /// </summary>
         protected override void xAdd()
         {
             base.xAdd();
+            bool saved = false;
 
             try
             {
@@ -744,7 +745,8 @@ namespace ValteTra.Forms.Booking
 
                     // A false result means the service refused the booking. In that case no
                     // notifications are sent and the form stays open.
-                    if (xBookingProxy.EndAddBooking(ar) == true)
+                    saved = xBookingProxy.EndAddBooking(ar);
+                    if (saved)
                     {
                         // If this booking is not cancelled nor completed but still is confirmed/lodged then send sms/email notifications
                         if ((!checkBoxCancelled.Checked) && (!checkBoxComplete.Checked) && (checkBoxConfirmed.Checked))
@@ -969,13 +971,14 @@ namespace ValteTra.Forms.Booking
             {
                 // Conversion errors, service faults and notification failures all land here. The
                 // message is shown to the user and the stack trace is logged. If the save itself
-                // succeeded, the booking is already stored even though a failure is reported.
-                xSetStatus(TFControlsLibrary.Util.StandardMessages.FailedToSaveShortMsg);
+                // succeeded (a notification failed), the status says the booking is stored and the
+                // form closes, so a retry cannot store it twice.
+                xSetStatus(saved ? TFControlsLibrary.Util.StandardMessages.SavedSuccessfully : TFControlsLibrary.Util.StandardMessages.FailedToSaveShortMsg);
                 MessageBox.Show(ex.Message, TFUtil.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 Logger.Write(String.Format("{0} - {1} - {2}",
                     DateTime.Now.ToLocalTime(), TFControlsLibrary.Util.StandardMessages.FailedToSaveShortMsg, ex.StackTrace));
-
+                if (saved) this.Close();
             }
         }
 

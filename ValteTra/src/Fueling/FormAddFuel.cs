@@ -504,6 +504,7 @@ namespace ValteTra.Forms.Fueling
         protected override void xAdd()
         {
             base.xAdd();
+            bool bsuccess = false;
             try
             {
                 if (xIsValidForm())
@@ -545,7 +546,7 @@ namespace ValteTra.Forms.Fueling
 
                     // A false result keeps the form open with a failure message. No alerts are
                     // sent and no channels are closed in that case.
-                    bool bsuccess = xFuelHistoryProxy.EndAddFuelHistory(ar);
+                    bsuccess = xFuelHistoryProxy.EndAddFuelHistory(ar);
                     if (bsuccess)
                     {
                         //Send SMS for auto alerts
@@ -768,10 +769,13 @@ namespace ValteTra.Forms.Fueling
             {
                 // Parse errors, service exceptions and a null m_History all end here. The form
                 // stays open so the user can correct the entry and retry; the log gets the stack
-                // trace rather than the message.
-                xSetStatus(TFControlsLibrary.Util.StandardMessages.FailedToSaveShortMsg);
+                // trace rather than the message. If the record was already stored (an alert
+                // failed after the save), the status says so and the form closes, so a retry
+                // cannot store it twice.
+                xSetStatus(bsuccess ? TFControlsLibrary.Util.StandardMessages.SavedSuccessfully : TFControlsLibrary.Util.StandardMessages.FailedToSaveShortMsg);
                 System.Windows.Forms.MessageBox.Show(ex.Message, TFControlsLibrary.Util.Util.DefaultMsgBoxCaption, System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write(string.Format("{0} - {1} - {2}", DateTime.Now.ToLocalTime(), TFControlsLibrary.Util.StandardMessages.FailedToSaveShortMsg, ex.StackTrace));
+                if (bsuccess) this.Close();
             }
         }
 
@@ -787,7 +791,8 @@ namespace ValteTra.Forms.Fueling
         /// <summary>
         /// Each channel that is still open is shut down in its own try block, so one failure does
         /// not leave the rest open. FormClosing also runs after the this.Close() in xAdd, when
-        /// these fields are already null and the checks skip them.
+        /// these fields are already null and the checks skip them, and after the one in its catch,
+        /// which leaves them as the failed alert left them.
         /// </summary>
         private void FormAddFuel_FormClosing(object sender, FormClosingEventArgs e)
         {
