@@ -8,6 +8,8 @@ using DaldaTra;
 using DaldaTra.GeoZones;
 using DaldaTra.Hubs;
 using DaldaTra.VehiclesManagement.VehicleConfiguration;
+using DaldaTra.VehiclesManagement.Vehicles;
+using Shared;
 using TFParser.CommandBuilder;
 using ValteTra.Forms.ParentForms;
 using Xunit;
@@ -25,6 +27,12 @@ namespace Tracking.Tests
         public List<HubUser> HubUsers => m_HubUsers;
         public void Synchronize() { m_AutoStatusSynchronizationCount = 0; SynchronizeStatus(); }
         public void LoadVehicles() { xLoadVehicles(); }
+    }
+
+    /// <summary>The tracking window with its recent-locations load opened up for the test.</summary>
+    public class RecentLocationsWindow : ValteTra.Forms.Vehicles.FrmTrackVehicles
+    {
+        public void ShowRecentLocations() { xShowRecentLocations(); }
     }
 
     public class TrackingTests
@@ -135,6 +143,47 @@ namespace Tracking.Tests
                 var grid = (DataGridView)viewer.Controls.OfType<TabControl>().Single().TabPages[0].Controls[0];
                 Assert.Contains("RegNo", grid.Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName));
                 Assert.Equal(1, grid.Rows.Count);
+            }
+        }
+    }
+
+    /// <summary>The tracking window against the real server (ServerScreens).</summary>
+    public class RecentLocationsTests : ServerScreens
+    {
+        public RecentLocationsTests() : base("T")
+        {
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\EdgeUpdate\Clients\{F3017226-FE2A-4295-8BDF-00C3A9A7E4C5}").Close();
+            ValteTra.Util.MemberProfile = new ClsMemberProfile("operator", "pw", "1", "B1", new[] { "G1" }, new[] { "operator" }, new[] { "gps-history" });
+        }
+
+        /// <summary>
+        /// A second load asked for while the first one waits (a double-click on the vehicle) runs
+        /// inside the first one's DoEvents loop; the first one still shows the vehicle's location.
+        /// </summary>
+        [Fact]
+        public void SecondRecentLocationsLoadInsideTheFirstLeavesTheLocationShown()
+        {
+            long vehicle = Convert.ToInt64(Sql("INSERT INTO Vehicles (CustomerID, RegNo, UID) VALUES (1, 'KHI-1', NEWID()); SELECT MAX(VehicleID) FROM Vehicles;"));
+            Sql("INSERT INTO RecentValidLocation (VehicleID, ServerTime, GPSTime, X, Y, Location, Vodo, SRC, UID) VALUES (" + vehicle + ", GETUTCDATE(), GETUTCDATE(), 67.0, 24.8, 'Saddar, Karachi', 0, 'GPS', NEWID());"
+                + " INSERT INTO RecentInvalidLocation (VehicleID, ServerTime, GPSTime, X, Y, Location, SRC, UID) VALUES (" + vehicle + ", GETUTCDATE(), GETUTCDATE(), 0, 0, 'Nowhere', 'GPS', NEWID());");
+            ValteTra.Util.ClientSettings.MapsURL = "http://127.0.0.1";
+            using (var window = new RecentLocationsWindow())
+            {
+                window.Show();
+                TreeView tree = Find<TreeView>(window, "treeViewVehicles");
+                tree.SelectedNode = tree.Nodes.Add("Vehicle Groups").Nodes.Add("G1").Nodes.Add("KHI-1");
+                tree.SelectedNode.Tag = new VehicleTag(vehicle, "KHI-1", "1", "G1", "G1", "1", null, null, null, false, 0, false);
+                Application.DoEvents();
+                var status = (ToolStripStatusLabel)typeof(FrmLayout1).GetField("xStatusBarText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+                var statuses = new List<string>();
+                status.TextChanged += (s, e) => statuses.Add(status.Text);
+
+                window.BeginInvoke(new Action(window.ShowRecentLocations));
+                window.ShowRecentLocations();
+
+                Assert.DoesNotContain(statuses, t => t.StartsWith("Failed"));
+                Assert.Equal("Saddar, Karachi", Find<TextBox>(window, "textBoxValidLocation").Text);
+                Assert.Equal("Nowhere", Find<TextBox>(window, "textBoxInValidLocation").Text);
             }
         }
     }

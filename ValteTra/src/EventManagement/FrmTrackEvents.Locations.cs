@@ -483,6 +483,14 @@ namespace ValteTra.Forms.EventManagement
                 return;
             }
 
+            // DoEvents in the wait loops below lets other queued calls run, including another
+            // recent-locations load. This flag makes that second entry do nothing while a load is in
+            // progress, so a vehicle picked meanwhile is not loaded and this load fills the labels
+            // for the vehicle it started with. Both loads below catch their own failures, so the
+            // end of the method is the one way out and clears the flag.
+            if (m_LoadingRecentLocations)
+                return;
+            m_LoadingRecentLocations = true;
             xShowProcessing();
 
             TreeNode lCurNode = treeViewVehicles.SelectedNode;
@@ -614,6 +622,7 @@ namespace ValteTra.Forms.EventManagement
             }
 
             xHideProcessing();
+            m_LoadingRecentLocations = false;
         }
 
         /// <summary>
@@ -627,6 +636,14 @@ namespace ValteTra.Forms.EventManagement
                 return;
             }
 
+            // DoEvents in the wait loops below lets other queued calls run, including another
+            // source-locations load. This flag makes that second entry do nothing while a load is in
+            // progress, so a vehicle picked meanwhile is not loaded and this load fills the labels
+            // for the vehicle it started with. Both loads below catch their own failures, so the
+            // end of the method is the one way out and clears the flag.
+            if (m_LoadingSourceLocations)
+                return;
+            m_LoadingSourceLocations = true;
             xShowProcessing();
 
             TreeNode lCurNode = treeViewVehicles.SelectedNode;
@@ -707,6 +724,7 @@ namespace ValteTra.Forms.EventManagement
                 }
             }
             xHideProcessing();
+            m_LoadingSourceLocations = false;
         }
 
         /// <summary>

@@ -64,6 +64,8 @@ namespace ValteTra.Forms.EventManagement
         /// This is a plain bool with no synchronization, the same as m_LoadingDashboard.
         /// </summary>
         private bool m_LoadingStatus;
+        private bool m_LoadingRecentLocations;
+        private bool m_LoadingSourceLocations;
 
         /// <summary>
         /// These proxies are service contracts with asynchronous operations. Each field is held for

@@ -37,126 +37,140 @@ namespace ValteTra.Forms.ParentForms
                 return;
             }
 
-            xShowProcessing();
-
-            TreeNode _Node = treeViewVehicles.SelectedNode;
-            if (_Node != null)
+            // DoEvents in the wait loops below lets other queued calls run, including another
+            // recent-locations load. This flag makes that second entry do nothing while a load is in
+            // progress, so a vehicle picked meanwhile is not loaded and this load fills the labels
+            // for the vehicle it started with. The finally clears the flag on every way out.
+            if (m_LoadingRecentLocations)
+                return;
+            m_LoadingRecentLocations = true;
+            try
             {
-                VehicleTag _Tag = (VehicleTag)_Node.Tag;
-                if (_Tag != null)
-                {
-                    try
-                    {
-                        xSetStatus("Loading recent locations...");
-                        IAsyncResult _AsyncValidLocation = xRecentValidLocationProxy.BeginGetRecentValidLocation(_Tag.VehicleID, null, null);
-                        // Pump the message loop while the WCF call is in flight, so the form keeps
-                        // painting and responding. The 5 ms sleep stops the wait from using a full
-                        // core. Because DoEvents runs other handlers here, the selected node or
-                        // tab can change before the result comes back.
-                        while (!_AsyncValidLocation.IsCompleted)
-                        { Application.DoEvents(); Thread.Sleep(5); }
-                        DaldaTra.VehiclesManagement.RecentValidLocation.RecentValidLocation _RecentValidLocation = xRecentValidLocationProxy.EndGetRecentValidLocation(_AsyncValidLocation);
-                        // Times arrive from the server and are converted to local time before
-                        // display.
-                        labelValidLocationSVRTime.Text = _RecentValidLocation.ServerTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
-                        labelValidLocationGPSTime.Text = _RecentValidLocation.GPSTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
-                        // X and Y may be null. Calling ToString on an empty nullable gives an
-                        // empty label.
-                        labelValidLocationX.Text = _RecentValidLocation.X.ToString();
-                        labelValidLocationY.Text = _RecentValidLocation.Y.ToString();
-                        labelValidLocationSRC.Text = _RecentValidLocation.SRC;
-                        textBoxValidLocation.Text = _RecentValidLocation.Location;
-                        //Zoom in to this vehicle's location
-                        if (_RecentValidLocation.X.HasValue && _RecentValidLocation.Y.HasValue) {
-                            // The selected content tab decides what opens: the follow map on the
-                            // main map tab, or street view on the optional map tab. On any other
-                            // tab only the labels are filled.
-                            if (tabControlContent.SelectedTab == tabPageMainMap) {
-                                // The follow page gets the vehicle id and the client poll
-                                // interval. The refresh=no parameter is passed as is.
-                                var mapFollowURL = $"{Util.ClientSettings.MapsURL}/secure/followvehicle.aspx?vehicleid={_Tag.VehicleID}&polltime={Util.ClientSettings.PollTime}&refresh=no";
-                                var mapFollowTitle = $"FOLLOW {_Tag.RegNo}";
-                                // A separate window is kept on top so the live map stays visible
-                                // over this form. Otherwise the embedded map view is pointed at
-                                // the follow page.
-                                if (checkBoxNewMapWindow.Checked) {
-                                    FrmIBrowser frm = new FrmIBrowser(mapFollowTitle, 450, 350, mapFollowURL);
-                                    frm.TopMost = true;
-                                    frm.Show();
-                                }
-                                else {
-                                    webViewMapServer.Source = new Uri(mapFollowURL);
-                                }
-                            }
-                            else if (tabControlContent.SelectedTab == tabPageOptionalMap) {
-                                var strURL = $"{Util.ClientSettings.MapsURL}/secure/streetview.aspx?vehicleid={_Tag.VehicleID}";
-                                if (strURL != null) {
-                                    // Setting Source can throw, for example on an invalid URI.
-                                    // That case gets a warning box, a status message and a log
-                                    // entry, and the rest of the load continues.
-                                    try {
-                                        webViewStreetMap.Source = new Uri(strURL);
-                                    }
-                                    catch (Exception m) {
-                                        MessageBox.Show(this,
-                                            "Failed to load street view. Street view may not be available for this region.",
-                                            Util.DefaultMsgBoxCaption,
-                                            MessageBoxButtons.OK,
-                                            MessageBoxIcon.Warning);
+                xShowProcessing();
 
-                                        xSetStatus("Failed to load street view. Street view may not be available for this region.");
-                                        Util.Log("Failed to load street view. Street view may not be available for this region.", m);
+                TreeNode _Node = treeViewVehicles.SelectedNode;
+                if (_Node != null)
+                {
+                    VehicleTag _Tag = (VehicleTag)_Node.Tag;
+                    if (_Tag != null)
+                    {
+                        try
+                        {
+                            xSetStatus("Loading recent locations...");
+                            IAsyncResult _AsyncValidLocation = xRecentValidLocationProxy.BeginGetRecentValidLocation(_Tag.VehicleID, null, null);
+                            // Pump the message loop while the WCF call is in flight, so the form keeps
+                            // painting and responding. The 5 ms sleep stops the wait from using a full
+                            // core. Because DoEvents runs other handlers here, the selected node or
+                            // tab can change before the result comes back.
+                            while (!_AsyncValidLocation.IsCompleted)
+                            { Application.DoEvents(); Thread.Sleep(5); }
+                            DaldaTra.VehiclesManagement.RecentValidLocation.RecentValidLocation _RecentValidLocation = xRecentValidLocationProxy.EndGetRecentValidLocation(_AsyncValidLocation);
+                            // Times arrive from the server and are converted to local time before
+                            // display.
+                            labelValidLocationSVRTime.Text = _RecentValidLocation.ServerTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
+                            labelValidLocationGPSTime.Text = _RecentValidLocation.GPSTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
+                            // X and Y may be null. Calling ToString on an empty nullable gives an
+                            // empty label.
+                            labelValidLocationX.Text = _RecentValidLocation.X.ToString();
+                            labelValidLocationY.Text = _RecentValidLocation.Y.ToString();
+                            labelValidLocationSRC.Text = _RecentValidLocation.SRC;
+                            textBoxValidLocation.Text = _RecentValidLocation.Location;
+                            //Zoom in to this vehicle's location
+                            if (_RecentValidLocation.X.HasValue && _RecentValidLocation.Y.HasValue) {
+                                // The selected content tab decides what opens: the follow map on the
+                                // main map tab, or street view on the optional map tab. On any other
+                                // tab only the labels are filled.
+                                if (tabControlContent.SelectedTab == tabPageMainMap) {
+                                    // The follow page gets the vehicle id and the client poll
+                                    // interval. The refresh=no parameter is passed as is.
+                                    var mapFollowURL = $"{Util.ClientSettings.MapsURL}/secure/followvehicle.aspx?vehicleid={_Tag.VehicleID}&polltime={Util.ClientSettings.PollTime}&refresh=no";
+                                    var mapFollowTitle = $"FOLLOW {_Tag.RegNo}";
+                                    // A separate window is kept on top so the live map stays visible
+                                    // over this form. Otherwise the embedded map view is pointed at
+                                    // the follow page.
+                                    if (checkBoxNewMapWindow.Checked) {
+                                        FrmIBrowser frm = new FrmIBrowser(mapFollowTitle, 450, 350, mapFollowURL);
+                                        frm.TopMost = true;
+                                        frm.Show();
+                                    }
+                                    else {
+                                        webViewMapServer.Source = new Uri(mapFollowURL);
+                                    }
+                                }
+                                else if (tabControlContent.SelectedTab == tabPageOptionalMap) {
+                                    var strURL = $"{Util.ClientSettings.MapsURL}/secure/streetview.aspx?vehicleid={_Tag.VehicleID}";
+                                    if (strURL != null) {
+                                        // Setting Source can throw, for example on an invalid URI.
+                                        // That case gets a warning box, a status message and a log
+                                        // entry, and the rest of the load continues.
+                                        try {
+                                            webViewStreetMap.Source = new Uri(strURL);
+                                        }
+                                        catch (Exception m) {
+                                            MessageBox.Show(this,
+                                                "Failed to load street view. Street view may not be available for this region.",
+                                                Util.DefaultMsgBoxCaption,
+                                                MessageBoxButtons.OK,
+                                                MessageBoxIcon.Warning);
+
+                                            xSetStatus("Failed to load street view. Street view may not be available for this region.");
+                                            Util.Log("Failed to load street view. Street view may not be available for this region.", m);
+                                        }
                                     }
                                 }
                             }
                         }
-                    }
-                    catch (Exception _Exp)
-                    {
-                        xSetStatus("Failed to load recent valid location. " + _Exp.Message);
-                        Util.Log("Failed to load recent valid location.", _Exp);
-                    }
-                    finally
-                    {
-                        // Unhook the Faulted handler before closing, so it is not left on a closed
-                        // channel, then clear the field. This runs whether or not the call
-                        // succeeded.
-                        m_RecentValidLocationProxy.Faulted -= new EventHandler(m_RecentValidLocationProxy_Faulted);
-                        m_RecentValidLocationProxy.Close();
-                        m_RecentValidLocationProxy = null;
-                    }
+                        catch (Exception _Exp)
+                        {
+                            xSetStatus("Failed to load recent valid location. " + _Exp.Message);
+                            Util.Log("Failed to load recent valid location.", _Exp);
+                        }
+                        finally
+                        {
+                            // Unhook the Faulted handler before closing, so it is not left on a closed
+                            // channel, then clear the field. This runs whether or not the call
+                            // succeeded.
+                            m_RecentValidLocationProxy.Faulted -= new EventHandler(m_RecentValidLocationProxy_Faulted);
+                            m_RecentValidLocationProxy.Close();
+                            m_RecentValidLocationProxy = null;
+                        }
 
-                    try
-                    {
-                        IAsyncResult _AsyncInValidLocation = xRecentInvalidLocationProxy.BeginGetRecentInvalidLocation(_Tag.VehicleID, null, null);
-                        while (!_AsyncInValidLocation.IsCompleted)
-                        { Application.DoEvents(); Thread.Sleep(5); }
-                        DaldaTra.VehiclesManagement.RecentInvalidLocation.RecentInvalidLocation _RecentInValidLocation = xRecentInvalidLocationProxy.EndGetRecentInvalidLocation(_AsyncInValidLocation);
-                        labelInValidLocationSRVTime.Text = _RecentInValidLocation.ServerTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
-                        labelInValidLocationGPSTime.Text = _RecentInValidLocation.GPSTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
-                        labelInValidLocationX.Text = _RecentInValidLocation.X.ToString();
-                        labelInValidLocationY.Text = _RecentInValidLocation.Y.ToString();
-                        labelInValidLocationSRC.Text = _RecentInValidLocation.SRC;
-                        textBoxInValidLocation.Text = _RecentInValidLocation.Location;
+                        try
+                        {
+                            IAsyncResult _AsyncInValidLocation = xRecentInvalidLocationProxy.BeginGetRecentInvalidLocation(_Tag.VehicleID, null, null);
+                            while (!_AsyncInValidLocation.IsCompleted)
+                            { Application.DoEvents(); Thread.Sleep(5); }
+                            DaldaTra.VehiclesManagement.RecentInvalidLocation.RecentInvalidLocation _RecentInValidLocation = xRecentInvalidLocationProxy.EndGetRecentInvalidLocation(_AsyncInValidLocation);
+                            labelInValidLocationSRVTime.Text = _RecentInValidLocation.ServerTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
+                            labelInValidLocationGPSTime.Text = _RecentInValidLocation.GPSTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
+                            labelInValidLocationX.Text = _RecentInValidLocation.X.ToString();
+                            labelInValidLocationY.Text = _RecentInValidLocation.Y.ToString();
+                            labelInValidLocationSRC.Text = _RecentInValidLocation.SRC;
+                            textBoxInValidLocation.Text = _RecentInValidLocation.Location;
 
-                        // "Ready" is set only after the invalid location loads. It replaces
-                        // whatever status the valid-location block left.
-                        xSetStatus("Ready");
-                    }
-                    catch (Exception _Exp)
-                    {
-                        xSetStatus("Failed to load recent invalid location. " + _Exp.Message);
-                        Util.Log("Failed to load recent invalid location.", _Exp);
-                    }
-                    finally
-                    {
-                        m_RecentInvalidLocationProxy.Faulted -= new EventHandler(m_RecentInvalidLocationProxy_Faulted);
-                        m_RecentInvalidLocationProxy.Close();
-                        m_RecentInvalidLocationProxy = null;
+                            // "Ready" is set only after the invalid location loads. It replaces
+                            // whatever status the valid-location block left.
+                            xSetStatus("Ready");
+                        }
+                        catch (Exception _Exp)
+                        {
+                            xSetStatus("Failed to load recent invalid location. " + _Exp.Message);
+                            Util.Log("Failed to load recent invalid location.", _Exp);
+                        }
+                        finally
+                        {
+                            m_RecentInvalidLocationProxy.Faulted -= new EventHandler(m_RecentInvalidLocationProxy_Faulted);
+                            m_RecentInvalidLocationProxy.Close();
+                            m_RecentInvalidLocationProxy = null;
+                        }
                     }
                 }
+                xHideProcessing();
             }
-            xHideProcessing();
+            finally
+            {
+                m_LoadingRecentLocations = false;
+            }
         }
         
         protected virtual void xShowSourceLocations()
@@ -167,68 +181,82 @@ namespace ValteTra.Forms.ParentForms
                 return;
             }
 
-            xShowProcessing();
-
-            TreeNode _Node = treeViewVehicles.SelectedNode;
-            if (_Node != null)
+            // DoEvents in the wait loops below lets other queued calls run, including another
+            // source-locations load. This flag makes that second entry do nothing while a load is in
+            // progress, so a vehicle picked meanwhile is not loaded and this load fills the labels
+            // for the vehicle it started with. The finally clears the flag on every way out.
+            if (m_LoadingSourceLocations)
+                return;
+            m_LoadingSourceLocations = true;
+            try
             {
-                VehicleTag _Tag = (VehicleTag)_Node.Tag;
-                if (_Tag != null)
-                {
-                    try
-                    {
-                        xSetStatus("Loading recent locations...");
-                        IAsyncResult _AsyncSMSLocation = xRecentSMSLocationProxy.BeginGetRecentSMSLocation(_Tag.VehicleID, null, null);
-                        while (!_AsyncSMSLocation.IsCompleted)
-                        { Application.DoEvents(); Thread.Sleep(5); }
-                        DaldaTra.VehiclesManagement.RecentSMSLocation.RecentSMSLocation _RecentSMSLocation = xRecentSMSLocationProxy.EndGetRecentSMSLocation(_AsyncSMSLocation);
-                        labelSMSLocationSVRTime.Text = _RecentSMSLocation.ServerTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
-                        labelSMSLocationGPSTime.Text = _RecentSMSLocation.GPSTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
-                        labelSMSLocationX.Text = _RecentSMSLocation.X.ToString();
-                        labelSMSLocationY.Text = _RecentSMSLocation.Y.ToString();
-                        labelSmsLocationStatus.Text = _RecentSMSLocation.Status;
-                        textBoxSMSLocation.Text = _RecentSMSLocation.Location;
-                    }
-                    catch (Exception _Exp)
-                    {
-                        xSetStatus("Failed to load recent SMS location. " + _Exp.Message);
-                        Util.Log("Failed to load recent SMS location.", _Exp);
-                    }
-                    finally
-                    {
-                        m_RecentSMSLocationProxy.Faulted -= new EventHandler(m_RecentSMSLocationProxy_Faulted);
-                        m_RecentSMSLocationProxy.Close();
-                        m_RecentSMSLocationProxy = null;
-                    }
+                xShowProcessing();
 
-                    try
+                TreeNode _Node = treeViewVehicles.SelectedNode;
+                if (_Node != null)
+                {
+                    VehicleTag _Tag = (VehicleTag)_Node.Tag;
+                    if (_Tag != null)
                     {
-                        IAsyncResult _AsyncGPRSLocation = xRecentGPRSLocationProxy.BeginGetRecentGPRSLocation(_Tag.VehicleID, null, null);
-                        while (!_AsyncGPRSLocation.IsCompleted)
-                        { Application.DoEvents(); Thread.Sleep(5); }
-                        DaldaTra.VehiclesManagement.RecentGPRSLocation.RecentGPRSLocation _RecentGPRSLocation = xRecentGPRSLocationProxy.EndGetRecentGPRSLocation(_AsyncGPRSLocation);
-                        labelGPRSLocationSVRTime.Text = _RecentGPRSLocation.ServerTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
-                        labelGPRSLocationGPSTime.Text = _RecentGPRSLocation.GPSTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
-                        labelGPRSLocationX.Text = _RecentGPRSLocation.X.ToString();
-                        labelGPRSLocationY.Text = _RecentGPRSLocation.Y.ToString();
-                        labelGPRSLocationStatus.Text = _RecentGPRSLocation.Status;
-                        textBoxGPRSLocation.Text = _RecentGPRSLocation.Location;
-                        xSetStatus("Ready");
-                    }
-                    catch (Exception _Exp)
-                    {
-                        xSetStatus("Failed to load recent GPRS location. " + _Exp.Message);
-                        Util.Log("Failed to load recent GPRS location.", _Exp);
-                    }
-                    finally
-                    {
-                        m_RecentGPRSLocationProxy.Faulted -= new EventHandler(m_RecentGPRSLocationProxy_Faulted);
-                        m_RecentGPRSLocationProxy.Close();
-                        m_RecentGPRSLocationProxy = null;
+                        try
+                        {
+                            xSetStatus("Loading recent locations...");
+                            IAsyncResult _AsyncSMSLocation = xRecentSMSLocationProxy.BeginGetRecentSMSLocation(_Tag.VehicleID, null, null);
+                            while (!_AsyncSMSLocation.IsCompleted)
+                            { Application.DoEvents(); Thread.Sleep(5); }
+                            DaldaTra.VehiclesManagement.RecentSMSLocation.RecentSMSLocation _RecentSMSLocation = xRecentSMSLocationProxy.EndGetRecentSMSLocation(_AsyncSMSLocation);
+                            labelSMSLocationSVRTime.Text = _RecentSMSLocation.ServerTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
+                            labelSMSLocationGPSTime.Text = _RecentSMSLocation.GPSTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
+                            labelSMSLocationX.Text = _RecentSMSLocation.X.ToString();
+                            labelSMSLocationY.Text = _RecentSMSLocation.Y.ToString();
+                            labelSmsLocationStatus.Text = _RecentSMSLocation.Status;
+                            textBoxSMSLocation.Text = _RecentSMSLocation.Location;
+                        }
+                        catch (Exception _Exp)
+                        {
+                            xSetStatus("Failed to load recent SMS location. " + _Exp.Message);
+                            Util.Log("Failed to load recent SMS location.", _Exp);
+                        }
+                        finally
+                        {
+                            m_RecentSMSLocationProxy.Faulted -= new EventHandler(m_RecentSMSLocationProxy_Faulted);
+                            m_RecentSMSLocationProxy.Close();
+                            m_RecentSMSLocationProxy = null;
+                        }
+
+                        try
+                        {
+                            IAsyncResult _AsyncGPRSLocation = xRecentGPRSLocationProxy.BeginGetRecentGPRSLocation(_Tag.VehicleID, null, null);
+                            while (!_AsyncGPRSLocation.IsCompleted)
+                            { Application.DoEvents(); Thread.Sleep(5); }
+                            DaldaTra.VehiclesManagement.RecentGPRSLocation.RecentGPRSLocation _RecentGPRSLocation = xRecentGPRSLocationProxy.EndGetRecentGPRSLocation(_AsyncGPRSLocation);
+                            labelGPRSLocationSVRTime.Text = _RecentGPRSLocation.ServerTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
+                            labelGPRSLocationGPSTime.Text = _RecentGPRSLocation.GPSTime.Value.ToLocalTime().ToString("dd-MMM-yyyy HH:mm:ss");
+                            labelGPRSLocationX.Text = _RecentGPRSLocation.X.ToString();
+                            labelGPRSLocationY.Text = _RecentGPRSLocation.Y.ToString();
+                            labelGPRSLocationStatus.Text = _RecentGPRSLocation.Status;
+                            textBoxGPRSLocation.Text = _RecentGPRSLocation.Location;
+                            xSetStatus("Ready");
+                        }
+                        catch (Exception _Exp)
+                        {
+                            xSetStatus("Failed to load recent GPRS location. " + _Exp.Message);
+                            Util.Log("Failed to load recent GPRS location.", _Exp);
+                        }
+                        finally
+                        {
+                            m_RecentGPRSLocationProxy.Faulted -= new EventHandler(m_RecentGPRSLocationProxy_Faulted);
+                            m_RecentGPRSLocationProxy.Close();
+                            m_RecentGPRSLocationProxy = null;
+                        }
                     }
                 }
+                xHideProcessing();
             }
-            xHideProcessing();
+            finally
+            {
+                m_LoadingSourceLocations = false;
+            }
         }
 
         /// <summary>

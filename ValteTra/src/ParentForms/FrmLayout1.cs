@@ -70,6 +70,8 @@ namespace ValteTra.Forms.ParentForms
         private bool m_LoadingGPRSAlerts;
         protected Timer m_TmrAutoRefreshStatus;
         private bool m_LoadingStatus;
+        private bool m_LoadingRecentLocations;
+        private bool m_LoadingSourceLocations;
         /// <summary>
         /// Every proxy field starts as null and none is created here, so each must be assigned
         /// before its first call.
