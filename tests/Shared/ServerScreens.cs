@@ -25,6 +25,7 @@ namespace Shared
         private readonly Server server = new Server();
         protected readonly List<string> messages = new List<string>();
         private readonly Timer boxCloser = new Timer { Interval = 100 };
+        private volatile bool disposed;
 
         protected ServerScreens(string catalogPrefix)
         {
@@ -51,11 +52,30 @@ namespace Shared
                 }
             };
             boxCloser.Start();
+            // Mono's net.tcp listener can miss the wake-up for a connection that comes in just as it
+            // starts to wait, and serves it only when the next connection arrives: a form alone
+            // with the server would wait for ever. A channel opened and closed every half second
+            // is that next connection.
+            new Thread(() =>
+            {
+                while (!disposed)
+                {
+                    try
+                    {
+                        var knock = (System.ServiceModel.ICommunicationObject)Util.MembersFactory.CreateChannel();
+                        knock.Open();
+                        knock.Close();
+                    }
+                    catch (Exception) { }
+                    Thread.Sleep(500);
+                }
+            }) { IsBackground = true }.Start();
         }
 
         public virtual void Dispose()
         {
             boxCloser.Stop();
+            disposed = true;
             server.StopServer();
             server.IndigoServer.StopServices();
             string folder = Path.GetDirectoryName(SqlServer.StandIn.SqlServerConnection.CatalogFile(DxUtil.CoreServer, catalog));
