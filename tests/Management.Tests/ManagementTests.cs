@@ -219,6 +219,34 @@ namespace Management.Tests
             }
             Assert.Equal(new[] { "Saved Successfully." }, messages);
             Assert.Equal("Late pick-up", Sql("SELECT Comment FROM Booking;"));
+            // The stored valid status, loaded unchanged, is stored valid again.
+            Assert.Equal("A", Sql("SELECT Status FROM Booking;"));
+        }
+
+        [Fact]
+        public void BookingAddClickedAgainWhileSavingIsStoredOnce()
+        {
+            Sql("INSERT INTO Groups (GroupID, Name, UID) VALUES ('G1', 'North', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('operator', 'G1', NEWID());");
+            Sql("INSERT INTO Cities (CityID, Name, UID) VALUES ('KHI', 'Karachi', NEWID()); INSERT INTO Cities (CityID, Name, UID) VALUES ('LHE', 'Lahore', NEWID());");
+            long id = Convert.ToInt64(Sql("INSERT INTO Vehicles (CustomerID, GroupID, RegNo, ModelYear, InstallationDate, ServiceExpiryDate, DriverName, RegisteredOn, UID) "
+                + "VALUES (1, 'G1', 'KHI-1', 2020, GETUTCDATE(), GETUTCDATE(), 'Bob', GETUTCDATE(), NEWID()); SELECT MAX(VehicleID) FROM Vehicles;"));
+            Sql("INSERT INTO GPSWeeklyHistory (UID, HistoryTime, GPSTime, GroupID, VehicleID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Direction, Odometer, Height, "
+                + "Geofence, ArmDoorOpened, ArmIgnitioned, Towing, OverSpeed, Idle, SOS, Jammer, LowBattery, PowerRemoved, SimChanged, UnauthorizedSMS, DINP1, DINP2, DINP3, DINP4, DOUT1, DOUT2, DOUT3, DOUT4, AINP1VAL, AINP2VAL, AINP3VAL, AINP4VAL) "
+                + "VALUES (NEWID(), GETUTCDATE(), GETUTCDATE(), 'G1', " + id + ", 'KHI-1', 24.86, 'N', 67.01, 'E', 'Saddar', 'Valid', 0, 0, 12345, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);");
+            using (FormAddBooking add = new FormAddBooking("en", new VehicleTag { VehicleID = id, GroupID = "G1" }))
+            {
+                add.Show();
+                Pump(() => Find<TextBox>(add, "textBoxRegNumber").Text == "KHI-1");
+                Find<ComboBox>(add, "comboBoxFromCity").SelectedValue = "KHI";
+                Find<ComboBox>(add, "comboBoxToCity").SelectedValue = "LHE";
+                Type(add, "textBoxPassenger", "Ann", "textBoxPassengerId", "77", "textBoxPassengerCell", "0300", "textBoxDriverCell", "0301",
+                    "textBoxCost", "500", "textBoxDistance", "1200", "textBoxStay", "0");
+                // The second click comes while the first save waits for its reply.
+                add.BeginInvoke(new Action(() => Find<Button>(add, "xBtnAdd").PerformClick()));
+                Click(add, "xBtnAdd");
+            }
+            Assert.Equal(new[] { "Saved Successfully." }, messages);
+            Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM Booking;")));
         }
 
         [Fact]

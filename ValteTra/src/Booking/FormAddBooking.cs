@@ -39,6 +39,7 @@ namespace ValteTra.Forms.Booking
         protected DaldaTra.VehiclesManagement.Vehicles.IVehiclesAsync m_VehiclesProxy;
         protected DaldaTra.HistoryManagement.IVehiclesWeeklyHistoryAsync m_VehiclesWeeklyProxy;
         private DaldaTra.Booking.IBookingAsync m_BookingProxy;
+        private bool m_IsSaving;
         protected DaldaTra.SmsLogs.ISmsSentLogAsync m_SmsSentProxy;
         protected DaldaTra.EmailCommunicator.IEmailCommunicatorAsync m_EmailCommunicatorProxy;
         private System.ComponentModel.IContainer components;
@@ -678,10 +679,13 @@ namespace ValteTra.Forms.Booking
         /// <summary>
         /// The base method runs first. Nothing is sent unless every field passes validation. On
         /// success the proxies are closed and the form shuts, also when a notification then fails;
-        /// on a failed save the form stays open with its contents intact.
+        /// on a failed save the form stays open with its contents intact. Add clicked again while
+        /// the save and its notifications wait does nothing.
         /// </summary>
         protected override void xAdd()
         {
+            if (m_IsSaving)
+                return;
             base.xAdd();
             bool saved = false;
 
@@ -690,6 +694,7 @@ namespace ValteTra.Forms.Booking
                 if (xIsValidForm())
                 {
                     xSetStatus(TFControlsLibrary.Util.StandardMessages.Saving);
+                    m_IsSaving = true;
 
                     // Both pickers hold local time and are converted to UTC here. The service
                     // receives UTC values, while the SMS text below stamps local time. Empty
@@ -957,6 +962,7 @@ namespace ValteTra.Forms.Booking
                         MessageBox.Show(TFControlsLibrary.Util.StandardMessages.SavedSuccessfully, TFUtil.DefaultMsgBoxCaption, MessageBoxButtons.OK, MessageBoxIcon.None);
                         // Closing the form raises FormClosing. Every field cleared above makes
                         // that cleanup skip the matching channel.
+                        m_IsSaving = false;
                         this.Close();
                     }
                     else
@@ -978,7 +984,12 @@ namespace ValteTra.Forms.Booking
 
                 Logger.Write(String.Format("{0} - {1} - {2}",
                     DateTime.Now.ToLocalTime(), TFControlsLibrary.Util.StandardMessages.FailedToSaveShortMsg, ex.StackTrace));
+                m_IsSaving = false;
                 if (saved) this.Close();
+            }
+            finally
+            {
+                m_IsSaving = false;
             }
         }
 
@@ -990,11 +1001,17 @@ namespace ValteTra.Forms.Booking
         }
 
         /// <summary>
-        /// Runs on every close path, including after a successful save. Channels that are still
-        /// open are unhooked and shut. Errors are swallowed so closing is never blocked.
+        /// Runs on every close path, including after a successful save, and refuses the close while
+        /// a save waits. Channels that are still open are unhooked and shut. Errors are swallowed so
+        /// they never block closing.
         /// </summary>
         private void FormAddBooking_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (m_IsSaving)
+            {
+                e.Cancel = true;
+                return;
+            }
             #region close proxies
             try
             {
