@@ -656,8 +656,8 @@ namespace ValteTra.Forms.Booking
                 {
                     base.xSetStatus(StandardMessages.Saving);
                     // Dates are stored in UTC and shown in local time, so they are converted back
-                    // here. A status text of "Valid" (any case) is sent as "A"; anything else,
-                    // including text loaded from a stored "A", is sent as "V". Stay is truncated,
+                    // here. A status text of "Valid" (any case) or a stored "A" loaded unchanged is
+                    // sent as "A"; anything else is sent as "V". Stay is truncated,
                     // not rounded: "12.7" is sent as 12. Empty completion coordinates (a vehicle
                     // with no history) are sent as null. UID, TStamp and the member id come from
                     // the loaded booking and profile, not from the form.
@@ -665,7 +665,7 @@ namespace ValteTra.Forms.Booking
                                                         Convert.ToInt64(textBoxVehicleID.Text), Convert.ToString(comboBoxBranchGroups.SelectedValue).Trim(),
                                                         Convert.ToString(comboBoxBranchGroups.Text).Trim(), textBoxRegNumber.Text, Convert.ToDouble(textBoxLatitude.Text),
                                                         textBoxLatitudeRegion.Text, Convert.ToDouble(textBoxLongitude.Text), textBoxLongitudeRegion.Text,
-                                                        textBoxLocation.Text, textBoxStatus.Text.Equals("Valid", StringComparison.OrdinalIgnoreCase) ? "A" : "V",
+                                                        textBoxLocation.Text, textBoxStatus.Text.Equals("Valid", StringComparison.OrdinalIgnoreCase) || textBoxStatus.Text.Equals("A") ? "A" : "V",
                                                         Convert.ToDouble(textBoxSpeed.Text), Convert.ToDouble(textBoxOdometer.Text), Convert.ToDouble(textBoxCost.Text), textBoxPassenger.Text,
                                                         textBoxPassengerId.Text, textBoxPassengerCell.Text, Convert.ToString(comboBoxFromCity.SelectedValue).Trim(),
                                                         Convert.ToString(comboBoxToCity.SelectedValue).Trim(), checkBoxReturnBooking.Checked, Convert.ToDouble(textBoxDistance.Text),
