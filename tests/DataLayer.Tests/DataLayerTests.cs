@@ -337,6 +337,12 @@ namespace DataLayer.Tests
 
             DaldaTra.EventManagement.ScannedVehicle found = new DxEvents().xScanVehiclesByCoordinates("op", 2.0, 3.0, 5).Single();
             Assert.Equal(new[] { 1.0, 3.0 }, new[] { found.Latitude, found.Longitude });
+
+            // At latitude 1.05 rounding makes the distance formula's ACOS argument of a point with
+            // itself just over 1.
+            Sql("UPDATE RecentValidLocation SET Y = 1.05 WHERE VehicleID = " + id + ";");
+            Assert.Equal(0.0, new DxEvents().xScanVehiclesByCoordinates("op", 1.05, 3.0, 5).Single().Distance);
+            Assert.Equal(0.0, new BrariZa.VehiclesManagement.RecentValidLocation.DxRecentValidLocation().xFindNearbyVehicles("op", id, 1).Single().Distance);
         }
 
         [Fact]

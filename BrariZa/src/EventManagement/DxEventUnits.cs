@@ -418,7 +418,7 @@ namespace BrariZa.EventManagement
         {
             String sql = "SELECT Events.UID, Events.Title, ISNULL(Events.IsMovingTarget,0) AS IsMoving, EventUnits.VehicleID, ISNULL(EventUnits.EventAttended,0) AS EventAttended, "
                        + "ISNULL(Src.Y,0.0) AS Latitude, ISNULL(Src.X,0.0) AS Longitude, Vehicles.RegNo, Vehicles.GroupID, "
-                       + "ISNULL(3963.0 * ACOS(SIN(Src.Y/57.2958) * SIN(Events.Latitude/57.2958) + COS(Src.Y/57.2958) * COS(Events.Latitude/57.2958) * COS(Events.Longitude/57.2958 - Src.X/57.2958)),0.0) AS Distance, "
+                       + "ISNULL(3963.0 * ACOS(CASE WHEN SIN(Src.Y/57.2958) * SIN(Events.Latitude/57.2958) + COS(Src.Y/57.2958) * COS(Events.Latitude/57.2958) * COS(Events.Longitude/57.2958 - Src.X/57.2958) > 1 THEN 1 ELSE SIN(Src.Y/57.2958) * SIN(Events.Latitude/57.2958) + COS(Src.Y/57.2958) * COS(Events.Latitude/57.2958) * COS(Events.Longitude/57.2958 - Src.X/57.2958) END),0.0) AS Distance, "
                        + "EventUnits.EnteringTime FROM EventUnits INNER JOIN Events ON (EventUnits.EventUID = Events.UID) LEFT OUTER JOIN Vehicles ON (EventUnits.VehicleID = Vehicles.VehicleID) "
                        + "LEFT OUTER JOIN RecentValidLocation Src ON (EventUnits.VehicleID = Src.VehicleID) WHERE Events.Status = @Status ORDER BY Events.EventStartTime, Vehicles.RegNo;";
             return DxExec.Read(DxUtil.GetCoreDatabase(), sql, dr => new VehicleReachStatus(new Guid(Convert.ToString(dr["UID"])), Convert.ToString(dr["Title"]),

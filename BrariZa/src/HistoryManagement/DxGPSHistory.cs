@@ -2493,11 +2493,13 @@ namespace BrariZa.HistoryManagement
                     // The same expression appears twice, once to filter rows and once to average
                     // the distance, so both copies must change together.
                     cmdText = "SELECT VehicleID,RegNo,COUNT(0) AS RecordCount,AVG((3963000 * " +
-                        "ACOS(SIN(@Cy/57.2958) * SIN(Latitude/57.2958) + COS(@Cy/57.2958) * COS(Latitude/57.2958) " +
-                        "*  COS((Longitude/57.2958) - (@Cx/57.2958))))) AS AvgDistance FROM GPSHistory " +
+                        "ACOS(CASE WHEN SIN(@Cy/57.2958) * SIN(Latitude/57.2958) + COS(@Cy/57.2958) * COS(Latitude/57.2958) " +
+                        "*  COS((Longitude/57.2958) - (@Cx/57.2958)) > 1 THEN 1 ELSE SIN(@Cy/57.2958) * SIN(Latitude/57.2958) " +
+                        "+ COS(@Cy/57.2958) * COS(Latitude/57.2958) *  COS((Longitude/57.2958) - (@Cx/57.2958)) END))) AS AvgDistance FROM GPSHistory " +
                         "WHERE GpsTime >= @StartTime AND GpsTime <= @EndTime AND GroupID IN (SELECT * FROM Split(@Groups,',')) " +
-                        "AND (3963000 * ACOS(SIN(@Cy/57.2958) * SIN(Latitude/57.2958) + COS(@Cy/57.2958) * COS(Latitude/57.2958) " +
-                        "*  COS((Longitude/57.2958) - (@Cx/57.2958)))) <= @Radius " +
+                        "AND (3963000 * ACOS(CASE WHEN SIN(@Cy/57.2958) * SIN(Latitude/57.2958) + COS(@Cy/57.2958) * COS(Latitude/57.2958) " +
+                        "*  COS((Longitude/57.2958) - (@Cx/57.2958)) > 1 THEN 1 ELSE SIN(@Cy/57.2958) * SIN(Latitude/57.2958) " +
+                        "+ COS(@Cy/57.2958) * COS(Latitude/57.2958) *  COS((Longitude/57.2958) - (@Cx/57.2958)) END)) <= @Radius " +
                         "GROUP BY VehicleID, RegNo ORDER BY AvgDistance;";
                 }
                 else if (DxUtil.HistoryDBServerType.Equals("mysql", StringComparison.OrdinalIgnoreCase))
@@ -2753,11 +2755,15 @@ namespace BrariZa.HistoryManagement
                         "ohistory.Latitude,ohistory.Longitude,ohistory.DINP1,ohistory.Location,ohistory.Status,ohistory.Speed," +
                         "ohistory.Direction,ohistory.Odometer,sHistory.Distance FROM GPSHistory ohistory JOIN " +
                         "(SELECT ghistory.VehicleID, ghistory.RegNo, MIN(ghistory.GpsTime) AS GPSTime, " +
-                        "MIN((3963000 * ACOS(SIN(@Cy/57.2958) * SIN(ghistory.Latitude/57.2958) + COS(@Cy/57.2958) * " +
-                        "COS(ghistory.Latitude/57.2958) *  COS((ghistory.Longitude/57.2958) - (@Cx/57.2958))))) AS Distance " +
+                        "MIN((3963000 * ACOS(CASE WHEN SIN(@Cy/57.2958) * SIN(ghistory.Latitude/57.2958) + COS(@Cy/57.2958) * " +
+                        "COS(ghistory.Latitude/57.2958) *  COS((ghistory.Longitude/57.2958) - (@Cx/57.2958)) > 1 THEN 1 " +
+                        "ELSE SIN(@Cy/57.2958) * SIN(ghistory.Latitude/57.2958) + COS(@Cy/57.2958) * " +
+                        "COS(ghistory.Latitude/57.2958) *  COS((ghistory.Longitude/57.2958) - (@Cx/57.2958)) END))) AS Distance " +
                         "FROM GPSHistory ghistory WHERE GpsTime >= @StartTime AND GpsTime <= @EndTime " +
-                        "AND (3963000 * ACOS(SIN(@Cy/57.2958) * SIN(Latitude/57.2958) + " +
-                        "COS(@Cy/57.2958) * COS(Latitude/57.2958) *  COS((Longitude/57.2958) - (@Cx/57.2958)))) < @Radius " +
+                        "AND (3963000 * ACOS(CASE WHEN SIN(@Cy/57.2958) * SIN(Latitude/57.2958) + " +
+                        "COS(@Cy/57.2958) * COS(Latitude/57.2958) *  COS((Longitude/57.2958) - (@Cx/57.2958)) > 1 THEN 1 " +
+                        "ELSE SIN(@Cy/57.2958) * SIN(Latitude/57.2958) + " +
+                        "COS(@Cy/57.2958) * COS(Latitude/57.2958) *  COS((Longitude/57.2958) - (@Cx/57.2958)) END)) < @Radius " +
                         "AND GroupID IN (SELECT * FROM Split(@Groups,',')) GROUP BY VehicleID, RegNo) AS sHistory " +
                         "ON (ohistory.GpsTime = sHistory.GPSTime AND ohistory.VehicleID=sHistory.VehicleID) ORDER BY sHistory.Distance;";
                 }
