@@ -41,7 +41,7 @@ namespace TFServiceHost
             // 
             this.serviceInstallerServer.Description = "GPS tracking software from EvroVia.";
             this.serviceInstallerServer.DisplayName = "DrateRel Enterprise Server";
-            this.serviceInstallerServer.ServiceName = "DrateRel Enterprise Server";
+            this.serviceInstallerServer.ServiceName = "DrateRelServer";
             this.serviceInstallerServer.StartType = System.ServiceProcess.ServiceStartMode.Automatic;
             // 
             // ProjectInstaller

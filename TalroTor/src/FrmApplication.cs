@@ -556,7 +556,7 @@ namespace TalroTor
                     SetStatus("Restarting...");
                     OnMessageReporting("Restarting...");
 
-                    // The name must match the installed Windows service name exactly.
+                    // The installed service is found by its display name.
                     // WaitForStatus has no timeout, so the UI blocks until the service reaches the
                     // state.
                     ServiceController serviceController = new ServiceController("DrateRel Enterprise Gateway");

@@ -48,7 +48,7 @@ namespace TorriZa
             // serviceInstallerGateway
             // 
             this.serviceInstallerGateway.DisplayName = "DrateRel Enterprise Gateway";
-            this.serviceInstallerGateway.ServiceName = "DrateRel Enterprise Gateway";
+            this.serviceInstallerGateway.ServiceName = "DrateRelGateway";
             this.serviceInstallerGateway.StartType = System.ServiceProcess.ServiceStartMode.Automatic;
             // 
             // ProjectInstaller
