@@ -226,13 +226,8 @@ namespace Management.Tests
         [Fact]
         public void BookingAddClickedAgainWhileSavingIsStoredOnce()
         {
-            Sql("INSERT INTO Groups (GroupID, Name, UID) VALUES ('G1', 'North', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('operator', 'G1', NEWID());");
             Sql("INSERT INTO Cities (CityID, Name, UID) VALUES ('KHI', 'Karachi', NEWID()); INSERT INTO Cities (CityID, Name, UID) VALUES ('LHE', 'Lahore', NEWID());");
-            long id = Convert.ToInt64(Sql("INSERT INTO Vehicles (CustomerID, GroupID, RegNo, ModelYear, InstallationDate, ServiceExpiryDate, DriverName, RegisteredOn, UID) "
-                + "VALUES (1, 'G1', 'KHI-1', 2020, GETUTCDATE(), GETUTCDATE(), 'Bob', GETUTCDATE(), NEWID()); SELECT MAX(VehicleID) FROM Vehicles;"));
-            Sql("INSERT INTO GPSWeeklyHistory (UID, HistoryTime, GPSTime, GroupID, VehicleID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Direction, Odometer, Height, "
-                + "Geofence, ArmDoorOpened, ArmIgnitioned, Towing, OverSpeed, Idle, SOS, Jammer, LowBattery, PowerRemoved, SimChanged, UnauthorizedSMS, DINP1, DINP2, DINP3, DINP4, DOUT1, DOUT2, DOUT3, DOUT4, AINP1VAL, AINP2VAL, AINP3VAL, AINP4VAL) "
-                + "VALUES (NEWID(), GETUTCDATE(), GETUTCDATE(), 'G1', " + id + ", 'KHI-1', 24.86, 'N', 67.01, 'E', 'Saddar', 'Valid', 0, 0, 12345, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);");
+            long id = AddVehicleWithHistory(false);
             using (FormAddBooking add = new FormAddBooking("en", new VehicleTag { VehicleID = id, GroupID = "G1" }))
             {
                 add.Show();
@@ -252,13 +247,8 @@ namespace Management.Tests
         [Fact]
         public void FuelEntryWhoseAlertFailsAfterTheSaveIsStoredOnceAndClosesTheForm()
         {
-            Sql("INSERT INTO Groups (GroupID, Name, UID) VALUES ('G1', 'North', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('operator', 'G1', NEWID());");
             // The vehicle asks for e-mail alerts but has no address to send them to.
-            long id = Convert.ToInt64(Sql("INSERT INTO Vehicles (CustomerID, GroupID, RegNo, ModelYear, InstallationDate, ServiceExpiryDate, DriverName, AutoEmail, Email, RegisteredOn, UID) "
-                + "VALUES (1, 'G1', 'KHI-1', 2020, GETUTCDATE(), GETUTCDATE(), 'Bob', 1, '', GETUTCDATE(), NEWID()); SELECT MAX(VehicleID) FROM Vehicles;"));
-            Sql("INSERT INTO GPSWeeklyHistory (UID, HistoryTime, GPSTime, GroupID, VehicleID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Direction, Odometer, Height, "
-                + "Geofence, ArmDoorOpened, ArmIgnitioned, Towing, OverSpeed, Idle, SOS, Jammer, LowBattery, PowerRemoved, SimChanged, UnauthorizedSMS, DINP1, DINP2, DINP3, DINP4, DOUT1, DOUT2, DOUT3, DOUT4, AINP1VAL, AINP2VAL, AINP3VAL, AINP4VAL) "
-                + "VALUES (NEWID(), GETUTCDATE(), GETUTCDATE(), 'G1', " + id + ", 'KHI-1', 24.86, 'N', 67.01, 'E', 'Saddar', 'Valid', 0, 0, 12345, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);");
+            long id = AddVehicleWithHistory(true);
             using (FormAddFuel add = new FormAddFuel("en", new VehicleTag { VehicleID = id, GroupID = "G1" }))
             {
                 add.Show();
@@ -269,6 +259,18 @@ namespace Management.Tests
             }
             Assert.Single(messages);
             Assert.Equal(1L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM FuelHistory;")));
+        }
+
+        /// <summary>Vehicle KHI-1 of the operator's group G1, driven by Bob, with one valid position.</summary>
+        private static long AddVehicleWithHistory(bool autoEmail)
+        {
+            Sql("INSERT INTO Groups (GroupID, Name, UID) VALUES ('G1', 'North', NEWID()); INSERT INTO MemberGroups (MemberID, GroupID, UID) VALUES ('operator', 'G1', NEWID());");
+            long id = Convert.ToInt64(Sql("INSERT INTO Vehicles (CustomerID, GroupID, RegNo, ModelYear, InstallationDate, ServiceExpiryDate, DriverName, AutoEmail, Email, RegisteredOn, UID) "
+                + "VALUES (1, 'G1', 'KHI-1', 2020, GETUTCDATE(), GETUTCDATE(), 'Bob', " + (autoEmail ? 1 : 0) + ", '', GETUTCDATE(), NEWID()); SELECT MAX(VehicleID) FROM Vehicles;"));
+            Sql("INSERT INTO GPSWeeklyHistory (UID, HistoryTime, GPSTime, GroupID, VehicleID, RegNo, Latitude, NS, Longitude, EW, Location, Status, Speed, Direction, Odometer, Height, "
+                + "Geofence, ArmDoorOpened, ArmIgnitioned, Towing, OverSpeed, Idle, SOS, Jammer, LowBattery, PowerRemoved, SimChanged, UnauthorizedSMS, DINP1, DINP2, DINP3, DINP4, DOUT1, DOUT2, DOUT3, DOUT4, AINP1VAL, AINP2VAL, AINP3VAL, AINP4VAL) "
+                + "VALUES (NEWID(), GETUTCDATE(), GETUTCDATE(), 'G1', " + id + ", 'KHI-1', 24.86, 'N', 67.01, 'E', 'Saddar', 'Valid', 0, 0, 12345, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);");
+            return id;
         }
     }
 }
